@@ -1,0 +1,38 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Ixvivel.Common.ErrorManager
+{
+	internal partial class frmSend : Form
+	{
+
+		private readonly BackgroundWorker _worker;
+		
+		public frmSend(BackgroundWorker worker)
+		{
+			_worker = worker;
+			this.InitializeComponent();
+			// Runs after InitializeComponent because the worker handlers write to
+			// lblCurrentAction.
+			this.Initialize();
+		}
+
+		private void Initialize()
+		{
+			_worker.ProgressChanged += new ProgressChangedEventHandler(this.CurrentActionChanged);
+			_worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.ActionDone);
+		}
+
+		private void CurrentActionChanged(object sender, ProgressChangedEventArgs e)
+		{
+			// Every ReportProgress call must pass a non-null user state, because its text is shown
+			// here.
+			lblCurrentAction.Text = e.UserState.ToString();
+		}
+
+		private void ActionDone(object sender, RunWorkerCompletedEventArgs runWorkerCompletedEventArgs)
+		{
+			this.Close();
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Ixvivel.RdpManager.Interface.DbObjects
+{
+    [Serializable]
+    public abstract class BinaryConfigurationBase
+    {
+    }
+}

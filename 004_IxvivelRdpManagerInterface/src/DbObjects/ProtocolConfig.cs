@@ -1,0 +1,9 @@
+using System;
+using System.Runtime.Serialization.Formatters.Binary;
+
+namespace Ixvivel.RdpManager.Interface.DbObjects{
+	[Serializable()]
+	public class ProtocolConfig
+	{
+	}
+}
