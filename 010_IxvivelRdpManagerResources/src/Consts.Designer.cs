@@ -40,7 +40,7 @@ namespace Ixvivel.RdpManager.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to 0.3.
+        ///   Looks up a localized string similar to 3.
         /// </summary>
         public static string DatabaseVersion {
             get {

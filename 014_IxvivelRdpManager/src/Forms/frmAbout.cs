@@ -90,7 +90,7 @@ namespace Ixvivel.RdpManager.Forms
         {
             // Prefixing "mailto:" makes the shell open a new draft in the default mail client
             // instead of treating the address as a file.
-            Process.Start(String.Format("mailto:{0}", Consts.emailJalrovex));
+            Process.Start(String.Format("mailto:{0}", Consts.emailPdoll));
         }
 
         private void lblLicense_Click(object sender, EventArgs e)
