@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
+using Ixvivel.Common.Interactive;
 
 namespace Ixvivel.Common.ErrorManager
 {
@@ -15,6 +16,17 @@ namespace Ixvivel.Common.ErrorManager
 			// Runs after InitializeComponent because the worker handlers write to
 			// lblCurrentAction.
 			this.Initialize();
+		}
+
+		/// <summary>
+		/// Follows a report's generation. The handlers are attached here, before
+		/// GenerateReportAsync hands the report's events to its worker.
+		/// </summary>
+		public frmSend(SystemReport report)
+		{
+			this.InitializeComponent();
+			report.GenerateReportProgress += this.CurrentActionChanged;
+			report.GenerateReportCompleted += this.ActionDone;
 		}
 
 		private void Initialize()

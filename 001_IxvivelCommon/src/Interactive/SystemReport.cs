@@ -283,7 +283,7 @@ namespace Ixvivel.Common.Interactive
         /// </summary>
         public void GenerateReportAsync()
         {
-            frmProgress pro = new frmProgress(this);
+            frmSend pro = new frmSend(this);
             _generateWorker = new BackgroundWorker();
             // The caller's completion handler is attached before the internal one, so it runs
             // before the save dialog or message boxes.
