@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
 
 namespace Ixvivel.Common.FormsEx
 {
@@ -88,6 +90,27 @@ namespace Ixvivel.Common.FormsEx
             base.OnHandleCreated(e);
             Description = _description;
             CommandLinkButtonIcon = _icon;
+        }
+
+        /// <summary>
+        /// Draws text and description where the system does not draw the command link itself
+        /// (any other FlatStyle, or a system without command links).
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            ButtonRenderer.DrawButton(e.Graphics, ClientRectangle, !Enabled ? PushButtonState.Disabled : Focused ? PushButtonState.Default : PushButtonState.Normal);
+            int left = 10;
+            if (_icon == CommandLinkButtonIcons.Shield)
+            {
+                e.Graphics.DrawIcon(SystemIcons.Shield, new Rectangle(8, 9, 16, 16));
+                left = 30;
+            }
+            var color = Enabled ? SystemColors.ControlText : SystemColors.GrayText;
+            using (var bold = new Font(Font, FontStyle.Bold))
+            {
+                TextRenderer.DrawText(e.Graphics, Text, bold, new Point(left, 8), color);
+                TextRenderer.DrawText(e.Graphics, _description, Font, new Rectangle(left, 12 + bold.Height, Width - left - 8, Height - bold.Height - 14), color, TextFormatFlags.WordBreak);
+            }
         }
 
         #endregion

@@ -120,23 +120,28 @@ namespace Ixvivel.Common.FormsEx
                 if (image != null)
                     Controls.Add(new PictureBox { Image = image.ToBitmap(), Location = new Point(12, 12), Size = new Size(32, 32) });
 
-                var lblInstruction = new Label
-                {
-                    Text = instruction, AutoSize = true, MaximumSize = new Size(TextWidth, 0), Location = new Point(left, 12),
-                    Font = new Font(Font.FontFamily, 11f, FontStyle.Bold), ForeColor = Color.FromArgb(0, 51, 153)
-                };
+                var lblInstruction = NewTextLabel(instruction, new Font(Font.FontFamily, 11f, FontStyle.Bold), left, 12);
+                lblInstruction.ForeColor = Color.FromArgb(0, 51, 153);
+                var lblContent = NewTextLabel(content, Font, left, lblInstruction.Bottom + 10);
                 Controls.Add(lblInstruction);
-                var lblContent = new Label { Text = content, AutoSize = true, MaximumSize = new Size(TextWidth, 0) };
-                lblContent.Location = new Point(left, lblInstruction.Top + lblInstruction.PreferredHeight + 10);
                 Controls.Add(lblContent);
 
-                ClientSize = new Size(ClientSize.Width, System.Math.Max(lblContent.Top + lblContent.PreferredHeight, 44) + 61);
+                ClientSize = new Size(ClientSize.Width, System.Math.Max(lblContent.Bottom, 44) + 61);
                 var buttonList = new List<Button>(GetButtons(buttons));
                 DialogLayout.AddButtons(this, buttonList.ToArray());
                 AcceptButton = buttonList[0];
                 CancelButton = buttonList.Find(b => b.DialogResult == DialogResult.Cancel) ?? (buttonList.Count == 1 ? buttonList[0] : null);
                 if (image != null)
                     Icon = image;
+            }
+
+            /// <summary>
+            /// A label as high as its text needs when wrapped to TextWidth.
+            /// </summary>
+            private static Label NewTextLabel(string text, Font font, int left, int top)
+            {
+                var height = TextRenderer.MeasureText(text ?? string.Empty, font, new Size(TextWidth, 0), TextFormatFlags.WordBreak).Height;
+                return new Label { Text = text, Font = font, Location = new Point(left, top), Size = new Size(TextWidth, height) };
             }
         }
 

@@ -13,7 +13,7 @@ namespace Ixvivel.Common.SystemEx
     {
         private const int BCM_SETSHIELD = 0x160C;
 
-        [DllImport("user32.dll")]
+        [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
         /// <summary>

@@ -1,0 +1,41 @@
+using System.IO;
+using System.Security.Cryptography;
+using Ixvivel.Common.SecurityEx;
+using Ixvivel.Common.Settings;
+using Ixvivel.Common.SystemEx;
+using Xunit;
+
+namespace RdpManager.Tests
+{
+    public class CommonTests
+    {
+        [Fact]
+        public void AesStringRoundTripsAndRefusesAWrongKey()
+        {
+            var cipher = SecurityCrypt.EncryptAesString("Pässwort 123", "key-one");
+
+            Assert.DoesNotContain("Pässwort", cipher);
+            Assert.Equal("Pässwort 123", SecurityCrypt.DecryptAesString(cipher, "key-one"));
+            Assert.Throws<CryptographicException>(() => SecurityCrypt.DecryptAesString(cipher, "key-two"));
+        }
+
+        [Fact]
+        public void IniFileReadsAValueAndGivesEmptyForAMissingKey()
+        {
+            // The start reads System.ini this way (ApplicationController.CheckSystemIni).
+            var path = Path.GetTempFileName();
+            File.WriteAllText(path, "[Performance]\nSplash = 1\n[Debug]\n; DisableSessions=1\n");
+            try
+            {
+                var ini = new IniFile(path);
+                Assert.True(ConvertEx.IntToBool(ini.getValue("Performance", "Splash", false)));
+                Assert.Equal("", ini.getValue("Debug", "DisableSessions", false));
+                Assert.False(ConvertEx.IntToBool(ini.getValue("Debug", "DisableSessions", false)));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
