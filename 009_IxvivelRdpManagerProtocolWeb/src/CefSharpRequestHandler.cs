@@ -140,7 +140,7 @@ namespace Ixvivel.RdpManager.Protocol.Web
 
         public bool GetAuthCredentials(IWebBrowser chromiumWebBrowser, IBrowser browser, string originUrl, bool isProxy, string host, int port, string realm, string scheme, IAuthCallback callback)
         {
-            return false;
+            return GetAuthCredentials(chromiumWebBrowser, browser, (IFrame)null, isProxy, host, port, realm, scheme, callback);
         }
 
         public void OnDocumentAvailableInMainFrame(IWebBrowser chromiumWebBrowser, IBrowser browser)

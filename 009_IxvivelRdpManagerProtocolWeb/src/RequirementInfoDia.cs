@@ -1,4 +1,5 @@
 using Ixvivel.RdpManager.Resources;
+using Mui = Ixvivel.RdpManager.Resources.Mui;
 using Microsoft.Win32;
 using System;
 using System.Windows.Forms;

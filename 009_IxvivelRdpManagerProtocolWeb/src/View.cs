@@ -3,8 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using Ixvivel.RdpManager.Interface.Globalization;
 using Ixvivel.RdpManager.Resources.Mui;
+using Mui = Ixvivel.RdpManager.Resources.Mui;
 
 using CefSharp;
 using CefSharp.WinForms;
@@ -12,7 +12,6 @@ using Ixvivel.RdpManager.Interface.AppObjects;
 using Ixvivel.RdpManager.Interface.DbObjects;
 
 using ComponentFactory.Krypton.Toolkit;
-using Ixvivel.RdpManager.Resources.Native;
 using Ixvivel.RdpManager.Resources;
 using System.Runtime.InteropServices;
 using DevComponents.DotNetBar;
@@ -20,6 +19,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using System.Security.Cryptography.X509Certificates;
 using Ixvivel.Common.FormsEx;
 using System.Net.Security;
+using Ixvivel.RdpManager.Protocol.Rdp;
 
 namespace Ixvivel.RdpManager.Protocol.Web
 {
@@ -48,6 +48,7 @@ namespace Ixvivel.RdpManager.Protocol.Web
         private System.Windows.Forms.WebBrowser _ieBrowser;
         private ChromiumWebBrowser _chromeBrowser;
 
+        private readonly ToolStrip _toolStrip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
         private readonly ToolStripSpringTextBox _txtUrl = new ToolStripSpringTextBox();
         private readonly ProgressIndicator _loadingCircle = new ProgressIndicator();
 
@@ -434,6 +435,82 @@ namespace Ixvivel.RdpManager.Protocol.Web
 
         public WebView()
         {
+            _toolStrip.Items.Add(new ToolStripButton(Mui.Protocol.webStringBack, Images.arrow_left, BtnBackClick));
+            _toolStrip.Items.Add(new ToolStripButton(Mui.Protocol.webStrForward, Images.arrow_right, BtnForwardClick));
+            _toolStrip.Items.Add(new ToolStripButton(Mui.Protocol.webStrHomepage, Images.home_page, BtnHomeClick));
+            _toolStrip.Items.Add(new ToolStripButton(Mui.Protocol.webStrRefresh, Images.arrow_refresh_16, BtnReloadClick));
+            _txtUrl.Click += TxtUrlClicked;
+            _txtUrl.KeyUp += TxtUrlKeyUp;
+            _toolStrip.Items.Add(_txtUrl);
+            _toolStrip.Items.Add(new ToolStripButton(Mui.Protocol.webStrLoad, Images.webConnection, BtnGoClick));
+            _toolStrip.Items.Add(new ToolStripControlHost(_loadingCircle));
+            _toolStrip.Items.Add(new ToolStripButton(Mui.Protocol.webStrSetUserPassword, Images.key, SetUserPassClick));
+            _toolStrip.Items.Add(new ToolStripButton(Mui.Protocol.webStrTypeUserPassword, Images.keyboard, TypeUserPassClick));
+            _toolStrip.Items.Add(new ToolStripButton(Mui.Protocol.webStrFullscreen, Images.monitor_window, EnterSingleFullscreen));
+            _toolStrip.Items.Add(new ToolStripButton(Mui.Protocol.webStrMultiFullscreen, Images.system_monitor, EnterMultiFullscreen));
+            Controls.Add(_toolStrip);
+            Shown += OnShown;
+        }
+
+        /// <summary>
+        /// The engine is chosen once the settings are known, at the first connect; downloads and
+        /// developer tools exist only with Chromium. The first load is the same as Home.
+        /// </summary>
+        private void InitBrowser()
+        {
+            if (_ieBrowser != null || _chromeBrowser != null)
+                return;
+
+            if (_settings.UseChromiumEngine)
+            {
+                _chromeBrowser = new ChromiumWebBrowser { Dock = DockStyle.Fill };
+                _chromeBrowser.LoadingStateChanged += ChromeNavigating;
+                _chromeBrowser.KeyDown += ChromeKeyDown;
+                _chromeBrowser.KeyUp += ChromeKeyUp;
+                var downloadHandler = new DownloadHandler();
+                downloadHandler.OnBeforeDownloadFired += ChromeBeforeDownload;
+                downloadHandler.OnDownloadUpdatedFired += ChromeDownloadUpdate;
+                _chromeBrowser.DownloadHandler = downloadHandler;
+                _chromeBrowser.KeyboardHandler = new KeyboardHandler();
+                _chromeBrowser.RequestHandler = new CefSharpRequestHandler(CredInfo.Username, CredInfo.Password);
+                Instance = this;
+                oDownloadForm = new frmCefDownload(ConnInfo.Name);
+                _toolStrip.Items.Add(new ToolStripButton(Mui.Protocol.webDownloads, Images.download_16, OnDownloadClick));
+                _toolStrip.Items.Add(new ToolStripButton(Mui.Protocol.webDevTools, Images.code_16, OnDevTools));
+                Controls.Add(_chromeBrowser);
+                _chromeBrowser.BringToFront();
+            }
+            else
+            {
+                _ieBrowser = new System.Windows.Forms.WebBrowser { Dock = DockStyle.Fill };
+                _ieBrowser.Navigating += IeNavigating;
+                _ieBrowser.DocumentCompleted += DocumentComplete;
+                _ieBrowser.PreviewKeyDown += IeKeyDown;
+                _ieBrowser.HandleCreated += IeHandleCreated;
+                // The callback answers for every certificate of the process, so it is set only
+                // while errors are to be ignored.
+                if (_settings.IgnoreSslError)
+                    System.Net.ServicePointManager.ServerCertificateValidationCallback = ValidateServerCertificate;
+                Controls.Add(_ieBrowser);
+                _ieBrowser.BringToFront();
+            }
+            Reconnect();
+        }
+
+        /// <summary>
+        /// Pop-ups come through the ActiveX control's WebBrowser_V1 interface, which exists once
+        /// the control is created; Mono hosts no ActiveX and refuses it.
+        /// </summary>
+        private void IeHandleCreated(object sender, EventArgs e)
+        {
+            try
+            {
+                ((SHDocVw.WebBrowser_V1)_ieBrowser.ActiveXInstance).NewWindow += axBrowser_NewWindow;
+            }
+            catch (NotSupportedException ex)
+            {
+                Log.Error(ex, "Pop-up handling not available");
+            }
         }
 
         private bool ValidateServerCertificate(object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors sslPolicyErrors)
@@ -521,6 +598,7 @@ namespace Ixvivel.RdpManager.Protocol.Web
 
         public override bool Connect()
         {
+            InitBrowser();
             SetTxtUrl(ConnInfo.Target);
             Text = ConnInfo.Name;
             base.Show(Target);

@@ -42,6 +42,7 @@ namespace Ixvivel.RdpManager.Protocol.Web {
 
             if(_settings == null) {
                 _settings = new WebSettings();
+                _currentSetting.BinarySettings = _settings;
             }
 
             // DataSource is bound before SelectedItem, so the stored value has an item to match.
