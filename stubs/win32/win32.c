@@ -127,6 +127,14 @@ EXPORT BOOL MoveWindow(HWND hwnd, int32_t x, int32_t y, int32_t width, int32_t h
     return fail_window();
 }
 
+/* Inserting keys takes the XTest extension and a map from scan codes to X11 key codes, which this stand-in
+   doesn't carry: no input is inserted. */
+EXPORT uint32_t SendInput(uint32_t count, const void *inputs, int32_t size)
+{
+    errno = ERROR_NOT_SUPPORTED;
+    return 0;
+}
+
 /* The time of the last input comes from the X11 screen saver extension (libXss), loaded when there, on a
    display connection of its own. */
 typedef struct {
