@@ -19,7 +19,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
     public class SqLiteDb : BaseDb
     {
         private static string _configPath;
-        private static ValidationActions _validationAction = ValidationActions.KeepSchema;
+        private static ValidationActions _validationAction = ValidationActions.CreateNew;
         private static bool _cancelCheck = false;
         private static SQLiteConnectionStringBuilder _csb;
 
@@ -58,8 +58,8 @@ namespace Ixvivel.RdpManager.Db.SqLite
             {
                 return new List<EncryptionTypes>
                 {
-                    EncryptionTypes.None,
-                    EncryptionTypes.AesLite
+                    EncryptionTypes.NoEncryption,
+                    EncryptionTypes.Aes
                 };
             }
         }
@@ -109,19 +109,19 @@ namespace Ixvivel.RdpManager.Db.SqLite
 		public override void UpdateSchema(ValidationObject validationObj, ValidationActions action, string configPath)
 		{
 			// This replaces the cached builder from GetConnection, so every later connection in
-			// this process uses these options. With KeepSchema, FailIfMissing is false so the
+			// this process uses these options. With CreateNew, FailIfMissing is false so the
 			// first Open creates a missing file; every other action requires the file to exist.
 			_csb = new SQLiteConnectionStringBuilder();
 			_csb.DataSource = Path.Combine(configPath, "SqLiteDatabase.db3");
-			_csb.FailIfMissing = action.Equals(ValidationActions.KeepSchema) ? false : true;
+			_csb.FailIfMissing = action.Equals(ValidationActions.CreateNew) ? false : true;
 			_csb.JournalMode = SQLiteJournalModeEnum.Wal;
 
 			// CheckTable reads this static to decide whether to ask the user before dropping or
-			// filling tables. Only AskForRepair shows dialogs; any other action proceeds as if Yes
+			// filling tables. Only Validate shows dialogs; any other action proceeds as if Yes
 			// was chosen.
 			_validationAction = action;
 
-			// Repair and Compress work on the file as a whole and skip table validation and the
+			// Repair and Shrink work on the file as a whole and skip table validation and the
 			// version update.
 			if (action == ValidationActions.Repair)
 			{
@@ -129,7 +129,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
 				return;
 			}
 
-            if (action == ValidationActions.Compress)
+            if (action == ValidationActions.Shrink)
             {
                 ShrinkDatabase();
                 return;
@@ -145,7 +145,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
 				{
 					Directory.CreateDirectory(configPath);
 				}
-				WriteDbValidationMessage(DbMessageType.Warning, "Keine Datenbank gefunden! Neue Datei wird angelegt...");
+				WriteDbValidationMessage(DbMessageType.Warn, "Keine Datenbank gefunden! Neue Datei wird angelegt...");
 			}
 
 			//Validate and repair all tables
@@ -180,7 +180,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
                 FileInfo CurrentDb = new FileInfo(_csb.DataSource);
                 string sqliteEexePath = Path.Combine(Environment.CurrentDirectory, "sqlite3.exe");
 
-                LogDbError(DbMessageType.Information, "Datenbankreparatur gestartet -> " + _csb.DataSource);
+                LogDbError(DbMessageType.Info, "Datenbankreparatur gestartet -> " + _csb.DataSource);
 
                 ProcessStartInfo MyProcessStartInfo = new ProcessStartInfo();
                 MyProcessStartInfo.FileName = "cmd.exe";
@@ -223,13 +223,13 @@ namespace Ixvivel.RdpManager.Db.SqLite
                 else
                 {
                     result = MessageBoxEx.Show(MainLng.msgBoxRepairDbCreateFailed_Instruction, Consts.strRdpManagerTitle, MainLng.msgBoxRepairDbCreateFailed_Content, MessageBoxButtons.YesNo, MessageBoxExIcon.Warning);
-                    LogDbError(DbMessageType.Information, "Die neue Datenbank konnte nicht angelegt werden! -> " + _csb.DataSource);
+                    LogDbError(DbMessageType.Info, "Die neue Datenbank konnte nicht angelegt werden! -> " + _csb.DataSource);
                 }
             }
             catch(Exception ex)
             {
 				result = MessageBoxEx.Show(MainLng.msgBoxRepairDbFailed_Instruction, Consts.strRdpManagerTitle, string.Format(MainLng.msgBoxRepairDbFailed_Content, ex.Message), MessageBoxButtons.YesNo, MessageBoxExIcon.Warning);
-                LogDbError(DbMessageType.Information, "Die Reparatur ist fehlgeschlagen! -> " + _csb.DataSource, ex);
+                LogDbError(DbMessageType.Info, "Die Reparatur ist fehlgeschlagen! -> " + _csb.DataSource, ex);
             }
 
             // Both failure paths ask Yes/No; only Yes opens the repair help link. A Cancel from
@@ -249,7 +249,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
 
                     new SQLiteCommand("VACUUM", conn).ExecuteNonQuery();
 
-                    WriteDbValidationMessage(DbMessageType.Information, "Datenbank erfolgreich komprimiert");
+                    WriteDbValidationMessage(DbMessageType.Info, "Datenbank erfolgreich komprimiert");
                     MessageBoxEx.Show(MainLng.msgBoxDbCompressOk_Instruction, Consts.strRdpManagerTitle, MainLng.msgBoxDbCompressOk_Content, MessageBoxButtons.OK, MessageBoxExIcon.Security);
                 }
             }
@@ -285,14 +285,14 @@ namespace Ixvivel.RdpManager.Db.SqLite
                     {
                         if (new SQLiteCommand("INSERT INTO AppSettings (Key, Value) VALUES ('DatabaseVersion', '" + validation.DbVersion.ToString() + "')", conn).ExecuteNonQuery() > 0)
                         {
-                            WriteDbValidationMessage(DbMessageType.Information, "Datenbankversion angelegt: " + validation.DbVersion.ToString());
+                            WriteDbValidationMessage(DbMessageType.Info, "Datenbankversion angelegt: " + validation.DbVersion.ToString());
                         }
                     }
                     else if (currentVer <= validation.DbVersion)
                     {
                         if (new SQLiteCommand("UPDATE AppSettings SET Value =  " + validation.DbVersion.ToString() + " WHERE Key = 'DatabaseVersion'", conn).ExecuteNonQuery() > 0)
                         {
-                            WriteDbValidationMessage(DbMessageType.Information, "Datenbankversion angepasst: " + validation.DbVersion.ToString());
+                            WriteDbValidationMessage(DbMessageType.Info, "Datenbankversion angepasst: " + validation.DbVersion.ToString());
                         }
                     }
                 }
@@ -314,7 +314,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
 			int errorsFixed = 0;
 			bool blockTableContent = false;
 
-			WriteDbValidationMessage(DbMessageType.Information, string.Format("{0}: '{1}'", "Prüfe Tabelle", table.Name));
+			WriteDbValidationMessage(DbMessageType.Info, string.Format("{0}: '{1}'", "Prüfe Tabelle", table.Name));
 
 			foreach (FieldValidation fld in table.Fields)
 			{
@@ -328,23 +328,23 @@ namespace Ixvivel.RdpManager.Db.SqLite
 				// An Error on a non-mandatory field is treated as a missing column, and ALTER
 				// TABLE ADD COLUMN keeps the existing rows. errorsFixed counts only columns that
 				// pass the second check.
-				if (result.Equals(ValidationReturnCode.Error) && !fld.Mandatory)
+				if (result.Equals(ValidationReturnCode.SqlError) && !fld.Mandatory)
 				{
 					errorsFound++;
 					RepairField(fld, table.Name);
 					//repair was done, test the field again
 					result = CheckField(fld, table.Name);
 					//if returncode is still one of the OK result codes, repair was successful
-					if (result.Equals(ValidationReturnCode.Ok) || result.Equals(ValidationReturnCode.OkHasData))
+					if (result.Equals(ValidationReturnCode.NoError) || result.Equals(ValidationReturnCode.NoErrorHasRows))
 					{
-                        WriteDbValidationMessage(DbMessageType.Information, string.Format("{0}: '{1}'", "Spalte angelegt", fld.Name));
+                        WriteDbValidationMessage(DbMessageType.Info, string.Format("{0}: '{1}'", "Spalte angelegt", fld.Name));
 						errorsFixed++;
 					}
 				}
-				else if (result.Equals(ValidationReturnCode.Error))
+				else if (result.Equals(ValidationReturnCode.SqlError))
 				{
 					DialogResult msgRes = DialogResult.Yes;
-					if(_validationAction.Equals(ValidationActions.AskForRepair))
+					if(_validationAction.Equals(ValidationActions.Validate))
 					{
 						msgRes = MessageBoxEx.Show(MainLng.msgBoxTableDefect_Instruction, MainLng.msgBoxTableDefect_Title, MainLng.msgBoxTableDefect_Content, MessageBoxButtons.YesNoCancel, MessageBoxExIcon.Warning);
 					}
@@ -362,10 +362,10 @@ namespace Ixvivel.RdpManager.Db.SqLite
 						_cancelCheck = true;
 					}
 				}
-				else if (result.Equals(ValidationReturnCode.Ok) && table.HasRows && !blockTableContent)
+				else if (result.Equals(ValidationReturnCode.NoError) && table.HasRows && !blockTableContent)
 				{
 					DialogResult msgRes = DialogResult.Yes;
-					if (_validationAction.Equals(ValidationActions.AskForRepair))
+					if (_validationAction.Equals(ValidationActions.Validate))
 					{
 						msgRes = MessageBoxEx.Show(MainLng.msgBoxTableEmpty_Instruction, MainLng.msgBoxTableEmpty_Title, MainLng.msgBoxTableEmpty_Content, MessageBoxButtons.YesNoCancel, MessageBoxExIcon.Warning);
 					}
@@ -388,10 +388,10 @@ namespace Ixvivel.RdpManager.Db.SqLite
 			}
 
 			//write repaired field/table count to messages
-			WriteDbValidationMessage(DbMessageType.Information, string.Format("{0}: '{1}'. {2} {3}. {4} {5}", "Überprüfung der Tabelle abgeschlossen", table.Name, errorsFound, "Fehler gefunden", errorsFixed, "Fehler behoben"));
+			WriteDbValidationMessage(DbMessageType.Info, string.Format("{0}: '{1}'. {2} {3}. {4} {5}", "Überprüfung der Tabelle abgeschlossen", table.Name, errorsFound, "Fehler gefunden", errorsFixed, "Fehler behoben"));
 			// A Fatal result from CheckField matches none of the branches, so that field counts as
 			// neither found nor fixed.
-			WriteDbValidationMessage(DbMessageType.Information, "--------------------------------------------------");
+			WriteDbValidationMessage(DbMessageType.Info, "--------------------------------------------------");
 
 		}
 
@@ -413,13 +413,13 @@ namespace Ixvivel.RdpManager.Db.SqLite
                 // CREATE TABLE runs either way.
                 try
                 {
-                    WriteDbValidationMessage(DbMessageType.Warning, string.Format("{0}: '{1}'", "Entferne Tabelle", table.Name));
+                    WriteDbValidationMessage(DbMessageType.Warn, string.Format("{0}: '{1}'", "Entferne Tabelle", table.Name));
                     new SQLiteCommand(sb.ToString(), conn).ExecuteNonQuery();
-                    WriteDbValidationMessage(DbMessageType.Information, "Tabelle entfernt!");
+                    WriteDbValidationMessage(DbMessageType.Info, "Tabelle entfernt!");
                 }
                 catch (Exception ex)
                 {
-                    WriteDbValidationMessage(DbMessageType.Warning, string.Format("Tabelle konnte nicht entfernt werden! Eventuell nicht vorhanden: {0}", ex.Message));
+                    WriteDbValidationMessage(DbMessageType.Warn, string.Format("Tabelle konnte nicht entfernt werden! Eventuell nicht vorhanden: {0}", ex.Message));
                 }
 
                 int count = 0;
@@ -487,7 +487,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
                 try
                 {
                     new SQLiteCommand(sb.ToString(), conn).ExecuteNonQuery();
-                    WriteDbValidationMessage(DbMessageType.Information, "Tabelle erzeugt");
+                    WriteDbValidationMessage(DbMessageType.Info, "Tabelle erzeugt");
 
                     if (table.DataContainer.Count > 0)
                     {
@@ -563,7 +563,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
 					    insertCmd.CommandText = sb.ToString();
 					    insertCmd.Connection = conn;
 					    insertCmd.ExecuteNonQuery();
-					    WriteDbValidationMessage(DbMessageType.Information, "Erforderliche Daten eingefügt");
+					    WriteDbValidationMessage(DbMessageType.Info, "Erforderliche Daten eingefügt");
                     }
                 }
                 catch (Exception ex)
@@ -585,7 +585,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
 			{
                 using (SQLiteConnection conn = GetConnection()){
 				    conn.Open();
-				    WriteDbValidationMessage(DbMessageType.Warning, string.Format("{0}: '{1}'", "Spalte wird neu angelegt", field.Name));
+				    WriteDbValidationMessage(DbMessageType.Warn, string.Format("{0}: '{1}'", "Spalte wird neu angelegt", field.Name));
                     new SQLiteCommand(QueryBuilder(field, table), conn).ExecuteNonQuery();
                 }
             }
@@ -596,13 +596,13 @@ namespace Ixvivel.RdpManager.Db.SqLite
 		}
 
 		/// <summary>
-		/// Selecting one row of a single column tells three cases apart: Error when SQLite rejects
-		/// the query (missing table or column), Ok when the table is empty, and OkHasData when it
+		/// Selecting one row of a single column tells three cases apart: SqlError when SQLite rejects
+		/// the query (missing table or column), NoError when the table is empty, and NoErrorHasRows when it
 		/// has at least one row.
 		/// </summary>
 		private ValidationReturnCode CheckField(FieldValidation field, string table)
 		{
-			WriteDbValidationMessage(DbMessageType.Information, string.Format("{0}: '{1}'", "Prüfe Spalte", field.Name));
+			WriteDbValidationMessage(DbMessageType.Info, string.Format("{0}: '{1}'", "Prüfe Spalte", field.Name));
 			SQLiteCommand cmd = new SQLiteCommand("Select " + field.Name + " from " + table + " LIMIT 1");
 			try
 			{
@@ -614,23 +614,23 @@ namespace Ixvivel.RdpManager.Db.SqLite
                     dr = cmd.ExecuteReader();
                     if (dr.HasRows)
                     {
-                        return ValidationReturnCode.OkHasData;
+                        return ValidationReturnCode.NoErrorHasRows;
                     }
                     else
                     {
-                        return ValidationReturnCode.Ok;
+                        return ValidationReturnCode.NoError;
                     }
 				}
 			}
 			catch (SQLiteException ex)
 			{
 				WriteDbValidationMessage(DbMessageType.Error, string.Format("Fehler beim überpüfen der Spalte: {0}", ex.Message));
-				return ValidationReturnCode.Error;
+				return ValidationReturnCode.SqlError;
 			}
 			catch (Exception ex)
 			{
 				WriteDbValidationMessage(DbMessageType.Error, string.Format("Allgemeiner Fehler: {0}", ex.Message));
-				return ValidationReturnCode.Fatal;
+				return ValidationReturnCode.CommonError;
 			}
 		}
 
@@ -1146,13 +1146,13 @@ namespace Ixvivel.RdpManager.Db.SqLite
 				    // ExecuteReader; the exception is logged and an empty list comes back.
 				    switch (state)
 				    {
-				        case DbEntryState.OnlyValid:
+				        case DbEntryState.Normal:
 				            cmd.CommandText = "SELECT * FROM Connections WHERE Deleted = 0 ORDER BY Sorting ASC";
 				            break;
-				        case DbEntryState.OnlyDeleted:
+				        case DbEntryState.Deleted:
 				            cmd.CommandText = "SELECT * FROM Connections WHERE Deleted = 1 ORDER BY Sorting ASC";
 				            break;
-				        case DbEntryState.ValidAndDeleted:
+				        case DbEntryState.All:
 				            cmd.CommandText = "SELECT * FROM Connections ORDER BY Sorting ASC";
 				            break;
 				    }
@@ -1185,13 +1185,13 @@ namespace Ixvivel.RdpManager.Db.SqLite
 
 				    switch (state)
 				    {
-				        case DbEntryState.OnlyValid:
+				        case DbEntryState.Normal:
 				            cmd.CommandText = "SELECT * FROM Connections WHERE Name = @Name AND Deleted = 0 ORDER BY Sorting ASC";
                             break;
-				        case DbEntryState.OnlyDeleted:
+				        case DbEntryState.Deleted:
 				            cmd.CommandText = "SELECT * FROM Connections WHERE Name = @Name AND Deleted = 1 ORDER BY Sorting ASC";
 				            break;
-				        case DbEntryState.ValidAndDeleted:
+				        case DbEntryState.All:
 				            cmd.CommandText = "SELECT * FROM Connections WHERE Name = @Name ORDER BY Sorting ASC";
 				            break;
                     }
@@ -1225,13 +1225,13 @@ namespace Ixvivel.RdpManager.Db.SqLite
 				    cmd.Parameters.Add("@Parent", DbType.String).Value = parentId;
 				    switch (state)
 				    {
-				        case DbEntryState.OnlyValid:
+				        case DbEntryState.Normal:
 				            cmd.CommandText = "SELECT * FROM Connections WHERE Parent = @Parent AND Deleted = 0 ORDER BY Sorting ASC";
 				            break;
-				        case DbEntryState.OnlyDeleted:
+				        case DbEntryState.Deleted:
 				            cmd.CommandText = "SELECT * FROM Connections WHERE Parent = @Parent AND Deleted = 1 ORDER BY Sorting ASC";
 				            break;
-				        case DbEntryState.ValidAndDeleted:
+				        case DbEntryState.All:
 				            cmd.CommandText = "SELECT * FROM Connections WHERE Parent = @Parent ORDER BY Sorting ASC";
 				            break;
 				    }
@@ -1795,13 +1795,13 @@ namespace Ixvivel.RdpManager.Db.SqLite
 
 				    switch (state)
 				    {
-				        case DbEntryState.OnlyValid:
+				        case DbEntryState.Normal:
 				            cmd.CommandText = "SELECT * FROM Folders WHERE Parent = @Parent AND Deleted = 0 ORDER BY Sorting ASC";
 				            break;
-				        case DbEntryState.OnlyDeleted:
+				        case DbEntryState.Deleted:
 				            cmd.CommandText = "SELECT * FROM Folders WHERE Parent = @Parent AND Deleted = 1 ORDER BY Sorting ASC";
 				            break;
-				        case DbEntryState.ValidAndDeleted:
+				        case DbEntryState.All:
 				            cmd.CommandText = "SELECT * FROM Folders WHERE Parent = @Parent ORDER BY Sorting ASC";
 				            break;
 				    }
@@ -1880,13 +1880,13 @@ namespace Ixvivel.RdpManager.Db.SqLite
 				    SQLiteCommand cmd = new SQLiteCommand();
 				    switch (state)
 				    {
-				        case DbEntryState.OnlyValid:
+				        case DbEntryState.Normal:
 				            cmd.CommandText = "SELECT * FROM Folders WHERE Deleted = 0 ORDER BY Sorting ASC";
 				            break;
-				        case DbEntryState.OnlyDeleted:
+				        case DbEntryState.Deleted:
 				            cmd.CommandText = "SELECT * FROM Folders WHERE Deleted = 1 ORDER BY Sorting ASC";
 				            break;
-				        case DbEntryState.ValidAndDeleted:
+				        case DbEntryState.All:
 				            cmd.CommandText = "SELECT * FROM Folders ORDER BY Sorting ASC";
 				            break;
 				    }

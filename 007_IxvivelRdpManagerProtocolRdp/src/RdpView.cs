@@ -407,7 +407,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                 _reconnectTimer.Enabled = false;
             }
             Log.Info(Resources.Mui.Protocol.rdpStrConntected, ConnInfo.Name);
-            FireConnStateEvent(ConnectionState.Initialized);
+            FireConnStateEvent(ConnectionState.Connected);
         }
 
         /// <summary>
@@ -473,12 +473,12 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
 
         private void EnterMultiFullscreen(object sender, EventArgs e)
         {
-            GotoFullscreen(FullscreenModes.MultiMonitor);
+            GotoFullscreen(FullscreenModes.MultiDisplay);
         }
 
         private void EnterSingleFullscreen(object sender, EventArgs e)
         {
-            GotoFullscreen(FullscreenModes.FullscreenTab);
+            GotoFullscreen(FullscreenModes.OneDisplay);
         }
 
         /// <summary>
@@ -733,7 +733,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                         IsHidden = true;
                         _rdpClientV10.DesktopHeight = Screen.PrimaryScreen.Bounds.Height;
                         _rdpClientV10.DesktopWidth = Screen.PrimaryScreen.Bounds.Width;
-                        GotoFullscreen(FullscreenModes.FullscreenTab);
+                        GotoFullscreen(FullscreenModes.OneDisplay);
 
                     }
                     else if (
@@ -755,7 +755,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                         IsHidden = true;
                         _rdpClientV10.DesktopHeight = iHeigth;
                         _rdpClientV10.DesktopWidth = iWidth;
-                        GotoFullscreen(FullscreenModes.MultiMonitor);
+                        GotoFullscreen(FullscreenModes.MultiDisplay);
                     }
                     else if (
                         _settings.WindowType.Equals(RdpWindowStartType.NativeFullscreen))
@@ -946,7 +946,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                         IsHidden = true;
                         _rdpClientV8.DesktopHeight = Screen.PrimaryScreen.Bounds.Height;
                         _rdpClientV8.DesktopWidth = Screen.PrimaryScreen.Bounds.Width;
-                        GotoFullscreen(FullscreenModes.FullscreenTab);
+                        GotoFullscreen(FullscreenModes.OneDisplay);
 
                     }
                     else if (
@@ -966,7 +966,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                         IsHidden = true;
                         _rdpClientV8.DesktopHeight = iHeigth;
                         _rdpClientV8.DesktopWidth = iWidth;
-                        GotoFullscreen(FullscreenModes.MultiMonitor);
+                        GotoFullscreen(FullscreenModes.MultiDisplay);
                     }
                     else if (
                        _settings.WindowType.Equals(RdpWindowStartType.NativeFullscreen))
@@ -1151,7 +1151,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                         IsHidden = true;
                         _rdpClientV7.DesktopHeight = Screen.PrimaryScreen.Bounds.Height;
                         _rdpClientV7.DesktopWidth = Screen.PrimaryScreen.Bounds.Width;
-                        GotoFullscreen(FullscreenModes.FullscreenTab);
+                        GotoFullscreen(FullscreenModes.OneDisplay);
                     }
                     else if (
                         _settings.WindowType.Equals(RdpWindowStartType.MultiFullscreen))
@@ -1170,7 +1170,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                         IsHidden = true;
                         _rdpClientV7.DesktopHeight = iHeigth;
                         _rdpClientV7.DesktopWidth = iWidth;
-                        GotoFullscreen(FullscreenModes.MultiMonitor);
+                        GotoFullscreen(FullscreenModes.MultiDisplay);
                     }
                     else if (
                         _settings.WindowType.Equals(RdpWindowStartType.NativeFullscreen))
@@ -1358,7 +1358,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                         IsHidden = true;
                         _rdpClientV6.DesktopHeight = Screen.PrimaryScreen.Bounds.Height;
                         _rdpClientV6.DesktopWidth = Screen.PrimaryScreen.Bounds.Width;
-                        GotoFullscreen(FullscreenModes.FullscreenTab);
+                        GotoFullscreen(FullscreenModes.OneDisplay);
                     }
                     else if (
                         _settings.WindowType.Equals(RdpWindowStartType.MultiFullscreen))
@@ -1377,7 +1377,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                         IsHidden = true;
                         _rdpClientV6.DesktopHeight = iHeigth;
                         _rdpClientV6.DesktopWidth = iWidth;
-                        GotoFullscreen(FullscreenModes.MultiMonitor);
+                        GotoFullscreen(FullscreenModes.MultiDisplay);
                     }
                     else if (
                         _settings.WindowType.Equals(RdpWindowStartType.NativeFullscreen))

@@ -106,22 +106,22 @@ namespace Ixvivel.RdpManager.Protocol.Web
         }
 
         /// <summary>
-        /// Forced full-screen modes return early, so ForceToDock is applied only when no
+        /// Forced full-screen modes return early, so Window is applied only when no
         /// full-screen start was requested.
         /// </summary>
         private void OnShown(object sender, EventArgs e)
         {
-            if (_settings.WindowsStart.Equals(WindowStartType.ForceAsFullscreen))
+            if (_settings.WindowsStart.Equals(WindowStartType.Fullscreen))
             {
                 EnterSingleFullscreen(this, null);
                 return;
             }
-            if (_settings.WindowsStart.Equals(WindowStartType.ForceToAllMonitor))
+            if (_settings.WindowsStart.Equals(WindowStartType.MultiFullscreen))
             {
                 EnterMultiFullscreen(this, null);
                 return;
             }
-            if (_settings.WindowsStart.Equals(WindowStartType.ForceToDock))
+            if (_settings.WindowsStart.Equals(WindowStartType.Window))
             {
                 DockState = DockState.Float;
             }
@@ -129,12 +129,12 @@ namespace Ixvivel.RdpManager.Protocol.Web
 
         private void EnterSingleFullscreen(object sender, EventArgs e)
         {
-            GotoFullscreen(FullscreenModes.Single);
+            GotoFullscreen(FullscreenModes.OneDisplay);
         }
 
         private void EnterMultiFullscreen(object sender, EventArgs e)
         {
-            GotoFullscreen(FullscreenModes.Multi);
+            GotoFullscreen(FullscreenModes.MultiDisplay);
         }
 
         private void TxtUrlClicked(object sender, EventArgs e)

@@ -132,22 +132,22 @@ namespace RdpManager.Plugin.DemoPlugin
         }
 
         /// <summary>
-        /// Only Created, Changed and Removed show a message; any other action value falls through
+        /// Only Add, Edit and Remove show a message; any other action value falls through
         /// the switch silently.
         /// </summary>
         private void OnFolderEvent(Folder folderinfo, EventAction action)
         {
             switch (action)
             {
-                case EventAction.Created:
+                case EventAction.Add:
                     MessageBox.Show("Verzeichnis erstellt: \n " + folderinfo.Name, "Demo Plugin");
                     break;
 
-                case EventAction.Changed:
+                case EventAction.Edit:
                     MessageBox.Show("Verzeichnis verändert: \n " + folderinfo.Name, "Demo Plugin");
                     break;
 
-                case EventAction.Removed:
+                case EventAction.Remove:
                     MessageBox.Show("Verzeichnis entfernt: \n " + folderinfo.Name, "Demo Plugin");
                     break;
             }
@@ -157,14 +157,14 @@ namespace RdpManager.Plugin.DemoPlugin
         {
             switch (action)
             {
-                case EventAction.Created:
+                case EventAction.Add:
                     MessageBox.Show("Verbindung erstellt: \n " + connInfo.Name, "Demo Plugin");
                     break;
-                case EventAction.Changed:
+                case EventAction.Edit:
                     MessageBox.Show("Verbindung verändert: \n " + connInfo.Name, "Demo Plugin");
                     break;
 
-                case EventAction.Removed:
+                case EventAction.Remove:
                     MessageBox.Show("Verbindung entfernt: \n " + connInfo.Name, "Demo Plugin");
                     break;
             }
@@ -174,15 +174,15 @@ namespace RdpManager.Plugin.DemoPlugin
         {
             switch (action)
             {
-                case EventAction.Created:
+                case EventAction.Add:
                     MessageBox.Show("Anmeldedaten erstellt: \n " + credInfo.Name, "Demo Plugin");
                     break;
 
-                case EventAction.Changed:
+                case EventAction.Edit:
                     MessageBox.Show("Anmeldedaten verändert: \n " + credInfo.Name, "Demo Plugin");
                     break;
 
-                case EventAction.Removed:
+                case EventAction.Remove:
                     MessageBox.Show("Anmeldedaten entfernt: \n " + credInfo.Name, "Demo Plugin");
                     break;
             }
@@ -192,15 +192,15 @@ namespace RdpManager.Plugin.DemoPlugin
         {
             switch (action)
             {
-                case EventAction.Created:
+                case EventAction.Add:
                     MessageBox.Show("Einstellung erstellt: \n " + settInfo.Name, "Demo Plugin");
                     break;
 
-                case EventAction.Changed:
+                case EventAction.Edit:
                     MessageBox.Show("Einstellung verändert: \n " + settInfo.Name, "Demo Plugin");
                     break;
 
-                case EventAction.Removed:
+                case EventAction.Remove:
                     MessageBox.Show("Einstellung entfernt: \n " + settInfo.Name, "Demo Plugin");
                     break;
             }

@@ -8,6 +8,7 @@ namespace Ixvivel.RdpManager.Interface.AppObjects
         Connect,
         Connected,
         Disconnected,
-        LoginComplete
+        LoginComplete,
+        Fail
     }
 }

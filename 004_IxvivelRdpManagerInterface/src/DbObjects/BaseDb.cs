@@ -47,8 +47,8 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
         public abstract CredentialList GetAllCredentials(bool groupOnly);
         public abstract CredentialBase GetCredentialsById(Guid credId);
 
-        public abstract ConnectionList GetAllConnections(DbEntryState state);
-        public abstract ConnectionBase GetConnectionByName(string name, DbEntryState state);
+        public abstract ConnectionList GetAllConnections(DbEntryState state = DbEntryState.Normal);
+        public abstract ConnectionBase GetConnectionByName(string name, DbEntryState state = DbEntryState.Normal);
         public abstract ConnectionList GetConnectionByParent(Guid parentId, DbEntryState state);
         public abstract ConnectionBase GetConnectionById(Guid connId);
         public abstract bool ResetConnectionLog();
@@ -62,7 +62,7 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
         public abstract FolderList GetFoldersByParent(Guid parentId, DbEntryState state);
         public abstract bool RemoveFolderById(Guid folderId);
         public abstract Folder GetFolderById(Guid folderId);
-        public abstract FolderList GetAllFolders(DbEntryState state);
+        public abstract FolderList GetAllFolders(DbEntryState state = DbEntryState.Normal);
 
         public abstract int SaveOrUpdateIcon(IconBase iconInfo);
         public abstract IconList GetAllIcons();
@@ -127,6 +127,8 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
                         return SecurityCrypt.DecryptAesString(encryptedData, EncryptionPassword);
                     case EncryptionTypes.WindowsUserEncryption:
                         return SecurityCrypt.DecryptByUser(ConvertEx.Base64ToByteArray(encryptedData), EncryptionPassword);
+                    case EncryptionTypes.NoEncryption:
+                        return encryptedData;
                     default:
                         return string.Empty;
                 }
@@ -149,6 +151,8 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
                     return SecurityCrypt.EncryptAesString(plainData, EncryptionPassword);
                 case EncryptionTypes.WindowsUserEncryption:
                     return ConvertEx.ByteArrayToBase64(SecurityCrypt.EncryptByUser(plainData, EncryptionPassword));
+                case EncryptionTypes.NoEncryption:
+                    return plainData;
                 default:
                     return string.Empty;
             }
@@ -226,7 +230,7 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
             ConnectionTypes = connList;
         }
 
-        public void LogDbError(DbMessageType type, string message, Exception ex)
+        public void LogDbError(DbMessageType type, string message, Exception ex = null)
         {
             LogDbError(type, message, ex, false);
         }

@@ -7,7 +7,7 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
 	[Serializable()]
 	public class CredentialList :List<CredentialBase>
 	{
-		public CredentialBase GetByType(Guid typeId, Boolean newInstance)
+		public CredentialBase GetByType(Guid typeId, Boolean newInstance = false)
 		{
 			foreach (var credential in this)
 			{

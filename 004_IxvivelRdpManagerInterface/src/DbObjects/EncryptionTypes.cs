@@ -10,6 +10,7 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
     public enum EncryptionTypes
     {
         Aes,
-        WindowsUserEncryption
+        WindowsUserEncryption,
+        NoEncryption
     }
 }

@@ -86,7 +86,7 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
         /// With newInstance the caller gets a fresh default object of the matching type, not the
         /// stored one. Null entries are skipped.
         /// </summary>
-        public SettingsBase GetByType(Guid typeId, bool newInstance)
+        public SettingsBase GetByType(Guid typeId, bool newInstance = false)
         {
             foreach (var setting in this)
             {

@@ -9,6 +9,8 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
         Validate,
         Update,
         Repair,
-        Shrink
+        Shrink,
+        Restore,
+        EncUpgrade
     }
 }

@@ -1068,7 +1068,7 @@ namespace Ixvivel.RdpManager.Controller
             if (ex == null)
                 ex = new Exception("Keine Exception aufgetreten");
 
-            if (type.Equals(DbMessageType.Exception))
+            if (type.Equals(DbMessageType.Fatal))
             {
                 Log.Fatal(ex, message);
 
@@ -1090,7 +1090,7 @@ namespace Ixvivel.RdpManager.Controller
                 return;
 
             if (DialogResult.Yes == MessageBoxEx.Show(MainLng.msgBoxBodyDbErrorCheck, MainLng.msgBoxDbErrorTitle, message, MessageBoxButtons.YesNo, MessageBoxExIcon.Error))
-                CallDbTool(ValidationActions.Check);
+                CallDbTool(ValidationActions.Validate);
         }
 
         internal static List<BaseDb> GetAlleDbProviders()
@@ -1201,7 +1201,7 @@ namespace Ixvivel.RdpManager.Controller
             }
 
             // BackupTool just for infos!
-            var hasOutput = !action.Equals(ValidationActions.Check);
+            var hasOutput = !action.Equals(ValidationActions.Validate);
             var exit = action.Equals(ValidationActions.Restore) || action.Equals(ValidationActions.EncUpgrade);
 
             //Tool start

@@ -502,7 +502,7 @@ namespace Ixvivel.RdpManager.Controller
                 Log.Error("DBManager not set");
                 return;
             }
-            ConnectionList connList = DbManager.GetConnectionByParent(parentId, DbEntryState.IsEnabled);
+            ConnectionList connList = DbManager.GetConnectionByParent(parentId, DbEntryState.Normal);
             if (connList == null)
             {
                 Log.Error("No Connections found");

@@ -63,13 +63,13 @@ namespace Ixvivel.RdpManager.Controller
 
             // Only folders already flagged as disabled are purged; enabled folders and their
             // children stay untouched.
-            foreach (Folder folderInfo in DbManager.GetAllFolders(DbEntryState.Disabled))
+            foreach (Folder folderInfo in DbManager.GetAllFolders(DbEntryState.Deleted))
             {
                 cleaned++;
                 DbManager.RemoveFolderById(folderInfo.Id);
             }
 
-            foreach (ConnectionBase connInfo in DbManager.GetAllConnections(DbEntryState.Disabled))
+            foreach (ConnectionBase connInfo in DbManager.GetAllConnections(DbEntryState.Deleted))
             {
                 // Settings marked as inherited belong to a parent folder and must survive the
                 // connection that points at them.
@@ -731,7 +731,7 @@ namespace Ixvivel.RdpManager.Controller
 
         private void UndeleteChilds(Guid folderId)
         {
-            foreach (ConnectionBase connInfo in DbManager.GetConnectionByParent(folderId, DbEntryState.Disabled))
+            foreach (ConnectionBase connInfo in DbManager.GetConnectionByParent(folderId, DbEntryState.Deleted))
             {
                 connInfo.Deleted = false;
                 DbManager.SaveOrUpdateConnection(connInfo);
@@ -808,7 +808,7 @@ namespace Ixvivel.RdpManager.Controller
             FireTreeNodeEvent(rootNode, TreeNodeEventType.Add);
 
             // Restore mode pulls disabled entries too, so they can be shown with a restore option.
-            var list = DbManager.GetAllFolders(TreeViewRestoreMode ? DbEntryState.All : DbEntryState.Enabled);
+            var list = DbManager.GetAllFolders(TreeViewRestoreMode ? DbEntryState.All : DbEntryState.Normal);
 
             // SortList moves children behind their parents; it runs until a pass moves nothing,
             // capped at 20 passes so a parent cycle cannot loop forever.
@@ -846,7 +846,7 @@ namespace Ixvivel.RdpManager.Controller
             }
 
             foreach (ConnectionBase connInfo in
-                DbManager.GetAllConnections(TreeViewRestoreMode ? DbEntryState.All : DbEntryState.Enabled))
+                DbManager.GetAllConnections(TreeViewRestoreMode ? DbEntryState.All : DbEntryState.Normal))
             {
                 connInfo.ConMgr = conMgr;
 
@@ -1893,7 +1893,7 @@ namespace Ixvivel.RdpManager.Controller
         /// <param name="parentId">The parent folder id of the connections to disable</param>
         private static void DisableConnectionByParent(Guid parentId)
         {
-            var list = DbManager.GetConnectionByParent(parentId, DbEntryState.Enabled);
+            var list = DbManager.GetConnectionByParent(parentId, DbEntryState.Normal);
             foreach (ConnectionBase connInfo in list)
             {
                 connInfo.Deleted = true;
@@ -1907,7 +1907,7 @@ namespace Ixvivel.RdpManager.Controller
         /// <param name="parentId">The parent folder id of the folders to disable</param>
         private static void DisableFolderByParent(Guid parentId)
         {
-            var list = DbManager.GetFoldersByParent(parentId, DbEntryState.Enabled);
+            var list = DbManager.GetFoldersByParent(parentId, DbEntryState.Normal);
             foreach (var folderInfo in list)
             {
                 DisableConnectionByParent(folderInfo.Id);

@@ -189,7 +189,7 @@ namespace Ixvivel.RdpManager.Forms
 
             // TreeStateConnected is set whether or not a node is found. The icon itself is swapped
             // only when overlays are off.
-            if (state.Equals(ConnectionState.Connecting))
+            if (state.Equals(ConnectionState.Connect))
             {
                 conninfo.TreeStateConnected = true;
                 var node = conTreeView.FindNode(conninfo);
@@ -211,7 +211,7 @@ namespace Ixvivel.RdpManager.Forms
             }
             else
             {
-                if (state.Equals(ConnectionState.Closed) && !conninfo.ReconnectActive)
+                if (state.Equals(ConnectionState.Disconnected) && !conninfo.ReconnectActive)
                 {
                     // The icon goes back to normal only when no other open session with the same
                     // connection Id remains.
@@ -245,7 +245,7 @@ namespace Ixvivel.RdpManager.Forms
 
                 // The reconnect icon is set even when icon overlays are in use, unlike the
                 // connected and closed icons.
-                if (state.Equals(ConnectionState.Closed) && conninfo.ReconnectActive)
+                if (state.Equals(ConnectionState.Disconnected) && conninfo.ReconnectActive)
                 {
                     if (ConMgr.CurrentConnections.GetByConnectionId(conninfo.Id) == null)
                     {

@@ -110,7 +110,7 @@ namespace Ixvivel.RdpManager.InitWizard
             // and not the provider.
             ApplicationController.WriteFileConfig(pConfigFile, config);
             //den dbtool aufrufen
-            ApplicationController.CallDbTool(ValidationActions.Create, pConfigPath);
+            ApplicationController.CallDbTool(ValidationActions.CreateNew, pConfigPath);
             DialogResult = DialogResult.OK;
             Close();
         }

@@ -49,7 +49,7 @@ namespace Ixvivel.RdpManager.Tabs
         {
             // Only disconnects trigger a refresh. New connections appear when the tab is shown
             // again.
-            if (state.Equals(ConnectionState.Disconnecting) || state.Equals(ConnectionState.Disconnected))
+            if (state.Equals(ConnectionState.Disconnected))
                 this._delayTimer.Start();
         }
 
