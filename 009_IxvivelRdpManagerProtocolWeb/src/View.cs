@@ -449,7 +449,9 @@ namespace Ixvivel.RdpManager.Protocol.Web
             _toolStrip.Items.Add(new ToolStripButton(Mui.Protocol.webStrFullscreen, Images.monitor_window, EnterSingleFullscreen));
             _toolStrip.Items.Add(new ToolStripButton(Mui.Protocol.webStrMultiFullscreen, Images.system_monitor, EnterMultiFullscreen));
             Controls.Add(_toolStrip);
-            Shown += OnShown;
+            // Run after Show has returned, as Windows raises Shown; Mono raises it inside Show,
+            // where the dock panel ignores a new DockState.
+            Shown += (sender, e) => BeginInvoke(new EventHandler(OnShown), sender, e);
         }
 
         /// <summary>
