@@ -1721,5 +1721,212 @@ namespace Ixvivel.RdpManager.Resources.Mui {
                 return ResourceManager.GetString("treeViewRootNode", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Cancel ähnelt.
+        /// </summary>
+        public static string strCancel {
+            get {
+                return ResourceManager.GetString("strCancel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Save ähnelt.
+        /// </summary>
+        public static string strSave {
+            get {
+                return ResourceManager.GetString("strSave", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Close ähnelt.
+        /// </summary>
+        public static string strClose {
+            get {
+                return ResourceManager.GetString("strClose", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Refresh ähnelt.
+        /// </summary>
+        public static string strRefresh {
+            get {
+                return ResourceManager.GetString("strRefresh", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Protocol ähnelt.
+        /// </summary>
+        public static string strProtocol {
+            get {
+                return ResourceManager.GetString("strProtocol", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Do not use ähnelt.
+        /// </summary>
+        public static string strNotUsed {
+            get {
+                return ResourceManager.GetString("strNotUsed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Reopen connections ähnelt.
+        /// </summary>
+        public static string strReconnectTitle {
+            get {
+                return ResourceManager.GetString("strReconnectTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Open these connections of the last session again? ähnelt.
+        /// </summary>
+        public static string strReconnectQuestion {
+            get {
+                return ResourceManager.GetString("strReconnectQuestion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Quick connect ähnelt.
+        /// </summary>
+        public static string strQuickConnectTitle {
+            get {
+                return ResourceManager.GetString("strQuickConnectTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Group settings ähnelt.
+        /// </summary>
+        public static string strGroupSettings {
+            get {
+                return ResourceManager.GetString("strGroupSettings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Group credentials ähnelt.
+        /// </summary>
+        public static string strGroupCredentials {
+            get {
+                return ResourceManager.GetString("strGroupCredentials", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Delete this profile? ähnelt.
+        /// </summary>
+        public static string msgBoxDelProfileInstruction {
+            get {
+                return ResourceManager.GetString("msgBoxDelProfileInstruction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Sessions ähnelt.
+        /// </summary>
+        public static string strSessions {
+            get {
+                return ResourceManager.GetString("strSessions", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Log off ähnelt.
+        /// </summary>
+        public static string strLogoff {
+            get {
+                return ResourceManager.GetString("strLogoff", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Send message ähnelt.
+        /// </summary>
+        public static string strSendMessage {
+            get {
+                return ResourceManager.GetString("strSendMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Message to the session's user: ähnelt.
+        /// </summary>
+        public static string strMessage {
+            get {
+                return ResourceManager.GetString("strMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Processes ähnelt.
+        /// </summary>
+        public static string strProcesses {
+            get {
+                return ResourceManager.GetString("strProcesses", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Connection log ähnelt.
+        /// </summary>
+        public static string strConnectionLog {
+            get {
+                return ResourceManager.GetString("strConnectionLog", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Reset log ähnelt.
+        /// </summary>
+        public static string strResetLog {
+            get {
+                return ResourceManager.GetString("strResetLog", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Last connection ähnelt.
+        /// </summary>
+        public static string columnHeadLastConnection {
+            get {
+                return ResourceManager.GetString("columnHeadLastConnection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Last duration ähnelt.
+        /// </summary>
+        public static string columnHeadLastConTime {
+            get {
+                return ResourceManager.GetString("columnHeadLastConTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Total duration ähnelt.
+        /// </summary>
+        public static string columnHeadConTime {
+            get {
+                return ResourceManager.GetString("columnHeadConTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Last user ähnelt.
+        /// </summary>
+        public static string columnHeadLastUser {
+            get {
+                return ResourceManager.GetString("columnHeadLastUser", resourceCulture);
+            }
+        }
     }
 }

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Ixvivel.RdpManager.Components;
 using WeifenLuo.WinFormsUI.Docking;
-using WeifenLuo.WinFormsUI.Docking.DockPanelExtender;
+using static WeifenLuo.WinFormsUI.Docking.DockPanelExtender;
 
 namespace Ixvivel.RdpManager.Class
 {

@@ -14,6 +14,7 @@ using Ixvivel.Common;
 using Ixvivel.Common.FormsEx;
 using Ixvivel.Common.NetEx;
 using Ixvivel.Common.Settings;
+using SettingsBase = Ixvivel.Common.Settings.SettingsBase;
 using Ixvivel.RdpManager.Forms;
 using Ixvivel.RdpManager.Interface.AppObjects;
 using Ixvivel.RdpManager.Interface.DbObjects;
@@ -256,7 +257,7 @@ namespace Ixvivel.RdpManager.Controller
                     }
                     else if (_appCtrl.TabNamePrefix.Equals(TabPrefix.Setting))
                     {
-                        SettingsBase sett = GuiManager.MainInstance.GetConnectionSettings(connInfo);
+                        Interface.DbObjects.SettingsBase sett = GuiManager.MainInstance.GetConnectionSettings(connInfo);
                         if (sett != null)
                             connInfo.DisplayText = string.Format("{1} ({0})", sett.Name, connInfo.Name);
                     }

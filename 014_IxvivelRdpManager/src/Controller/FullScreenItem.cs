@@ -1,14 +1,8 @@
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using Ixvivel.RdpManager.Manager;
 using DevComponents.DotNetBar.Controls;
 using Ixvivel.RdpManager.Interface;
 using Ixvivel.RdpManager.Interface.AppObjects;
-using Ixvivel.RdpManager.Plugin.UI;
-using Ixvivel.RdpManager.Service;
-using static RdpManager.Dpi;
-using Ixvivel.RdpManager.RdpCommon.Comon;
-using DpiRs = DpiRdpManager.Resources.Resources;
 
 namespace Ixvivel.RdpManager.Controller
 {

@@ -1126,6 +1126,64 @@ namespace Ixvivel.RdpManager.Controller
         }
 
         /// <summary>
+        /// Change the icon in the given connection TreeNode temporary to the given image
+        /// </summary>
+        /// <param name="icon">The new image, added to the tree's images</param>
+        /// <param name="connInfo">The ConnectionBase class to get a TreeNode</param>
+        public void SetTreeNodeIcon(Image icon, ConnectionBase connInfo)
+        {
+            SetTreeNodeIcon(AddTreeNodeImage(icon), connInfo);
+        }
+
+        /// <summary>
+        /// Change the icon in the given folder TreeNode temporary
+        /// </summary>
+        /// <param name="iconId">The Guid of the new icon</param>
+        /// <param name="folderInfo">The Folder class to get a TreeNode</param>
+        public void SetTreeNodeIcon(Guid iconId, Folder folderInfo)
+        {
+            // Like the connection variant: the folder keeps its real icon.
+            Guid oldIconId = folderInfo.FolderIcon;
+            folderInfo.FolderIcon = iconId;
+
+            TreeNode node = folderInfo.ToTreeNode();
+            FireTreeNodeEvent(node, TreeNodeEventType.Edit);
+
+            folderInfo.FolderIcon = oldIconId;
+        }
+
+        /// <summary>
+        /// Change the icon in the given folder TreeNode temporary to the given image
+        /// </summary>
+        /// <param name="icon">The new image, added to the tree's images</param>
+        /// <param name="folderInfo">The Folder class to get a TreeNode</param>
+        public void SetTreeNodeIcon(Image icon, Folder folderInfo)
+        {
+            SetTreeNodeIcon(AddTreeNodeImage(icon), folderInfo);
+        }
+
+        /// <summary>
+        /// Reset the icon in the given folder TreeNode to its origin icon
+        /// </summary>
+        /// <param name="folderInfo">The Folder class to get a TreeNode</param>
+        public void ResetTreeNodeIcon(Folder folderInfo)
+        {
+            Folder newInfo = GetFolderById(folderInfo.Id);
+            if (newInfo != null)
+                FireTreeNodeEvent(newInfo.ToTreeNode(), TreeNodeEventType.Edit);
+        }
+
+        /// <summary>
+        /// Hands an image to the tree's image list under a new key, which is returned
+        /// </summary>
+        private Guid AddTreeNodeImage(Image icon)
+        {
+            var iconInfo = new IconBase { Id = Guid.NewGuid(), Value = icon };
+            FireImageListEvent(iconInfo, TreeNodeEventType.Add);
+            return iconInfo.Id;
+        }
+
+        /// <summary>
         /// Clears the whole TreeView GuiElement
         /// </summary>
         public void ClearTreeView()

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Ixvivel.Common.FormsEx;
 using Ixvivel.Common.Settings;
+using SettingsBase = Ixvivel.Common.Settings.SettingsBase;
 using Ixvivel.RdpManager.Interface.AppObjects;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Plugin.Interface;

@@ -14,6 +14,11 @@ namespace Ixvivel.RdpManager.Forms
         {
         }
 
+        public AlertCustom(AlertEnum mode)
+            : this((int)mode)
+        {
+        }
+
         /// <summary>
         /// used for constructor decision
         /// </summary>

@@ -5,10 +5,8 @@ using Ixvivel.Common.FormsEx;
 using Ixvivel.RdpManager.Components;
 using Ixvivel.RdpManager.Interface.AppObjects;
 using Ixvivel.RdpManager.Interface.DbObjects;
-using Ixvivel.RdpManager.Interface.Objects;
 using Ixvivel.RdpManager.Resources;
 using Ixvivel.RdpManager.Resources.Mui;
-using Ixvivel.RdpManager.RdpCommon.Objects;
 
 namespace Ixvivel.RdpManager.Forms
 {

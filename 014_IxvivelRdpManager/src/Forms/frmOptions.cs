@@ -11,11 +11,9 @@ using Ixvivel.Common.SystemEx;
 using Ixvivel.RdpManager.Class;
 using Ixvivel.RdpManager.Components;
 using Ixvivel.RdpManager.Controller;
-using Ixvivel.RdpManager.Forms.Picos;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Resources;
 using Ixvivel.RdpManager.Resources.Mui;
-using Ixvivel.RdpManager.RdpCommon.Class;
 using NLog;
 
 namespace Ixvivel.RdpManager.Forms

@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using Ixvivel.Common.FormsEx;
 using Ixvivel.Common.Settings;
+using SettingsBase = Ixvivel.Common.Settings.SettingsBase;
 using Ixvivel.Common.SystemEx;
 using Ixvivel.RdpManager.Controller;
 using Ixvivel.RdpManager.Interface.AppObjects;
