@@ -58,6 +58,11 @@ namespace RdpManager.Tests
         {
             var db = CreateDatabase();
 
+            var folder = new Folder { Name = "servers", Description = "all", TextColor = Color.Red };
+            Assert.Equal(1, db.SaveOrUpdateFolder(folder));
+            Assert.Equal("servers", db.GetFolderById(folder.Id).Name);
+            Assert.Equal(Color.Red.ToArgb(), db.GetAllFolders().Single().TextColor.ToArgb());
+
             var icon = new IconBase { Id = Guid.NewGuid(), Name = "blank", Value = new Bitmap(16, 16) };
             Assert.Equal(1, db.SaveOrUpdateIcon(icon));
             Assert.Equal("blank", db.GetIconById(icon.Id).Name);

@@ -167,9 +167,9 @@ namespace Ixvivel.RdpManager.Db.SqLite
             try
 			{
                 // Repair rewrites the database file on disk, so it refuses to start while any
-                // process named "RdpManager" is running; Retry checks again and Cancel leaves the
-                // file untouched.
-                while (Process.GetProcessesByName("RdpManager").Length != 0)
+                // process of the program (Consts.RdpManagerExeName) is running; Retry checks again
+                // and Cancel leaves the file untouched.
+                while (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Consts.RdpManagerExeName)).Length != 0)
                 {
                     if (MessageBoxEx.Show(MainLng.msgBoxDbRepairExitAppInstruction, MainLng.msgBoxDbRepairExitAppTitle, MainLng.msgBoxDbRepairExitAppContent, MessageBoxButtons.RetryCancel, MessageBoxExIcon.UacWindow) == DialogResult.Cancel)
                     {
