@@ -17,7 +17,7 @@ namespace Ixvivel.RdpManager.DbManager
     {
         private static readonly Logger Log = LogManager.GetCurrentClassLogger();
 
-        public const string SchemaFileName = "DbSchema.xml";
+        private const string SchemaFileName = "DbSchema.xml";
 
         /// <summary>
         /// The tool's own folder, which holds the schema and the providers.
