@@ -1928,5 +1928,293 @@ namespace Ixvivel.RdpManager.Resources.Mui {
                 return ResourceManager.GetString("columnHeadLastUser", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die &amp;File ähnelt.
+        /// </summary>
+        public static string strMenuFile {
+            get {
+                return ResourceManager.GetString("strMenuFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die &amp;View ähnelt.
+        /// </summary>
+        public static string strMenuView {
+            get {
+                return ResourceManager.GetString("strMenuView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die &amp;Tools ähnelt.
+        /// </summary>
+        public static string strMenuTools {
+            get {
+                return ResourceManager.GetString("strMenuTools", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die &amp;Plugins ähnelt.
+        /// </summary>
+        public static string strMenuPlugins {
+            get {
+                return ResourceManager.GetString("strMenuPlugins", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die &amp;Help ähnelt.
+        /// </summary>
+        public static string strMenuHelp {
+            get {
+                return ResourceManager.GetString("strMenuHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Database ähnelt.
+        /// </summary>
+        public static string strMenuDatabase {
+            get {
+                return ResourceManager.GetString("strMenuDatabase", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Options ähnelt.
+        /// </summary>
+        public static string strOptions {
+            get {
+                return ResourceManager.GetString("strOptions", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Protocol configuration ähnelt.
+        /// </summary>
+        public static string strProtocolConfiguration {
+            get {
+                return ResourceManager.GetString("strProtocolConfiguration", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Log ähnelt.
+        /// </summary>
+        public static string strLog {
+            get {
+                return ResourceManager.GetString("strLog", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die News ähnelt.
+        /// </summary>
+        public static string strNews {
+            get {
+                return ResourceManager.GetString("strNews", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Requirement check ähnelt.
+        /// </summary>
+        public static string strRequirementCheck {
+            get {
+                return ResourceManager.GetString("strRequirementCheck", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Backup ähnelt.
+        /// </summary>
+        public static string strBackup {
+            get {
+                return ResourceManager.GetString("strBackup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Check database ähnelt.
+        /// </summary>
+        public static string strDbCheck {
+            get {
+                return ResourceManager.GetString("strDbCheck", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Repair database ähnelt.
+        /// </summary>
+        public static string strDbRepair {
+            get {
+                return ResourceManager.GetString("strDbRepair", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Compress database ähnelt.
+        /// </summary>
+        public static string strDbCompress {
+            get {
+                return ResourceManager.GetString("strDbCompress", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Restore mode ähnelt.
+        /// </summary>
+        public static string strRestoreMode {
+            get {
+                return ResourceManager.GetString("strRestoreMode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Clean database ähnelt.
+        /// </summary>
+        public static string strCleanDatabase {
+            get {
+                return ResourceManager.GetString("strCleanDatabase", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die {0} deleted entries removed from the database. ähnelt.
+        /// </summary>
+        public static string strCleanDatabaseDone {
+            get {
+                return ResourceManager.GetString("strCleanDatabaseDone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die The database cannot be cleaned in restore mode. ähnelt.
+        /// </summary>
+        public static string strCleanDatabaseRestoreMode {
+            get {
+                return ResourceManager.GetString("strCleanDatabaseRestoreMode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Active plugins ähnelt.
+        /// </summary>
+        public static string strPluginList {
+            get {
+                return ResourceManager.GetString("strPluginList", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help ähnelt.
+        /// </summary>
+        public static string strHelp {
+            get {
+                return ResourceManager.GetString("strHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Feedback ähnelt.
+        /// </summary>
+        public static string strFeedback {
+            get {
+                return ResourceManager.GetString("strFeedback", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Send support report ähnelt.
+        /// </summary>
+        public static string strSupportReport {
+            get {
+                return ResourceManager.GetString("strSupportReport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Check for updates ähnelt.
+        /// </summary>
+        public static string strUpdate {
+            get {
+                return ResourceManager.GetString("strUpdate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die About ähnelt.
+        /// </summary>
+        public static string strAbout {
+            get {
+                return ResourceManager.GetString("strAbout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Exit ähnelt.
+        /// </summary>
+        public static string strExit {
+            get {
+                return ResourceManager.GetString("strExit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Toolbar ähnelt.
+        /// </summary>
+        public static string strToolbar {
+            get {
+                return ResourceManager.GetString("strToolbar", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Status bar ähnelt.
+        /// </summary>
+        public static string strStatusStrip {
+            get {
+                return ResourceManager.GetString("strStatusStrip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Search ähnelt.
+        /// </summary>
+        public static string strSearch {
+            get {
+                return ResourceManager.GetString("strSearch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Switch tabs ähnelt.
+        /// </summary>
+        public static string strTabSwap {
+            get {
+                return ResourceManager.GetString("strTabSwap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Screenshot ähnelt.
+        /// </summary>
+        public static string strScreenshot {
+            get {
+                return ResourceManager.GetString("strScreenshot", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die {0} connections are open. ähnelt.
+        /// </summary>
+        public static string msgBoxCloseOpenConnections {
+            get {
+                return ResourceManager.GetString("msgBoxCloseOpenConnections", resourceCulture);
+            }
+        }
     }
 }

@@ -15,22 +15,24 @@ namespace Ixvivel.RdpManager.Class
 {
     /// <summary>
     /// First run of the program: the set-up wizard (frmInitWizard) creates the config folder with
-    /// fileConfig.xml and a new database, or restores a backup into it; the program then starts
-    /// again on that config.
+    /// fileConfig.xml and a new database, and the start goes on with it; or it restores a backup
+    /// into it, and the program starts again on that config.
     /// </summary>
     public static class InternalHelper
     {
         private static readonly Logger Log = LogManager.GetCurrentClassLogger();
+        private static frmInitWizard _wizard;
 
         /// <summary>
-        /// Runs the set-up wizard. It returns only by restarting the program, which then finds its
-        /// config, or by ending it when the wizard was closed without one.
+        /// Runs the set-up wizard. It returns when a new config was created, and ends the program
+        /// when the wizard was closed without one.
         /// </summary>
         public static void InitializeApplication()
         {
-            using (var wizard = new frmInitWizard())
+            using (_wizard = new frmInitWizard())
             {
-                wizard.ShowDialog();
+                if (_wizard.ShowDialog() == DialogResult.OK)
+                    return;
             }
             CloseAndRestart(false);
         }
@@ -54,7 +56,7 @@ namespace Ixvivel.RdpManager.Class
 
         /// <summary>
         /// Writes fileConfig.xml with the SQLite provider, has the database tool create the
-        /// database and starts the program on it.
+        /// database and closes the wizard, so the start goes on with them.
         /// </summary>
         public static void CreateNew(bool portable)
         {
@@ -62,7 +64,7 @@ namespace Ixvivel.RdpManager.Class
             ApplicationController.WriteFileConfig(Path.Combine(configPath, "fileConfig.xml"),
                 new FileConfig { DbProvider = "Ixvivel.RdpManager.Db.SqLite.dll" });
             ApplicationController.CallDbTool(ValidationActions.CreateNew, configPath);
-            CloseAndRestart(true);
+            _wizard.DialogResult = DialogResult.OK;
         }
 
         /// <summary>

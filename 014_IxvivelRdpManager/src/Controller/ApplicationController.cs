@@ -362,6 +362,7 @@ namespace Ixvivel.RdpManager.Controller
 
             CloseSplash();
             Class.InternalHelper.InitializeApplication();
+            LoadFileSettings();
         }
 
         private Boolean ReadFileConfig(String path)
