@@ -2,13 +2,13 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Ixvivel.Common.Settings;
 using Ixvivel.RdpManager.Controller;
 using Ixvivel.RdpManager.DbManager;
 using Ixvivel.RdpManager.Forms;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Resources;
 using Xunit;
+using SettingsBase = Ixvivel.Common.Settings.SettingsBase;
 
 namespace RdpManager.Tests
 {

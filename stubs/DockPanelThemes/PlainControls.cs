@@ -291,6 +291,9 @@ namespace WeifenLuo.WinFormsUI.Docking
             : base(panel)
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+            // The panel sends its dock windows to the back when it orders them; each of its
+            // layouts puts the strip behind them again.
+            panel.Layout += (sender, e) => SendToBack();
         }
 
         protected override int MeasureHeight()

@@ -172,6 +172,7 @@ namespace Ixvivel.RdpManager.Forms
             AddToolbarItem(CreateQuickConnectBox(), () => _appCtrl.ToolbarQuickConnect, () => _appCtrl.ToolbarQuickConnect = !_appCtrl.ToolbarQuickConnect);
             txtSearch = new ToolStripTextBox
             {
+                TextBox = { MinimumSize = new Size(150, 0) },
                 ToolTipText = MainLng.strSearch,
                 AutoCompleteMode = AutoCompleteMode.SuggestAppend,
                 AutoCompleteSource = AutoCompleteSource.CustomSource
@@ -213,7 +214,7 @@ namespace Ixvivel.RdpManager.Forms
 
         private static ToolStripButton CreateToolbarButton(string text, Image image, EventHandler click)
         {
-            return new ToolStripButton(text, image, click) { DisplayStyle = ToolStripItemDisplayStyle.Image };
+            return new ToolStripButton(text, image, click);
         }
 
         /// <summary>
@@ -224,6 +225,7 @@ namespace Ixvivel.RdpManager.Forms
         {
             var box = new ToolStripTextBox
             {
+                TextBox = { MinimumSize = new Size(150, 0) },
                 ToolTipText = MainLng.strQuickConnectTitle,
                 AutoCompleteMode = AutoCompleteMode.SuggestAppend,
                 AutoCompleteSource = AutoCompleteSource.CustomSource,
@@ -473,6 +475,7 @@ namespace Ixvivel.RdpManager.Forms
             // mainStatus
             // 
             mainStatus.Items.Add(lblActiveConnection);
+            mainStatus.MinimumSize = new Size(0, 22);
             mainStatus.Name = "mainStatus";
             // 
             // frmMain
