@@ -243,6 +243,7 @@ namespace Ixvivel.RdpManager.Forms
             mnuShowStatusStrip.Checked = _appCtrl.ShowStatusStrip;
             foreach (var item in _toolbarItems)
                 item.Key.Available = item.Value.Item1();
+            mainToolbar.PerformLayout();
         }
 
         private void RestoreWindow()
