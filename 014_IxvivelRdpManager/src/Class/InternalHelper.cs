@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Ixvivel.Common.Settings;
-using Ixvivel.Common.SystemEx;
 using Ixvivel.RdpManager.Controller;
 using Ixvivel.RdpManager.Forms;
 using Ixvivel.RdpManager.Interface.DbObjects;
@@ -37,17 +36,20 @@ namespace Ixvivel.RdpManager.Class
 
         /// <summary>
         /// Portable mode keeps the data beside the program, so it needs the right to create a
-        /// folder there.
+        /// folder there; a trial folder shows whether it has it.
         /// </summary>
         public static bool CheckWriteAccess()
         {
+            var trialDir = Path.Combine(SettingsBase.CurrentDirectory, Guid.NewGuid().ToString());
             try
             {
-                return new UserAccessRights(SettingsBase.CurrentDirectory).CanCreateDirectories;
+                Directory.CreateDirectory(trialDir);
+                Directory.Delete(trialDir);
+                return true;
             }
             catch (Exception ex)
             {
-                Log.Error(ex, "CheckWriteAccess failed");
+                Log.Info(ex, "No write access to the program folder");
                 return false;
             }
         }

@@ -87,9 +87,8 @@ namespace Ixvivel.RdpManager.Forms
             _currentType.Configuration.Dock = DockStyle.Fill;
             grpConfiguration.Controls.Add(_currentType.Configuration);
 
-            // The check reads the setting's minimum size, but the size applied comes from the
-            // control's own MinimumSize.
-            if (!_currentType.Setting.MinimumSize.IsEmpty)
+            // The form is sized from the configuration control's own MinimumSize.
+            if (!_currentType.Configuration.MinimumSize.IsEmpty)
             {
                 System.Drawing.Size siz = _currentType.Configuration.MinimumSize;
                 // Adds room for the combo box, group frame and buttons around the control, then

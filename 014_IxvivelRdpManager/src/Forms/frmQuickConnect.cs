@@ -52,7 +52,7 @@ namespace Ixvivel.RdpManager.Forms
             cmbProtocol.DataSource = _gui.GetAvailableProtocols();
             cmbProtocol.DisplayMember = "ProtocolName";
             cmbProtocol.ValueMember = "ConnectionType";
-            cmbProtocol.SelectedValue = protocol;
+            SelectValue(cmbProtocol, protocol);
             cmbProtocol.SelectedIndexChanged += CmbProtocolSelectedIndexChanged;
             LoadGroupEntries();
         }
@@ -89,12 +89,22 @@ namespace Ixvivel.RdpManager.Forms
             cmbSettings.DataSource = settings;
             cmbSettings.DisplayMember = "Key";
             cmbSettings.ValueMember = "Value";
-            cmbSettings.SelectedValue = _settings;
+            SelectValue(cmbSettings, _settings);
 
             cmbCredentials.DataSource = credentials;
             cmbCredentials.DisplayMember = "Key";
             cmbCredentials.ValueMember = "Value";
-            cmbCredentials.SelectedValue = _credentials;
+            SelectValue(cmbCredentials, _credentials);
+        }
+
+        /// <summary>
+        /// Selects the entry of that value, else the first one.
+        /// </summary>
+        private static void SelectValue(ComboBox box, Guid value)
+        {
+            box.SelectedValue = value;
+            if (box.SelectedIndex < 0 && box.Items.Count > 0)
+                box.SelectedIndex = 0;
         }
 
         private void CmbProtocolSelectedIndexChanged(object sender, EventArgs e)

@@ -45,6 +45,13 @@ namespace Ixvivel.RdpManager.Tabs
             dgvLog.DataSource = DbManager.GetAllConnections()
                 .Select(c => new { c.Name, c.Target, c.LastConnection, c.LastConTime, c.ConTime, c.LastUser })
                 .ToList();
+        }
+
+        /// <summary>
+        /// The columns are made by the binding, so their headers are set once it is complete.
+        /// </summary>
+        private void DgvLogDataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
             dgvLog.Columns["Name"].HeaderText = MainLng.columnHeadName;
             dgvLog.Columns["Target"].HeaderText = MainLng.columnHeadTarget;
             dgvLog.Columns["LastConnection"].HeaderText = MainLng.columnHeadLastConnection;
@@ -97,6 +104,7 @@ namespace Ixvivel.RdpManager.Tabs
             dgvLog.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dgvLog.Size = new Size(600, 206);
             dgvLog.TabIndex = 2;
+            dgvLog.DataBindingComplete += DgvLogDataBindingComplete;
             // 
             // btnRefresh
             // 
