@@ -1474,7 +1474,7 @@ namespace Ixvivel.RdpManager.Controller
             {
                 if (!_encryptionInitalizied)
                 {
-                    DbManager.EncryptionPassword += appPw;
+                    DbManager.EncryptionPassword += appPw + GetShowPwDisabled();
                     _encryptionInitalizied = true;
                     if (CheckShowPwDisabled())
                         PasswordBox.MasterPassword = string.Empty;
@@ -1604,16 +1604,7 @@ namespace Ixvivel.RdpManager.Controller
             if (!File.Exists(filePath))
                 return false;
 
-            try
-            {
-                DbManager.EncryptionPassword += GetShowPwDisabled();
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Log.Error(ex, "Failed to set DisableShowPw");
-                return false;
-            }
+            return true;
         }
 
         #endregion

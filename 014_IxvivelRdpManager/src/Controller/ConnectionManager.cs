@@ -197,7 +197,7 @@ namespace Ixvivel.RdpManager.Controller
             {
                 view.DoAction(action);
                 view.Dispose();
-                view.OnConnStateChanged -= OnConnStateChanged;
+                view.OnConnStateChanged -= OnConnectionStateChanged;
 
                 if (view.TabContextMenu != null)
                 {
@@ -294,7 +294,7 @@ namespace Ixvivel.RdpManager.Controller
             }
             try
             {
-                if (action != _alb.Disconnect || action != _alb.ActivateView)
+                if (action != _alb.Disconnect && action != _alb.ActivateView)
                 {
                     view.CredInfo = Gui.GetConnectionCredentials(connInfo);
                     if (view.CredInfo != null)
@@ -632,9 +632,9 @@ namespace Ixvivel.RdpManager.Controller
 
         public void CheckConnectionRestart()
         {
-            if (_appCtrl.StartOpenConnections.Equals(UserQuestion.No))
-                return;
-            ReconnectInfos reconnInfosList = _appCtrl.ReconnectInfosList;
+            // With No, the last session is not reopened, but the startup connections still are.
+            ReconnectInfos reconnInfosList = _appCtrl.StartOpenConnections.Equals(UserQuestion.No)
+                ? new ReconnectInfos() : _appCtrl.ReconnectInfosList;
             // The stored list is cleared before reconnecting, so a later SaveOpenConnections
             // writes a fresh list.
             _appCtrl.ReconnectInfosList = new ReconnectInfos();

@@ -672,7 +672,8 @@ namespace Ixvivel.RdpManager.Controller
 
                 connInfo.JumpList = true;
 
-                foreach (ToolStripMenuItem item in connInfo.TreeContextMenu.Items)
+                // The clicked item itself is switched; it sits in the additional sub-menu.
+                var item = send;
                 {
                     if (item.Name.Equals("jumplistAdd"))
                     {
@@ -714,7 +715,7 @@ namespace Ixvivel.RdpManager.Controller
 
                 connInfo.JumpList = false;
 
-                foreach (ToolStripMenuItem item in connInfo.TreeContextMenu.Items)
+                var item = send;
                 {
                     if (item.Name.Equals("jumplistRemove"))
                     {

@@ -665,6 +665,7 @@ namespace Ixvivel.RdpManager.Forms
             this.tvSearch.HotTracking = true;
             this.tvSearch.Name = "tvSearch";
             this.tvSearch.ShowNodeToolTips = true;
+            this.tvSearch.KeyDown += new KeyEventHandler(this.ConTreeViewKeyDown);
             // 
             // frmTreeView
             // 
