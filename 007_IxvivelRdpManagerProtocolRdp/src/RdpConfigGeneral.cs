@@ -2,6 +2,7 @@ using Ixvivel.RdpManager.Interface.ConfigBase;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.RdpCommon;
 using Ixvivel.RdpManager.Resources;
+using Mui = Ixvivel.RdpManager.Resources.Mui;
 using System;
 using System.Windows.Forms;
 

@@ -4,10 +4,10 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Ixvivel.Common.FormsEx;
-using Ixvivel.Common.PathFinder;
 using Ixvivel.RdpManager.Interface.ConfigBase;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Resources;
+using Mui = Ixvivel.RdpManager.Resources.Mui;
 
 namespace Ixvivel.RdpManager.Protocol.Rdp {
     /// <summary>

@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using Ixvivel.RdpManager.Resources;
+using Mui = Ixvivel.RdpManager.Resources.Mui;
 using NLog;
 
 namespace Ixvivel.RdpManager.Protocol.Rdp

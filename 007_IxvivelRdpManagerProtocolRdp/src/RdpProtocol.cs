@@ -2,10 +2,10 @@ using System;
 using System.Windows.Forms;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Resources;
+using Mui = Ixvivel.RdpManager.Resources.Mui;
 using Ixvivel.RdpManager.Protocol.Rdp.HyperV;
 using Ixvivel.RdpManager.Interface.AppObjects;
 using AxMSTSCLib;
-using Ixvivel.RdpManager.Protocol.Rdp.RdpControl;
 
 namespace Ixvivel.RdpManager.Protocol.Rdp
 {

@@ -293,8 +293,8 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                     ShowConnectionError(GetErrorMessage(e.discReason));
 
                     Log.Warn(Resources.Mui.Protocol.rdpStrDisconnect, ConnInfo.Name, GetErrorMessage(e.discReason), e.discReason);
-                    
-
+                    // The view stays open under the panel: Disconnect would dispose it.
+                    return;
                 }
                 else if (e.discReason > 3)
                 {
@@ -307,8 +307,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                     Log.Info(Resources.Mui.Protocol.rdpStrDisconnect, ConnInfo.Name, GetErrorMessage(e.discReason), e.discReason);
                 }
 
-                // Runs for every non-restart disconnect, including the reconnect-panel case, so
-                // the panel sits over a view whose client has already been removed.
+                // Runs for every non-restart disconnect but the reconnect-panel case.
                 Disconnect();
             }
         }
@@ -387,7 +386,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
         private void ClientLogInComplete(object sender, EventArgs e)
         {
             Log.Info(Resources.Mui.Protocol.rdpStrLoginComplete, ConnInfo.Name);
-            FireConnStateEvent(ConnectionState.Connect);
+            FireConnStateEvent(ConnectionState.LoginComplete);
         }
 
         /// <summary>
@@ -665,7 +664,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                     {
                         if (_rdpClientV10.TransportSettings3.GatewayIsSupported == 1)
                         {
-                            if (_settings.GwType != RdpGatewayMode.None)
+                            if (_settings.GwType != RdpGatewayType.TSC_PROXY_MODE_NONE_DIRECT)
                             {
                                 // Gateway host and mode are applied only when a gateway type is
                                 // selected. The credential assignment below runs whenever the
@@ -895,7 +894,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                     {
                         if (_rdpClientV8.TransportSettings3.GatewayIsSupported == 1)
                         {
-                            if (_settings.GwType != RdpGatewayMode.None)
+                            if (_settings.GwType != RdpGatewayType.TSC_PROXY_MODE_NONE_DIRECT)
                             {
                                 _rdpClientV8.TransportSettings3.GatewayProfileUsageMethod = 1;
                                 _rdpClientV8.TransportSettings3.GatewayUsageMethod = (uint)_settings.GwType;
@@ -1101,7 +1100,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                     {
                         if (_rdpClientV7.TransportSettings3.GatewayIsSupported == 1)
                         {
-                            if (_settings.GwType != RdpGatewayMode.None)
+                            if (_settings.GwType != RdpGatewayType.TSC_PROXY_MODE_NONE_DIRECT)
                             {
                                 _rdpClientV7.TransportSettings3.GatewayProfileUsageMethod = 1;
                                 _rdpClientV7.TransportSettings3.GatewayUsageMethod = (uint)_settings.GwType;
@@ -1308,7 +1307,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                         // options.
                         if (_rdpClientV6.TransportSettings2.GatewayIsSupported == 1)
                         {
-                            if (_settings.GwType != RdpGatewayMode.None)
+                            if (_settings.GwType != RdpGatewayType.TSC_PROXY_MODE_NONE_DIRECT)
                             {
                                 _rdpClientV6.TransportSettings2.GatewayProfileUsageMethod = 1;
                                 _rdpClientV6.TransportSettings2.GatewayUsageMethod = (uint)_settings.GwType;
@@ -2041,6 +2040,10 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
         private bool _bConnected;
         private bool _bAutoReconnect;
         private ReconnectPanel _reconnectPanel;
+        private AxMsRdpClient6NotSafeForScripting _rdpClientV6;
+        private AxMsRdpClient7NotSafeForScripting _rdpClientV7;
+        private AxMsRdpClient8NotSafeForScripting _rdpClientV8;
+        private AxMsRdpClient9NotSafeForScripting _rdpClientV10;
 
     }
 }

@@ -219,19 +219,19 @@ namespace RdpManager.Plugin.RdpImport {
                     // Numbers other than 0 to 4 leave GwType unchanged.
                     switch (int.Parse(tempLine)) {
                       case 0:
-                        binSettings.GwType = RdpGatewayType.Inherit;
+                        binSettings.GwType = RdpGatewayType.TSC_PROXY_MODE_NONE_DIRECT;
                         break;
                       case 1:
-                        binSettings.GwType = RdpGatewayType.Default;
+                        binSettings.GwType = RdpGatewayType.TSC_PROXY_MODE_DIRECT;
                         break;
                       case 2:
-                        binSettings.GwType = RdpGatewayType.Always;
+                        binSettings.GwType = RdpGatewayType.TSC_PROXY_MODE_DETECT;
                         break;
                       case 3:
-                        binSettings.GwType = RdpGatewayType.Detect;
+                        binSettings.GwType = RdpGatewayType.TSC_PROXY_MODE_DEFAULT;
                         break;
                       case 4:
-                        binSettings.GwType = RdpGatewayType.Never;
+                        binSettings.GwType = RdpGatewayType.TSC_PROXY_MODE_NONE_DETECT;
                         break;
                     }
                   }

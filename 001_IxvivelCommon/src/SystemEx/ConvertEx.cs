@@ -38,6 +38,14 @@ namespace Ixvivel.Common.SystemEx
         }
 
         /// <summary>
+        /// 1 for true, 0 for false
+        /// </summary>
+        public static int BoolToInt(this bool value)
+        {
+            return value ? 1 : 0;
+        }
+
+        /// <summary>
         /// Now as Unix time (seconds since 1970-01-01 UTC)
         /// </summary>
         public static long Date2TimeStamp()

@@ -138,6 +138,123 @@ namespace Ixvivel.RdpManager.Resources.Mui {
         }
         
         /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Health ähnelt.
+        /// </summary>
+        public static string hvColHealth {
+            get {
+                return ResourceManager.GetString("hvColHealth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Memory ähnelt.
+        /// </summary>
+        public static string hvColMemory {
+            get {
+                return ResourceManager.GetString("hvColMemory", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die State ähnelt.
+        /// </summary>
+        public static string hvColState {
+            get {
+                return ResourceManager.GetString("hvColState", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Uptime ähnelt.
+        /// </summary>
+        public static string hvColUptime {
+            get {
+                return ResourceManager.GetString("hvColUptime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Hyper-V Dashboard ähnelt.
+        /// </summary>
+        public static string hvStrDashboard {
+            get {
+                return ResourceManager.GetString("hvStrDashboard", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die The Hyper-V host {0} could not be queried. ähnelt.
+        /// </summary>
+        public static string hvStrHostFailed {
+            get {
+                return ResourceManager.GetString("hvStrHostFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die CPU {0} %, memory free {1:N0} of {2:N0} MB ähnelt.
+        /// </summary>
+        public static string hvStrHostResources {
+            get {
+                return ResourceManager.GetString("hvStrHostResources", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die The resources of the host could not be read. ähnelt.
+        /// </summary>
+        public static string hvStrHostResourcesFailed {
+            get {
+                return ResourceManager.GetString("hvStrHostResourcesFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Refresh ähnelt.
+        /// </summary>
+        public static string hvStrRefresh {
+            get {
+                return ResourceManager.GetString("hvStrRefresh", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Shut down ähnelt.
+        /// </summary>
+        public static string hvStrShutdown {
+            get {
+                return ResourceManager.GetString("hvStrShutdown", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Start ähnelt.
+        /// </summary>
+        public static string hvStrStart {
+            get {
+                return ResourceManager.GetString("hvStrStart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die The state of {0} could not be changed (code {1}). ähnelt.
+        /// </summary>
+        public static string hvStrStateFailed {
+            get {
+                return ResourceManager.GetString("hvStrStateFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Turn off ähnelt.
+        /// </summary>
+        public static string hvStrTurnOff {
+            get {
+                return ResourceManager.GetString("hvStrTurnOff", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Hyper-V (VM Connect) ähnelt.
         /// </summary>
         public static string hvStrProtocolName {
