@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Ixvivel.RdpManager.Interface.ConfigBase;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Resources;
+using Mui = Ixvivel.RdpManager.Resources.Mui;
 
 namespace Ixvivel.RdpManager.Protocol.ExternalApp
 {

@@ -1,5 +1,6 @@
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Resources;
+using Mui = Ixvivel.RdpManager.Resources.Mui;
 using System;
 using System.Drawing;
 using Ixvivel.RdpManager.Interface.AppObjects;

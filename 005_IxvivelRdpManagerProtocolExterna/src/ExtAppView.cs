@@ -5,6 +5,7 @@ using Ixvivel.Common.SystemEx;
 using Ixvivel.RdpManager.Interface;
 using Ixvivel.RdpManager.Interface.AppObjects;
 using Ixvivel.RdpManager.Resources;
+using Mui = Ixvivel.RdpManager.Resources.Mui;
 using NLog;
 using Timer = System.Windows.Forms.Timer;
 
@@ -35,12 +36,14 @@ namespace Ixvivel.RdpManager.Protocol.ExternalApp
                 Text = ConnInfo.DisplayText;
             }
 
-            if (TabContextMenu != null)
+            // The tab menu outlives a reconnect, so its item is added on the first connect only.
+            if (TabContextMenu != null && !Initialized)
             {
                 var item = new ToolStripMenuItem(Mui.Protocol.extAppStrTypeUserPassword, Images.keyboard,
                     OnSetUserPassword);
                 TabContextMenu.Items.Add(item);
             }
+            Initialized = true;
         }
 
         private void OnSetUserPassword(object sender, EventArgs e)
@@ -103,6 +106,9 @@ namespace Ixvivel.RdpManager.Protocol.ExternalApp
 
         private void CatchApp()
         {
+            // The start timer only delays the first attempt; the retry timer below takes over.
+            _catchStartTimer?.Stop();
+
             if (_process == null)
             {
                 return;
@@ -308,6 +314,10 @@ namespace Ixvivel.RdpManager.Protocol.ExternalApp
             {
                 return Disconnect();
             }
+            if (action.Equals(ActionList.Reconnect))
+            {
+                return Reconnect();
+            }
 
             if (action.Equals(ActionList.ActivateView))
             {
@@ -331,7 +341,7 @@ namespace Ixvivel.RdpManager.Protocol.ExternalApp
             {
                 SetUserPassword();
             }
-            // Every action that is not a connect or disconnect returns false, including
+            // Every action that is not a connect, reconnect or disconnect returns false, including
             // ActivateView and SetCredentials.
             return false;
         }

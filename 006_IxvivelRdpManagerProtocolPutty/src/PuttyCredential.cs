@@ -6,6 +6,11 @@ namespace Ixvivel.RdpManager.Protocol.Putty
     [Serializable]
     public class PuttyCredential : CredentialBase
     {
+        public PuttyCredential()
+        {
+            this.BinaryCredentials = new PuttyCredentials();
+        }
+
         /// <summary>
         /// This identifier matches the one SshSettingsBase returns for its setting type.
         /// </summary>

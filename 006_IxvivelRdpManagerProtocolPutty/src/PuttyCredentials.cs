@@ -11,10 +11,9 @@ namespace Ixvivel.RdpManager.Protocol.Putty
     public class PuttyCredentials : BinaryCredentialBase
     {
         /// <summary>
-        /// Excluded from serialization so the logger is never written out with the stored record.
+        /// Static, so the logger is never written out with the stored record and a loaded record has one too.
         /// </summary>
-        [NonSerialized]
-        private Logger _log = LogManager.GetCurrentClassLogger();
+        private static readonly Logger _log = LogManager.GetCurrentClassLogger();
 
         /// <summary>
         /// Holds the most recent temporary key path; DeleteSshKey acts only on this path.

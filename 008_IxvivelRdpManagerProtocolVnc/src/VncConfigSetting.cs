@@ -7,7 +7,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Ixvivel.RdpManager.Interface.DbObjects;
-using Ixvivel.RdpManager.Resources.Languages;
 
 namespace Ixvivel.RdpManager.Protocol.Vnc
 {
@@ -172,7 +171,7 @@ namespace Ixvivel.RdpManager.Protocol.Vnc
             cmbTightLocalCursor.DataSource = Enum.GetValues(typeof (VncSettingsBase.CursorTracking));
             cmbTightCursor.DataSource = Enum.GetValues(typeof (VncSettingsBase.CursorTypes));
             cmbUltraEncoding.DataSource = Enum.GetValues(typeof (VncSettingsBase.UltraVncEncodings));
-            cmbUltraCursor.DataSource = Enum.GetValues(typeof (VncSettingsBase.CursorTracking));
+            cmbUltraCursor.DataSource = Enum.GetValues(typeof (VncSettingsBase.CursorTypes));
             cmbUltraColors.DataSource = Enum.GetValues(typeof (VncSettingsBase.UltraColorOptions));
 
             // IntegerInput is limited to 1..60 in the designer.
@@ -701,7 +700,7 @@ namespace Ixvivel.RdpManager.Protocol.Vnc
                     tabCtrlSettings.TabPages.Insert(0,tabTight);
                 }
             }
-            else if (cmbVncType.SelectedIndex == 0)
+            else if ((VncSettingsBase.VncType)cmbVncType.SelectedItem == VncSettingsBase.VncType.UltraVnc)
             {
                 tabCtrlSettings.SelectedTab = tabUltra;
                 tabCtrlSettings.TabPages.Remove(tabTight);
