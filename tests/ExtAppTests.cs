@@ -2,7 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Ixvivel.RdpManager.Interface.AppObjects;
+using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Protocol.ExternalApp;
 using Xunit;
 
@@ -11,7 +13,7 @@ namespace RdpManager.Tests
     public class ExtAppTests
     {
         // As ConnectionManager.StartAction hands a connection, its credential and settings to a new view.
-        private static ExtAppView NewView(ExtAppSettingsBase settings, ExtAppCredential cred, ExtAppConnection conn)
+        private static ExtAppView NewView(SettingsBase settings, ExtAppCredential cred, ExtAppConnection conn)
         {
             return new ExtAppView { ConnInfo = conn, CredInfo = cred, SettingInfo = settings };
         }
@@ -21,10 +23,15 @@ namespace RdpManager.Tests
         {
             // sleep adds up its arguments, so the filled-in values make the program run about 35 s.
             string unique = "9." + new Random().Next(100000, 999999);
-            var settings = new ExtAppSettingsBase();
-            var payload = (ExtAppSettings)settings.BinarySettings;
+            var stored = new ExtAppSettingsBase();
+            var payload = (ExtAppSettings)stored.BinarySettings;
             payload.ProcessFile = "/bin/sleep";
             payload.Args = "%target% %hostname% %name% %username% %password%";
+            // Created as BaseDb creates setting types (Assembly.LoadFile) and read back from the bytes the
+            // database keeps (BinaryFormatter): the view's cast to ExtAppSettings must hold.
+            var loaded = Assembly.LoadFile(typeof(ExtAppView).Assembly.Location);
+            var settings = (SettingsBase)Activator.CreateInstance(loaded.GetType(typeof(ExtAppSettingsBase).FullName));
+            settings.SetBinSettings(stored.GetBinSettings());
             var view = NewView(settings, new ExtAppCredential { Username = "8", Password = unique },
                 new ExtAppConnection { Name = "7", Target = "5" });
             var actions = new ExtAppActions();
@@ -80,17 +87,21 @@ namespace RdpManager.Tests
             Assert.Equal("pw", cred.Password);
         }
 
+        // Waits a little, as the started program may not have replaced the forked runtime yet.
         private static Process FindProcess(string cmdline)
         {
-            foreach (var dir in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)))
+            for (int attempt = 0; attempt < 20; attempt++, System.Threading.Thread.Sleep(100))
             {
-                try
+                foreach (var dir in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)))
                 {
-                    if (File.ReadAllText(Path.Combine(dir, "cmdline")).TrimEnd('\0') == cmdline)
-                        return Process.GetProcessById(int.Parse(Path.GetFileName(dir)));
+                    try
+                    {
+                        if (File.ReadAllText(Path.Combine(dir, "cmdline")).TrimEnd('\0') == cmdline)
+                            return Process.GetProcessById(int.Parse(Path.GetFileName(dir)));
+                    }
+                    catch (IOException) { }
+                    catch (UnauthorizedAccessException) { }
                 }
-                catch (IOException) { }
-                catch (UnauthorizedAccessException) { }
             }
             return null;
         }
