@@ -1,5 +1,6 @@
 using System;
 using Ixvivel.RdpManager.Resources;
+using Mui = Ixvivel.RdpManager.Resources.Mui;
 using NLog;
 
 namespace Ixvivel.RdpManager.FileReg

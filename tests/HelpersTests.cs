@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
+using Ixvivel.RdpManager.BackupRestore.Class;
+using Xunit;
+
+namespace RdpManager.Tests
+{
+    public class HelpersTests
+    {
+        private static DirectoryInfo NewTempFolder()
+        {
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "HelpersTests", Guid.NewGuid().ToString()));
+        }
+
+        [Fact]
+        public void BackupInfoXmlRoundTrip()
+        {
+            var folder = NewTempFolder();
+            var info = new BackupInfo { BackupVersion = "1.2.3", Comment = "before update" };
+            var read = BackupInfo.Parse(info.ToXml(folder.FullName).FullName);
+            Assert.Equal(info.BackupVersion, read.BackupVersion);
+            Assert.Equal(info.Comment, read.Comment);
+            Assert.Equal(info.BackupDate, read.BackupDate);
+            Assert.Null(BackupInfo.Parse(Path.Combine(folder.FullName, "missing.xml")));
+        }
+
+        [Fact]
+        public void BackupAndRestoreRoundTrip()
+        {
+            var root = NewTempFolder();
+            var target = root.CreateSubdirectory("config");
+            File.WriteAllText(Path.Combine(target.FullName, "SqLiteDatabase.db3"), "db");
+            File.WriteAllText(Path.Combine(target.CreateSubdirectory("sub").FullName, "a.txt"), "a");
+            File.WriteAllText(Path.Combine(target.CreateSubdirectory("CefSharp").FullName, "cache.bin"), "c");
+            RuntimeSettings.TargetPath = target;
+            RuntimeSettings.BackupFile = new FileInfo(Path.Combine(root.FullName, "backup.zip"));
+            RuntimeSettings.ApplicationMode = Mode.Backup;
+            RuntimeSettings.Info = new BackupInfo { BackupVersion = "1", Comment = "test" };
+
+            Assert.True(new BackupRestoreController().StartBackup());
+            using (var zip = new ZipFile(RuntimeSettings.BackupFile.FullName))
+            {
+                Assert.Equal(3, zip.Count);
+                Assert.NotNull(zip.GetEntry("BackupInfo.xml"));
+                Assert.NotNull(zip.GetEntry("sub/a.txt"));
+            }
+
+            File.Delete(Path.Combine(target.FullName, "SqLiteDatabase.db3"));
+            File.WriteAllText(Path.Combine(target.FullName, "new.txt"), "n");
+            // Confirms the restore question and the result box as a user would.
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (form.Modal) form.DialogResult = DialogResult.Yes;
+            };
+            timer.Start();
+            RuntimeSettings.ApplicationMode = Mode.Restore;
+            new BackupRestoreController().StartRestore();
+            timer.Stop();
+
+            Assert.Equal("db", File.ReadAllText(Path.Combine(target.FullName, "SqLiteDatabase.db3")));
+            Assert.Equal("a", File.ReadAllText(Path.Combine(target.FullName, "sub", "a.txt")));
+            Assert.False(File.Exists(Path.Combine(target.FullName, "new.txt")));
+            Assert.False(File.Exists(Path.Combine(target.FullName, "BackupInfo.xml")));
+        }
+    }
+}
