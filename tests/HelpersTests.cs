@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using Ixvivel.RdpManager.BackupRestore.Class;
@@ -53,8 +54,8 @@ namespace RdpManager.Tests
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms)
-                    if (form.Modal) form.DialogResult = DialogResult.Yes;
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    form.DialogResult = DialogResult.Yes;
             };
             timer.Start();
             RuntimeSettings.ApplicationMode = Mode.Restore;

@@ -432,7 +432,7 @@ namespace Ixvivel.RdpManager.BackupRestore.Class
                     restoreTemp.Create();
                 }
                 var zip = new FastZip();
-                ZipConstants.DefaultCodePage = 850;
+                ZipStrings.CodePage = 850;
                 zip.ExtractZip(RuntimeSettings.BackupFile.FullName, restoreTemp.FullName, string.Empty);
                 return restoreTemp;
             }

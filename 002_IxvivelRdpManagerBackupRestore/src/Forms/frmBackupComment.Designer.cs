@@ -32,7 +32,7 @@ namespace Ixvivel.RdpManager.BackupRestore.Forms
             this.lblComment.Location = new System.Drawing.Point(12, 12);
             this.lblComment.Name = "lblComment";
             this.lblComment.TabIndex = 0;
-            this.lblComment.Text = Tools.BackupRestoreStrBackupComment;
+            this.lblComment.Text = string.Format(Tools.BackupRestoreStrBackupComment, string.Empty);
             // 
             // txtComment
             // 

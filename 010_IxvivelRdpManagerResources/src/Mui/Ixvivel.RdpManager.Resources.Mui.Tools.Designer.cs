@@ -66,6 +66,33 @@ namespace Ixvivel.RdpManager.Resources.Mui {
         }
         
         /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Backup ähnelt.
+        /// </summary>
+        public static string BackupRestoreBtnBackup {
+            get {
+                return ResourceManager.GetString("BackupRestoreBtnBackup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die OK ähnelt.
+        /// </summary>
+        public static string BackupRestoreBtnOk {
+            get {
+                return ResourceManager.GetString("BackupRestoreBtnOk", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Restore ähnelt.
+        /// </summary>
+        public static string BackupRestoreBtnRestore {
+            get {
+                return ResourceManager.GetString("BackupRestoreBtnRestore", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Could not create backup! ähnelt.
         /// </summary>
         public static string BackupRestoreCreateBackupFailed {
@@ -377,6 +404,15 @@ namespace Ixvivel.RdpManager.Resources.Mui {
         public static string BackupRestoreStrBackupTime {
             get {
                 return ResourceManager.GetString("BackupRestoreStrBackupTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Creating backup... ähnelt.
+        /// </summary>
+        public static string BackupRestoreStrCreateBackup {
+            get {
+                return ResourceManager.GetString("BackupRestoreStrCreateBackup", resourceCulture);
             }
         }
         
