@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using Ixvivel.RdpManager.DbManager;
 using Ixvivel.RdpManager.Interface.DbObjects;
+using Ixvivel.RdpManager.Protocol.ExternalApp;
 using Ixvivel.RdpManager.Resources;
 using Xunit;
 
@@ -51,6 +52,54 @@ namespace RdpManager.Tests
             Assert.Equal(Consts.DatabaseVersion, db.ReadAppSettings()["DatabaseVersion"]);
             Assert.True(RunTool(ValidationActions.Validate, out errors));
             Assert.Equal(0, errors);
+        }
+
+        /// <summary>
+        /// The program finds these types in the protocol dlls beside its exe; the test host runs
+        /// elsewhere, so the External application protocol's types are handed in.
+        /// </summary>
+        private BaseDb CreateProtocolDatabase()
+        {
+            var db = CreateDatabase();
+            db.ConnectionTypes = new ConnectionList { new ExtAppConnection() };
+            db.CredentialTypes = new CredentialList { new ExtAppCredential() };
+            db.SettingTypes = new SettingsList { new ExtAppSettingsBase() };
+            return db;
+        }
+
+        [Fact]
+        public void ProtocolRowsAreSavedAndReadBack()
+        {
+            var db = CreateProtocolDatabase();
+            // The program's EncryptionType when none is set.
+            db.EncryptionType = default(EncryptionTypes);
+
+            var credential = new ExtAppCredential { Id = Guid.NewGuid(), Name = "admin", Username = "admin", Password = "secret" };
+            Assert.Equal(1, db.SaveOrUpdateCredentials(credential));
+            Assert.Equal("secret", db.GetCredentialsById(credential.Id).Password);
+
+            var setting = new ExtAppSettingsBase { Id = Guid.NewGuid(), Name = "default", Group = true };
+            Assert.Equal(1, db.SaveOrUpdateSettings(setting));
+            Assert.Equal("default", db.GetAllSettings(true).Single().Name);
+
+            var connection = new ExtAppConnection { Id = Guid.NewGuid(), Name = "server", Target = "host1", CredentialsId = credential.Id, SettingsId = setting.Id };
+            Assert.Equal(1, db.SaveOrUpdateConnection(connection));
+            var read = db.GetConnectionById(connection.Id);
+            Assert.Equal("host1", read.Target);
+            Assert.Equal(credential.Id, read.CredentialsId);
+            Assert.Equal(setting.Id, read.SettingsId);
+        }
+
+        [Fact]
+        public void SoftDeletedConnectionsAreFilteredByState()
+        {
+            var db = CreateProtocolDatabase();
+            db.SaveOrUpdateConnection(new ExtAppConnection { Id = Guid.NewGuid(), Name = "kept" });
+            db.SaveOrUpdateConnection(new ExtAppConnection { Id = Guid.NewGuid(), Name = "deleted", Deleted = true });
+
+            Assert.Equal("kept", db.GetAllConnections(DbEntryState.Normal).Single().Name);
+            Assert.Equal("deleted", db.GetAllConnections(DbEntryState.Deleted).Single().Name);
+            Assert.Equal(2, db.GetAllConnections(DbEntryState.All).Count);
         }
 
         [Fact]
