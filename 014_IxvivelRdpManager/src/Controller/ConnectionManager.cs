@@ -1050,11 +1050,11 @@ namespace Ixvivel.RdpManager.Controller
             if (Target == null)
                 return;
 
-            // The sessions tab is created once and then shown again, docked as a left auto-hide
-            // pane.
+            // The sessions tab is created once (or taken from the restored layout) and then shown
+            // again, docked as a left auto-hide pane.
             if (_rdpSessions == null)
             {
-                _rdpSessions = new tabSessions();
+                _rdpSessions = Target.Contents.OfType<tabSessions>().FirstOrDefault() ?? new tabSessions();
             }
             _rdpSessions.Show(Target, DockState.DockLeftAutoHide);
         }
