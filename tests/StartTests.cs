@@ -7,13 +7,23 @@ using Ixvivel.RdpManager.DbManager;
 using Ixvivel.RdpManager.Forms;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Resources;
+using NLog;
 using Xunit;
 using SettingsBase = Ixvivel.Common.Settings.SettingsBase;
 
 namespace RdpManager.Tests
 {
-    public class StartTests
+    public class StartTests : IDisposable
     {
+        /// <summary>
+        /// The started controller writes every log entry into its database; the tests after this
+        /// one open the same provider on other files.
+        /// </summary>
+        public void Dispose()
+        {
+            LogManager.Configuration = null;
+        }
+
         /// <summary>
         /// The start on a config the first run wrote: fileConfig.xml and a database made by the
         /// database tool in the user's config folder, then the controller's initialisation and the
