@@ -153,7 +153,7 @@ namespace Ixvivel.RdpManager.Controller
                 return ret;
             }
 
-            var t = QuickConnectHistory.Split(';');
+            var t = QuickConnectHistory.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             if (t.Length > 20)
                 count = t.Length - 20;
 

@@ -1,0 +1,158 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Ixvivel.RdpManager.Controller;
+using Ixvivel.RdpManager.DbManager;
+using Ixvivel.RdpManager.Forms;
+using Ixvivel.RdpManager.Interface.DbObjects;
+using Ixvivel.RdpManager.Protocol.Web;
+using Xunit;
+using AppSettings = Ixvivel.Common.Settings.SettingsBase;
+
+namespace RdpManager.Tests
+{
+    /// <summary>
+    /// Starts the main program's controller the way RDP_Manager.exe does, on a config folder with
+    /// a database made by the database tool. Its singletons live for the whole test process.
+    /// </summary>
+    public class MainProgramFixture
+    {
+        public object AppCtrl { get; }
+
+        public MainProgramFixture()
+        {
+            var home = Path.Combine(Path.GetTempPath(), "RdpManagerMainTests", Guid.NewGuid().ToString());
+            Environment.SetEnvironmentVariable("APPDATA", Path.Combine(home, "appdata"));
+            Environment.SetEnvironmentVariable("LOCALAPPDATA", Path.Combine(home, "local"));
+            Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
+
+            var configPath = Path.Combine(AppSettings.ConfigPath(), AppSettings.GetFileNameString(AppSettings.CurrentDirectory));
+            Directory.CreateDirectory(configPath);
+            // The program looks for its provider beside its exe; here that is the test host, so the
+            // config names the provider in the test's folder by its full path.
+            var provider = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ixvivel.RdpManager.Db.SqLite.dll");
+            using (var file = File.Create(Path.Combine(configPath, "fileConfig.xml")))
+                new XmlSerializer(typeof(FileConfig)).Serialize(file, new FileConfig { DbProvider = provider });
+            Assert.True(new DbManagerController { ProviderFile = "Ixvivel.RdpManager.Db.SqLite.dll", Action = ValidationActions.CreateNew, DbPath = configPath }.Run());
+
+            var type = typeof(GuiManager).Assembly.GetType("Ixvivel.RdpManager.Controller.ApplicationController");
+            type.GetMethod("Initialize", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            AppCtrl = type.GetProperty("AppCtrl", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+
+            // The database provider, too, knows the protocols found beside the exe; it is told of
+            // the one these tests use.
+            var db = (BaseDb)typeof(GuiManager).GetProperty("DbManager", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            db.ConnectionTypes.Add(new WebConnection());
+            db.CredentialTypes.Add(new WebCredentialBase());
+            db.SettingTypes.Add(new WebSettingsBase());
+        }
+
+        public object Call(string method, params object[] args) => AppCtrl.GetType().GetMethod(method).Invoke(AppCtrl, args);
+
+        /// <summary>
+        /// GuiManager.CreateConnectionByType finds the protocols beside the exe, too, so the
+        /// connection is made here.
+        /// </summary>
+        public ConnectionBase NewWebConnection(string name, Guid parent)
+        {
+            return new WebConnection { Name = name, Target = "http://" + name + ".test/", Parent = parent };
+        }
+    }
+
+    /// <summary>
+    /// The SQLite provider keeps its connection in static fields, so these tests run apart from
+    /// the other database tests.
+    /// </summary>
+    [CollectionDefinition("MainProgram", DisableParallelization = true)]
+    public class MainProgramCollection : ICollectionFixture<MainProgramFixture>
+    {
+    }
+
+    [Collection("MainProgram")]
+    public class MainProgramTests
+    {
+        private readonly MainProgramFixture _program;
+        private readonly GuiManager _gui = GuiManager.MainInstance;
+
+        public MainProgramTests(MainProgramFixture program)
+        {
+            _program = program;
+        }
+
+        [Fact]
+        public void ConnectionSavedUnderAFolderIsInTheTreeReadBack()
+        {
+            var folder = new Folder { Name = "Servers" };
+            Assert.NotEqual(Guid.Empty, _gui.SaveOrUpdateFolder(folder, true, true));
+            var conn = _program.NewWebConnection("intranet", folder.Id);
+            Assert.NotEqual(Guid.Empty, _gui.SaveOrUpdateConnection(conn, true, true));
+
+            using (var tree = new frmTreeView())
+            {
+                tree.InitForm();
+                var root = tree.GetTreeNodes()[0];
+                var node = root.Nodes[folder.Id.ToString()].Nodes[conn.Id.ToString()];
+                Assert.Equal("intranet", node.Text);
+                Assert.Equal(folder.Id, ((ConnectionBase)node.Tag).Parent);
+            }
+        }
+
+        [Fact]
+        public void InheritedSettingsAndCredentialsComeFromTheNearestFolderUp()
+        {
+            var settings = new WebSettingsBase { Name = "Kiosk", Group = true, BinarySettings = new WebSettings() };
+            var credentials = new WebCredentialBase { Name = "Admin", Group = true, Username = "admin", Password = "secret" };
+            Assert.NotEqual(Guid.Empty, _gui.SaveOrUpdateSetting(settings, true));
+            Assert.NotEqual(Guid.Empty, _gui.SaveOrUpdateCredential(credentials, true));
+
+            var top = new Folder { Name = "Top" };
+            top.Settings.Add(settings);
+            top.Credentials.Add(credentials);
+            _gui.SaveOrUpdateFolder(top, false, false);
+            var sub = new Folder { Name = "Sub", Parent = top.Id };
+            _gui.SaveOrUpdateFolder(sub, false, false);
+
+            var conn = _program.NewWebConnection("inherits", sub.Id);
+            conn.SettingsId = SettingsBase.InheritId;
+            conn.CredentialsId = CredentialBase.InheritId;
+            _gui.SaveOrUpdateConnection(conn, false, false);
+
+            var stored = _gui.GetConnectionFromDbById(conn.Id);
+            Assert.Equal(settings.Id, _gui.GetConnectionSettings(stored).Id);
+            var inherited = _gui.GetConnectionCredentials(stored);
+            Assert.Equal("admin", inherited.Username);
+            Assert.Equal("secret", inherited.Password);
+
+            // Under the root folder, which holds none, there is nothing to inherit.
+            var alone = _program.NewWebConnection("alone", Guid.Empty);
+            _gui.SaveOrUpdateConnection(alone, false, false);
+            Assert.Null(_gui.GetConnectionSettings(_gui.GetConnectionFromDbById(alone.Id)));
+        }
+
+        [Fact]
+        public void QuickConnectHistoryKeepsTheLastTwenty()
+        {
+            for (var i = 1; i <= 25; i++)
+                _program.Call("AddQuickConnectHistory", "host" + i);
+
+            var offered = (AutoCompleteStringCollection)_program.Call("GetQuickConnectHistory");
+            Assert.True(offered.Contains("host25"));
+
+            var kept = ((string)_program.AppCtrl.GetType().GetProperty("QuickConnectHistory").GetValue(_program.AppCtrl)).Split(';');
+            Assert.Equal("host6", kept[0]);
+            Assert.Equal("host25", kept[19]);
+            Assert.Equal(21, kept.Length);
+        }
+
+        [Fact]
+        public void WindowSizeAndPlaceParseTheirOwnText()
+        {
+            var size = new RdpSize(1024, 768);
+            var point = new RdpPoint(-8, 40);
+            Assert.Equal(size, RdpSize.Parse(size.ToString()));
+            Assert.Equal(point, RdpPoint.Parse(point.ToString()));
+        }
+    }
+}
