@@ -8,6 +8,7 @@ using Ixvivel.RdpManager.DbManager;
 using Ixvivel.RdpManager.Forms;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Protocol.Web;
+using NLog;
 using Xunit;
 using AppSettings = Ixvivel.Common.Settings.SettingsBase;
 
@@ -17,7 +18,7 @@ namespace RdpManager.Tests
     /// Starts the main program's controller the way RDP_Manager.exe does, on a config folder with
     /// a database made by the database tool. Its singletons live for the whole test process.
     /// </summary>
-    public class MainProgramFixture
+    public class MainProgramFixture : IDisposable
     {
         public object AppCtrl { get; }
 
@@ -47,6 +48,24 @@ namespace RdpManager.Tests
             db.ConnectionTypes.Add(new WebConnection());
             db.CredentialTypes.Add(new WebCredentialBase());
             db.SettingTypes.Add(new WebSettingsBase());
+
+            // GuiManager hands each tree node to every tree that listens, so the tests share one.
+            Tree = new frmTreeView();
+            Tree.InitForm();
+        }
+
+        /// <summary>
+        /// The connection tree, made once as the main window makes it.
+        /// </summary>
+        public frmTreeView Tree { get; }
+
+        /// <summary>
+        /// The controller writes every log entry into its database; the database tests after these
+        /// open the same provider on other files.
+        /// </summary>
+        public void Dispose()
+        {
+            LogManager.Configuration = null;
         }
 
         public object Call(string method, params object[] args) => AppCtrl.GetType().GetMethod(method).Invoke(AppCtrl, args);
@@ -89,14 +108,11 @@ namespace RdpManager.Tests
             var conn = _program.NewWebConnection("intranet", folder.Id);
             Assert.NotEqual(Guid.Empty, _gui.SaveOrUpdateConnection(conn, true, true));
 
-            using (var tree = new frmTreeView())
-            {
-                tree.InitForm();
-                var root = tree.GetTreeNodes()[0];
-                var node = root.Nodes[folder.Id.ToString()].Nodes[conn.Id.ToString()];
-                Assert.Equal("intranet", node.Text);
-                Assert.Equal(folder.Id, ((ConnectionBase)node.Tag).Parent);
-            }
+            _gui.LoadFullTree();
+            var root = _program.Tree.GetTreeNodes()[0];
+            var node = root.Nodes[folder.Id.ToString()].Nodes[conn.Id.ToString()];
+            Assert.Equal("intranet", node.Text);
+            Assert.Equal(folder.Id, ((ConnectionBase)node.Tag).Parent);
         }
 
         [Fact]
