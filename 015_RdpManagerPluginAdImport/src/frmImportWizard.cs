@@ -236,7 +236,9 @@ namespace RdpManager.Plugin.AdImport
                     return;
                 }
                 _importWorker.ReportProgress(percent, string.Format(Resources.strCreateConnection, pc));
-                ConnectionBase conn = _importCtrl.GuiManagerMain.CreateConnectionByType(args.ConnType);
+                // The host builds and saves connections with their menus and tree nodes, which
+                // belong to the UI thread, so those calls go through Invoke.
+                ConnectionBase conn = (ConnectionBase)Invoke(new Func<ConnectionBase>(() => _importCtrl.GuiManagerMain.CreateConnectionByType(args.ConnType)));
                 conn.Name = pc;
                 if (args.GetIp)
                 {
@@ -264,7 +266,7 @@ namespace RdpManager.Plugin.AdImport
                     conn.Target = hostname;
                 }
                 conn.Parent = args.Folder;
-                _importCtrl.GuiManagerMain.SaveOrUpdateConnection(conn, true, true);
+                Invoke(new Action(() => _importCtrl.GuiManagerMain.SaveOrUpdateConnection(conn, true, true)));
                 percent += iteration;
                 _importWorker.ReportProgress(percent, Resources.strConnectionSaved);
             }

@@ -216,6 +216,19 @@ namespace RdpManager.Plugin.DemoPlugin
             get { return true; }
         }
 
+        public bool RequireToolbar
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// Stays null, as RequireToolbar is false.
+        /// </summary>
+        public List<MenuEntry> ToolbarButtons
+        {
+            get { return null; }
+        }
+
         /// <summary>
         /// Stays null until DoInitialize has run.
         /// </summary>

@@ -96,14 +96,14 @@ namespace RdpManager.Plugin.ExternalLink
             else
             {
                 // The list is reloaded from disk on each command, so edits saved since
-                // initialization apply to launches. WorkingDir is not passed to Process.Start.
+                // initialization apply to launches.
                 foreach (var App in LinkSettings.LoadConfig().Apps)
                 {
                     // No break: if duplicate Ids exist in the file, every matching entry is
                     // started.
                     if (App.Id.ToString().Equals(cmd))
                     {
-                        Process.Start(App.Path, App.Args);
+                        Process.Start(new ProcessStartInfo(App.Path, App.Args) { WorkingDirectory = App.WorkingDir });
                     }
                 }
             }

@@ -39,7 +39,7 @@ namespace RdpManager.Plugin.ExternalLink
             }
             catch (Exception e)
             {
-                MessageBoxEx.Show("Fehler beim speichern der Konfiguration", "Konfiguration speichern<", e.Message,
+                MessageBoxEx.Show("Fehler beim speichern der Konfiguration", "Konfiguration speichern", e.Message,
                     MessageBoxButtons.OK, MessageBoxExIcon.Error);
                 return false;
             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Ixvivel.RdpManager.Interface.AppObjects;
-using Ixvivel.RdpManager.Interface.Tools;
 using Ixvivel.RdpManager.Plugin.Interface;
 using Ixvivel.RdpManager.Protocol.Rdp;
 using RdpManager.Plugin.RdpImport.Properties;

@@ -109,7 +109,9 @@ namespace RdpManager.Plugin.RdpImport {
           RdpSettingsBase binSettingsBase = new RdpSettingsBase();
           RdpSettings binSettings = new RdpSettings();
 
-          ConnectionBase conn = _importCtrl.GuiManagerMain.CreateConnectionByType(defaultProtocol);
+          // The host builds and saves connections with their menus and tree nodes, which belong
+          // to the UI thread, so those calls go through Invoke.
+          ConnectionBase conn = (ConnectionBase)Invoke(new Func<ConnectionBase>(() => _importCtrl.GuiManagerMain.CreateConnectionByType(defaultProtocol)));
           // Replace removes every occurrence of the extension text, case-sensitively. "srv.rdp"
           // becomes "srv".
           conn.Name = actFile.Name.Replace(actFile.Extension, String.Empty);
@@ -219,19 +221,19 @@ namespace RdpManager.Plugin.RdpImport {
                     // Numbers other than 0 to 4 leave GwType unchanged.
                     switch (int.Parse(tempLine)) {
                       case 0:
-                        binSettings.GwType = RdpGatewayType.Inherit;
+                        binSettings.GwType = RdpGatewayType.TSC_PROXY_MODE_NONE_DIRECT;
                         break;
                       case 1:
-                        binSettings.GwType = RdpGatewayType.Default;
+                        binSettings.GwType = RdpGatewayType.TSC_PROXY_MODE_DIRECT;
                         break;
                       case 2:
-                        binSettings.GwType = RdpGatewayType.Always;
+                        binSettings.GwType = RdpGatewayType.TSC_PROXY_MODE_DETECT;
                         break;
                       case 3:
-                        binSettings.GwType = RdpGatewayType.Detect;
+                        binSettings.GwType = RdpGatewayType.TSC_PROXY_MODE_DEFAULT;
                         break;
                       case 4:
-                        binSettings.GwType = RdpGatewayType.Never;
+                        binSettings.GwType = RdpGatewayType.TSC_PROXY_MODE_NONE_DETECT;
                         break;
                     }
                   }
@@ -256,7 +258,7 @@ namespace RdpManager.Plugin.RdpImport {
           conn.Parent = workArgs.Folder;
           // Each file is saved on its own, so a failure on a later file does not undo earlier
           // ones.
-          _importCtrl.GuiManagerMain.SaveOrUpdateConnection(conn, true, true);
+          Invoke(new Action(() => _importCtrl.GuiManagerMain.SaveOrUpdateConnection(conn, true, true)));
           
           progressPercentage += prog;
           _importWorker.ReportProgress(progressPercentage, Resources.strConnectionSaved);
