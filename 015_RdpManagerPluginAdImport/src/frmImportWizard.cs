@@ -99,8 +99,9 @@ namespace RdpManager.Plugin.AdImport
         }
 
         /// <summary>
-        /// Walks the whole subtree below the chosen node. "CN=PC01" is listed as "PC01", and that
-        /// text becomes both the connection name and the default target.
+        /// Walks the whole subtree below the chosen node. "CN=PC01" (or "cn=PC01", as servers other
+        /// than AD write it) is listed as "PC01", and that text becomes both the connection name
+        /// and the default target.
         /// </summary>
         private void AddPcs(DirectoryEntry root)
         {
@@ -109,7 +110,7 @@ namespace RdpManager.Plugin.AdImport
                 if (child.SchemaClassName.Equals("computer"))
                 {
                     var name = child.Name;
-                    if (name.StartsWith("CN="))
+                    if (name.StartsWith("CN=", StringComparison.OrdinalIgnoreCase))
                     {
                         name = name.Remove(0, "CN=".Length);
                     }
