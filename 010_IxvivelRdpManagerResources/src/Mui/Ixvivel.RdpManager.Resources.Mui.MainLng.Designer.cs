@@ -1721,5 +1721,500 @@ namespace Ixvivel.RdpManager.Resources.Mui {
                 return ResourceManager.GetString("treeViewRootNode", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Cancel ähnelt.
+        /// </summary>
+        public static string strCancel {
+            get {
+                return ResourceManager.GetString("strCancel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Save ähnelt.
+        /// </summary>
+        public static string strSave {
+            get {
+                return ResourceManager.GetString("strSave", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Close ähnelt.
+        /// </summary>
+        public static string strClose {
+            get {
+                return ResourceManager.GetString("strClose", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Refresh ähnelt.
+        /// </summary>
+        public static string strRefresh {
+            get {
+                return ResourceManager.GetString("strRefresh", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Protocol ähnelt.
+        /// </summary>
+        public static string strProtocol {
+            get {
+                return ResourceManager.GetString("strProtocol", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Do not use ähnelt.
+        /// </summary>
+        public static string strNotUsed {
+            get {
+                return ResourceManager.GetString("strNotUsed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Reopen connections ähnelt.
+        /// </summary>
+        public static string strReconnectTitle {
+            get {
+                return ResourceManager.GetString("strReconnectTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Open these connections of the last session again? ähnelt.
+        /// </summary>
+        public static string strReconnectQuestion {
+            get {
+                return ResourceManager.GetString("strReconnectQuestion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Quick connect ähnelt.
+        /// </summary>
+        public static string strQuickConnectTitle {
+            get {
+                return ResourceManager.GetString("strQuickConnectTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Group settings ähnelt.
+        /// </summary>
+        public static string strGroupSettings {
+            get {
+                return ResourceManager.GetString("strGroupSettings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Group credentials ähnelt.
+        /// </summary>
+        public static string strGroupCredentials {
+            get {
+                return ResourceManager.GetString("strGroupCredentials", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Delete this profile? ähnelt.
+        /// </summary>
+        public static string msgBoxDelProfileInstruction {
+            get {
+                return ResourceManager.GetString("msgBoxDelProfileInstruction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Sessions ähnelt.
+        /// </summary>
+        public static string strSessions {
+            get {
+                return ResourceManager.GetString("strSessions", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Log off ähnelt.
+        /// </summary>
+        public static string strLogoff {
+            get {
+                return ResourceManager.GetString("strLogoff", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Send message ähnelt.
+        /// </summary>
+        public static string strSendMessage {
+            get {
+                return ResourceManager.GetString("strSendMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Message to the session's user: ähnelt.
+        /// </summary>
+        public static string strMessage {
+            get {
+                return ResourceManager.GetString("strMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Processes ähnelt.
+        /// </summary>
+        public static string strProcesses {
+            get {
+                return ResourceManager.GetString("strProcesses", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Connection log ähnelt.
+        /// </summary>
+        public static string strConnectionLog {
+            get {
+                return ResourceManager.GetString("strConnectionLog", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Reset log ähnelt.
+        /// </summary>
+        public static string strResetLog {
+            get {
+                return ResourceManager.GetString("strResetLog", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Last connection ähnelt.
+        /// </summary>
+        public static string columnHeadLastConnection {
+            get {
+                return ResourceManager.GetString("columnHeadLastConnection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Last duration ähnelt.
+        /// </summary>
+        public static string columnHeadLastConTime {
+            get {
+                return ResourceManager.GetString("columnHeadLastConTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Total duration ähnelt.
+        /// </summary>
+        public static string columnHeadConTime {
+            get {
+                return ResourceManager.GetString("columnHeadConTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Last user ähnelt.
+        /// </summary>
+        public static string columnHeadLastUser {
+            get {
+                return ResourceManager.GetString("columnHeadLastUser", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die &amp;File ähnelt.
+        /// </summary>
+        public static string strMenuFile {
+            get {
+                return ResourceManager.GetString("strMenuFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die &amp;View ähnelt.
+        /// </summary>
+        public static string strMenuView {
+            get {
+                return ResourceManager.GetString("strMenuView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die &amp;Tools ähnelt.
+        /// </summary>
+        public static string strMenuTools {
+            get {
+                return ResourceManager.GetString("strMenuTools", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die &amp;Plugins ähnelt.
+        /// </summary>
+        public static string strMenuPlugins {
+            get {
+                return ResourceManager.GetString("strMenuPlugins", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die &amp;Help ähnelt.
+        /// </summary>
+        public static string strMenuHelp {
+            get {
+                return ResourceManager.GetString("strMenuHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Database ähnelt.
+        /// </summary>
+        public static string strMenuDatabase {
+            get {
+                return ResourceManager.GetString("strMenuDatabase", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Options ähnelt.
+        /// </summary>
+        public static string strOptions {
+            get {
+                return ResourceManager.GetString("strOptions", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Protocol configuration ähnelt.
+        /// </summary>
+        public static string strProtocolConfiguration {
+            get {
+                return ResourceManager.GetString("strProtocolConfiguration", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Log ähnelt.
+        /// </summary>
+        public static string strLog {
+            get {
+                return ResourceManager.GetString("strLog", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die News ähnelt.
+        /// </summary>
+        public static string strNews {
+            get {
+                return ResourceManager.GetString("strNews", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Requirement check ähnelt.
+        /// </summary>
+        public static string strRequirementCheck {
+            get {
+                return ResourceManager.GetString("strRequirementCheck", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Backup ähnelt.
+        /// </summary>
+        public static string strBackup {
+            get {
+                return ResourceManager.GetString("strBackup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Check database ähnelt.
+        /// </summary>
+        public static string strDbCheck {
+            get {
+                return ResourceManager.GetString("strDbCheck", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Repair database ähnelt.
+        /// </summary>
+        public static string strDbRepair {
+            get {
+                return ResourceManager.GetString("strDbRepair", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Compress database ähnelt.
+        /// </summary>
+        public static string strDbCompress {
+            get {
+                return ResourceManager.GetString("strDbCompress", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Restore mode ähnelt.
+        /// </summary>
+        public static string strRestoreMode {
+            get {
+                return ResourceManager.GetString("strRestoreMode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Clean database ähnelt.
+        /// </summary>
+        public static string strCleanDatabase {
+            get {
+                return ResourceManager.GetString("strCleanDatabase", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die {0} deleted entries removed from the database. ähnelt.
+        /// </summary>
+        public static string strCleanDatabaseDone {
+            get {
+                return ResourceManager.GetString("strCleanDatabaseDone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die The database cannot be cleaned in restore mode. ähnelt.
+        /// </summary>
+        public static string strCleanDatabaseRestoreMode {
+            get {
+                return ResourceManager.GetString("strCleanDatabaseRestoreMode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Active plugins ähnelt.
+        /// </summary>
+        public static string strPluginList {
+            get {
+                return ResourceManager.GetString("strPluginList", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help ähnelt.
+        /// </summary>
+        public static string strHelp {
+            get {
+                return ResourceManager.GetString("strHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Feedback ähnelt.
+        /// </summary>
+        public static string strFeedback {
+            get {
+                return ResourceManager.GetString("strFeedback", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Send support report ähnelt.
+        /// </summary>
+        public static string strSupportReport {
+            get {
+                return ResourceManager.GetString("strSupportReport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Check for updates ähnelt.
+        /// </summary>
+        public static string strUpdate {
+            get {
+                return ResourceManager.GetString("strUpdate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die About ähnelt.
+        /// </summary>
+        public static string strAbout {
+            get {
+                return ResourceManager.GetString("strAbout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Exit ähnelt.
+        /// </summary>
+        public static string strExit {
+            get {
+                return ResourceManager.GetString("strExit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Toolbar ähnelt.
+        /// </summary>
+        public static string strToolbar {
+            get {
+                return ResourceManager.GetString("strToolbar", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Status bar ähnelt.
+        /// </summary>
+        public static string strStatusStrip {
+            get {
+                return ResourceManager.GetString("strStatusStrip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Search ähnelt.
+        /// </summary>
+        public static string strSearch {
+            get {
+                return ResourceManager.GetString("strSearch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Switch tabs ähnelt.
+        /// </summary>
+        public static string strTabSwap {
+            get {
+                return ResourceManager.GetString("strTabSwap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Screenshot ähnelt.
+        /// </summary>
+        public static string strScreenshot {
+            get {
+                return ResourceManager.GetString("strScreenshot", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die {0} connections are open. ähnelt.
+        /// </summary>
+        public static string msgBoxCloseOpenConnections {
+            get {
+                return ResourceManager.GetString("msgBoxCloseOpenConnections", resourceCulture);
+            }
+        }
     }
 }

@@ -18,17 +18,15 @@ using Ixvivel.Common.Interactive;
 using Ixvivel.Common.Logging;
 using Ixvivel.Common.SecurityEx;
 using Ixvivel.Common.Settings;
+using SettingsBase = Ixvivel.Common.Settings.SettingsBase;
 using Ixvivel.Common.SystemEx;
 using Ixvivel.RdpManager.Class;
-using Ixvivel.RdpManager.Class.Tree;
 using Ixvivel.RdpManager.Components;
 using Ixvivel.RdpManager.Forms;
 using Ixvivel.RdpManager.Interface;
 using Ixvivel.RdpManager.Interface.AppObjects;
 using Ixvivel.RdpManager.Interface.DbObjects;
-using Ixvivel.RdpManager.Interface.Plugin;
 using Ixvivel.RdpManager.RdpCommon.Feedback;
-using Ixvivel.RdpManager.RdpCommon.Translation;
 using Ixvivel.RdpManager.Resources;
 using Ixvivel.RdpManager.Resources.Mui;
 using Ixvivel.RdpManager.Tabs;
@@ -364,6 +362,7 @@ namespace Ixvivel.RdpManager.Controller
 
             CloseSplash();
             Class.InternalHelper.InitializeApplication();
+            LoadFileSettings();
         }
 
         private Boolean ReadFileConfig(String path)
