@@ -1475,7 +1475,7 @@ namespace Ixvivel.RdpManager.Controller
             {
                 if (!_encryptionInitalizied)
                 {
-                    DbManager.EncryptionPassword += appPw;
+                    DbManager.EncryptionPassword += appPw + GetShowPwDisabled();
                     _encryptionInitalizied = true;
                     if (CheckShowPwDisabled())
                         PasswordBox.MasterPassword = string.Empty;
@@ -1605,16 +1605,7 @@ namespace Ixvivel.RdpManager.Controller
             if (!File.Exists(filePath))
                 return false;
 
-            try
-            {
-                DbManager.EncryptionPassword += GetShowPwDisabled();
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Log.Error(ex, "Failed to set DisableShowPw");
-                return false;
-            }
+            return true;
         }
 
         #endregion
