@@ -99,8 +99,9 @@ namespace RdpManager.Plugin.AdImport
         }
 
         /// <summary>
-        /// Walks the whole subtree below the chosen node. "CN=PC01" is listed as "PC01", and that
-        /// text becomes both the connection name and the default target.
+        /// Walks the whole subtree below the chosen node. "CN=PC01" (or "cn=PC01", as servers other
+        /// than AD write it) is listed as "PC01", and that text becomes both the connection name
+        /// and the default target.
         /// </summary>
         private void AddPcs(DirectoryEntry root)
         {
@@ -109,7 +110,7 @@ namespace RdpManager.Plugin.AdImport
                 if (child.SchemaClassName.Equals("computer"))
                 {
                     var name = child.Name;
-                    if (name.StartsWith("CN="))
+                    if (name.StartsWith("CN=", StringComparison.OrdinalIgnoreCase))
                     {
                         name = name.Remove(0, "CN=".Length);
                     }
@@ -236,7 +237,9 @@ namespace RdpManager.Plugin.AdImport
                     return;
                 }
                 _importWorker.ReportProgress(percent, string.Format(Resources.strCreateConnection, pc));
-                ConnectionBase conn = _importCtrl.GuiManagerMain.CreateConnectionByType(args.ConnType);
+                // The host builds and saves connections with their menus and tree nodes, which
+                // belong to the UI thread, so those calls go through Invoke.
+                ConnectionBase conn = (ConnectionBase)Invoke(new Func<ConnectionBase>(() => _importCtrl.GuiManagerMain.CreateConnectionByType(args.ConnType)));
                 conn.Name = pc;
                 if (args.GetIp)
                 {
@@ -264,7 +267,7 @@ namespace RdpManager.Plugin.AdImport
                     conn.Target = hostname;
                 }
                 conn.Parent = args.Folder;
-                _importCtrl.GuiManagerMain.SaveOrUpdateConnection(conn, true, true);
+                Invoke(new Action(() => _importCtrl.GuiManagerMain.SaveOrUpdateConnection(conn, true, true)));
                 percent += iteration;
                 _importWorker.ReportProgress(percent, Resources.strConnectionSaved);
             }
