@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Ixvivel.RdpManager.Plugin.Interface;
-using Ixvivel.RdpManager.Interface.Protocols;
 using System.Xml.Serialization;
-using Ixvivel.RdpManager.Interface.DataObjects;
 using Ixvivel.RdpManager.Interface;
-using Ixvivel.Common.VersionClasses;
-using RdpManager.Plugin.DataSync2.DataSync;
 using Ixvivel.RdpManager.Interface.AppObjects;
 using System.Windows.Forms;
 
@@ -59,6 +55,11 @@ namespace RdpManager.Plugin.DataSync2
             get { return true; }
         }
 
+        public bool RequireToolbar
+        {
+            get { return false; }
+        }
+
         public System.Drawing.Image RootMenuIcon
         {
             get { return Properties.Resources.database_link_2; }
@@ -75,6 +76,8 @@ namespace RdpManager.Plugin.DataSync2
         }
 
         public List<MenuEntry> Menu { get; private set; }
+
+        public List<MenuEntry> ToolbarButtons { get; private set; }
 
         public string ConfigPath
         {

@@ -80,17 +80,25 @@ namespace RdpManager.Plugin.DataSync2
 
         private void ManagePackage(Object obj, EventAction action, DataTypes type)
         {
+            // Without a shared folder there is nothing to write to; the host's save goes on.
+            if (string.IsNullOrEmpty(Settings.SharedPath))
+                return;
+
             var pkg = new DsPackage();
             pkg.DataType = type;
             pkg.TargetObj = obj;
             pkg.Action = action;
             pkg.Subscriber.Add(Settings.ClientId);
 
+            string plainPassword = null;
             if (type.Equals(DataTypes.Credential))
             {
                 var cred = (obj as CredentialBase);
                 if (cred != null && !string.IsNullOrEmpty(cred.Password))
+                {
+                    plainPassword = cred.Password;
                     cred.Password = SecurityCrypt.EncryptAesString(cred.Password, Settings.GetEncryptionKey());
+                }
             }
 
             var path = Path.Combine(Settings.SharedPath, "Changes");
@@ -98,14 +106,18 @@ namespace RdpManager.Plugin.DataSync2
 
             path = Path.Combine(path, pkg.GetFileName());
             
-            if (ObjectToFile(pkg, path))
+            var written = ObjectToFile(pkg, path);
+            // The host still holds the object it saved: give it back its own password.
+            if (plainPassword != null)
+                ((CredentialBase)obj).Password = plainPassword;
+            if (written)
             {
                 SendDsMessage(string.Format("Datensatz vom Typ {0} wurde erfolgreich nach {1} geschrieben",
                     pkg.DataType, path));
             }
             else
             {
-                GuiManager.ShowNonModal("DataSync Datensatz konnte nicht geschrieben werden!",Resources.error);
+                GuiManager.ShowErrorBalloon("DataSync Datensatz konnte nicht geschrieben werden!");
             }
         }
 
@@ -209,6 +221,7 @@ namespace RdpManager.Plugin.DataSync2
                             var cred = item.TargetObj as CredentialBase;
                             if (cred != null)
                             {
+                                var encryptedPassword = cred.Password;
                                 try
                                 {
                                     cred.Password = SecurityCrypt.DecryptAesString(cred.Password, Settings.GetEncryptionKey());
@@ -218,13 +231,15 @@ namespace RdpManager.Plugin.DataSync2
                                     Log.ErrorException("DataSync2 | Kennwort konnte nicht entschlüsselt werden", ex);
                                     SendDsMessage("Kennwort konnte nicht entschlüsselt werden");
 
-                                    GuiManager.ShowNonModal("DataSync Kennwort konnte nicht entschlüsselt werden! Key gesetzt?", Resources.error);
+                                    GuiManager.ShowErrorBalloon("DataSync Kennwort konnte nicht entschlüsselt werden! Key gesetzt?");
                                 }
 
                                 if (item.Action.Equals(EventAction.Add) || item.Action.Equals(EventAction.Edit))
                                     GuiManager.SaveOrUpdateCredential(cred, false);
                                 if (item.Action.Equals(EventAction.Remove))
                                     GuiManager.RemoveCredential(cred, false);
+                                // The package goes back to the share below, so it keeps the password encrypted.
+                                cred.Password = encryptedPassword;
                             }
                             break;
 

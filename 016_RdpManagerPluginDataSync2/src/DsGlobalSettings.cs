@@ -1,4 +1,3 @@
-using RdpManager.Plugin.DataSync2.DataSync;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,3 @@
-using Ixvivel.RdpManager.Interface.DataObjects;
-using RdpManager.Plugin.DataSync2.DataSync;
 using System;
 using System.Collections.Generic;
 using Ixvivel.RdpManager.Interface.AppObjects;

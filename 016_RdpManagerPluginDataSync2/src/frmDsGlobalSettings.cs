@@ -37,7 +37,7 @@ namespace RdpManager.Plugin.DataSync2
 
                 var id = (System.Guid)listSubstribers.SelectedValue;
                 _ctrl.GlobalSettings.RemoveSubscriberById(id);
-                listSubstribers.Items.Remove(listSubstribers.SelectedItem);
+                ((CurrencyManager)BindingContext[listSubstribers.DataSource]).Refresh();
             }
         }
 

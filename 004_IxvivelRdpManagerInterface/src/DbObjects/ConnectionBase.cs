@@ -97,7 +97,7 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
 
 		~ConnectionBase()
 		{
-			TreeContextMenu.Dispose();
+			TreeContextMenu?.Dispose();
 			Additional = null;
 			ConMgr = null;
 		}

@@ -73,7 +73,7 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
 
         #endregion
 
-        private Logger _log = LogManager.GetCurrentClassLogger();
+        private static Logger _log = LogManager.GetCurrentClassLogger();
 
         public Folder(Guid id)
         {

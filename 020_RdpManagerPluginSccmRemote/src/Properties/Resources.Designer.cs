@@ -147,6 +147,33 @@ namespace RdpManager.Plugin.SccmRemote.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to FQDN.
+        /// </summary>
+        internal static string strColFqdn {
+            get {
+                return ResourceManager.GetString("strColFqdn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        internal static string strColName {
+            get {
+                return ResourceManager.GetString("strColName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Connect.
+        /// </summary>
+        internal static string strConnect {
+            get {
+                return ResourceManager.GetString("strConnect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Icon.
         /// </summary>
         internal static System.Drawing.Icon sccm_rc {
@@ -192,6 +219,15 @@ namespace RdpManager.Plugin.SccmRemote.Properties {
         internal static string strSccmClient {
             get {
                 return ResourceManager.GetString("strSccmClient", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Search.
+        /// </summary>
+        internal static string strSearch {
+            get {
+                return ResourceManager.GetString("strSearch", resourceCulture);
             }
         }
         
