@@ -14,6 +14,7 @@ namespace RdpManager.Tests
     /// The SQLite provider keeps its connection settings in static fields, so all of its tests
     /// stay in this one class and run one after another.
     /// </summary>
+    [Collection("SqLite database")]
     public class DatabaseTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "RdpManagerDbTests", Guid.NewGuid().ToString());

@@ -1,0 +1,87 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using Ixvivel.RdpManager.Controller;
+using Ixvivel.RdpManager.DbManager;
+using Ixvivel.RdpManager.Interface.DbObjects;
+using Ixvivel.RdpManager.Protocol.ExternalApp;
+using Ixvivel.RdpManager.Resources;
+using RdpManager.Plugin.DataSync2;
+using Xunit;
+
+namespace RdpManager.Tests
+{
+    /// <summary>
+    /// Two clients of one shared folder, each with its own database; the SQLite provider keeps
+    /// its connection in static fields, so this class shares DatabaseTests' collection.
+    /// </summary>
+    [Collection("SqLite database")]
+    public class DataSyncTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "RdpManagerDataSyncTests", Guid.NewGuid().ToString());
+
+        public void Dispose()
+        {
+            SQLiteConnection.ClearAllPools();
+            Directory.Delete(_dir, true);
+        }
+
+        // As ApplicationController opens the client's database and hands it to GuiManager and
+        // ConnectionManager (made here without the rest of the program's start).
+        private BaseDb OpenClientDatabase(string name)
+        {
+            var path = Path.Combine(_dir, name);
+            Assert.True(new DbManagerController { ProviderFile = "Ixvivel.RdpManager.Db.SqLite.dll", Action = ValidationActions.CreateNew, DbPath = path }.Run());
+            var db = DbManagerController.LoadProvider("Ixvivel.RdpManager.Db.SqLite.dll");
+            Assert.True(db.Initialize(path, EncryptionTypes.NoEncryption, Consts.EncryptionPassword, false));
+            // BaseDb finds the protocols beside the program, which the test host is not.
+            db.ConnectionTypes = new ConnectionList { new ExtAppConnection() };
+            db.CredentialTypes = new CredentialList { new ExtAppCredential() };
+            const BindingFlags internals = BindingFlags.NonPublic | BindingFlags.Static;
+            typeof(GuiManager).GetProperty("DbManager", internals).SetValue(null, db);
+            ConnectionManager.DbManager = db;
+            typeof(ConnectionManager).GetField("_instance", internals).SetValue(null, Activator.CreateInstance(typeof(ConnectionManager), true));
+            return db;
+        }
+
+        [Fact]
+        public void ChangeOfOneClientIsAppliedByTheOthersAndDeletedWhenAllHaveIt()
+        {
+            var ctrl = DsController.Instance;
+            ctrl.GuiManager = GuiManager.MainInstance;
+            ctrl.ConfigPath = _dir;
+            ctrl.Init();
+            ctrl.Settings.SharedPath = Directory.CreateDirectory(Path.Combine(_dir, "share")).FullName;
+            Guid clientA = Guid.NewGuid(), clientB = Guid.NewGuid(), clientC = Guid.NewGuid();
+            foreach (var client in new[] { clientC, clientB, clientA })
+            {
+                ctrl.Settings.ClientId = client;
+                ctrl.UpdateGlobalSettings();
+            }
+
+            OpenClientDatabase("a");
+            var cred = new ExtAppCredential { Name = "admin", Username = "admin", Password = "pass-1234" };
+            GuiManager.MainInstance.SaveOrUpdateCredential(cred, true);
+            var conn = new ExtAppConnection { Name = "server1", Target = "host1", CredentialsId = cred.Id };
+            GuiManager.MainInstance.SaveOrUpdateConnection(conn, false, true);
+            Assert.Equal("pass-1234", cred.Password);
+
+            var dbB = OpenClientDatabase("b");
+            ctrl.Settings.ClientId = clientB;
+            ctrl.CheckFiles();
+            Assert.Equal("server1", dbB.GetConnectionById(conn.Id).Name);
+            Assert.Equal("pass-1234", dbB.GetCredentialsById(cred.Id).Password);
+            // Client C has not had them yet; the password on the share stays encrypted.
+            var packages = Directory.GetFiles(Path.Combine(ctrl.Settings.SharedPath, "Changes"));
+            Assert.Equal(2, packages.Length);
+            Assert.DoesNotContain(packages, p => Encoding.UTF8.GetString(File.ReadAllBytes(p)).Contains("pass-1234"));
+
+            OpenClientDatabase("c");
+            ctrl.Settings.ClientId = clientC;
+            ctrl.CheckFiles();
+            Assert.Empty(Directory.GetFiles(Path.Combine(ctrl.Settings.SharedPath, "Changes")));
+        }
+    }
+}
