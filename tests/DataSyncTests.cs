@@ -14,10 +14,8 @@ using Xunit;
 namespace RdpManager.Tests
 {
     /// <summary>
-    /// Two clients of one shared folder, each with its own database; the SQLite provider keeps
-    /// its connection in static fields, so this class shares DatabaseTests' collection.
+    /// Three clients of one shared folder, each with its own database.
     /// </summary>
-    [Collection("SqLite database")]
     public class DataSyncTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "RdpManagerDataSyncTests", Guid.NewGuid().ToString());
