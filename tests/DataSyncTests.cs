@@ -22,6 +22,8 @@ namespace RdpManager.Tests
 
         public void Dispose()
         {
+            // The controller stays subscribed to GuiManager; without a shared folder it writes nothing.
+            DsController.Instance.Settings.SharedPath = null;
             SQLiteConnection.ClearAllPools();
             Directory.Delete(_dir, true);
         }
@@ -37,10 +39,10 @@ namespace RdpManager.Tests
             // BaseDb finds the protocols beside the program, which the test host is not.
             db.ConnectionTypes = new ConnectionList { new ExtAppConnection() };
             db.CredentialTypes = new CredentialList { new ExtAppCredential() };
-            const BindingFlags internals = BindingFlags.NonPublic | BindingFlags.Static;
-            typeof(GuiManager).GetProperty("DbManager", internals).SetValue(null, db);
+            GuiManager.DbManager = db;
             ConnectionManager.DbManager = db;
-            typeof(ConnectionManager).GetField("_instance", internals).SetValue(null, Activator.CreateInstance(typeof(ConnectionManager), true));
+            typeof(ConnectionManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Activator.CreateInstance(typeof(ConnectionManager), true));
             return db;
         }
 
