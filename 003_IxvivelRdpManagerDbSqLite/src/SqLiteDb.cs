@@ -1286,8 +1286,10 @@ namespace Ixvivel.RdpManager.Db.SqLite
                     }
 
                     // Color is stored as a signed ARGB int, so opaque colors are negative; for
-                    // example opaque white is -1.
-                    conn.ConnColor = Color.FromArgb(int.Parse(dr["Color"].ToString()));
+                    // example opaque white is -1. No color (Color.Empty) is stored as 0 and read
+                    // back as no color, not as transparent black.
+                    var color = int.Parse(dr["Color"].ToString());
+                    conn.ConnColor = color == 0 ? Color.Empty : Color.FromArgb(color);
                     conn.Parent = new Guid(dr["Parent"].ToString());
                     conn.SettingsId = new Guid(dr["Setting"].ToString().ToUpper());
                     conn.CredentialsId = new Guid(dr["Credential"].ToString().ToUpper());
@@ -1922,7 +1924,9 @@ namespace Ixvivel.RdpManager.Db.SqLite
 				{
 					folder.Sorting = sort;
 				}
-				folder.TextColor = Color.FromArgb(int.Parse(dr["Color"].ToString()));
+				// No color (Color.Empty) is stored as 0 and read back as no color.
+				var color = int.Parse(dr["Color"].ToString());
+				folder.TextColor = color == 0 ? Color.Empty : Color.FromArgb(color);
 				folder.Deleted = bool.Parse(dr["Deleted"].ToString());
 				folder.Parent = new Guid(dr["Parent"].ToString());
 				folder.Expandet = bool.Parse(dr["Expandet"].ToString());
