@@ -129,12 +129,12 @@ namespace Ixvivel.RdpManager.Components
             TreeNode currNode = FindNode(node.Name);
             if (currNode != null)
             {
-                TreeNode parentNode = currNode.Parent;
-                // For the first child this gives -1, and Insert throws.
-                int desiredIndex = currNode.Index - 1;
+                // A root node moves among the tree's own nodes.
+                TreeNodeCollection parentNodes = currNode.Parent != null ? currNode.Parent.Nodes : Nodes;
+                // The first child stays first.
+                int desiredIndex = Math.Max(currNode.Index - 1, 0);
                 currNode.Remove();
-                // A root node has no Parent, so this throws for root nodes.
-                parentNode.Nodes.Insert(desiredIndex, currNode);
+                parentNodes.Insert(desiredIndex, currNode);
                 SelectedNode = currNode;
             }
         }
@@ -144,12 +144,11 @@ namespace Ixvivel.RdpManager.Components
             TreeNode currNode = FindNode(node.Name);
             if (currNode != null)
             {
-                TreeNode parentNode = currNode.Parent;
-                // For the last child this gives Count, which is still valid after the Remove, so
-                // the node stays last.
+                TreeNodeCollection parentNodes = currNode.Parent != null ? currNode.Parent.Nodes : Nodes;
                 int desiredIndex = currNode.Index + 1;
                 currNode.Remove();
-                parentNode.Nodes.Insert(desiredIndex, currNode);
+                // The last child stays last.
+                parentNodes.Insert(Math.Min(desiredIndex, parentNodes.Count), currNode);
                 SelectedNode = currNode;
             }
         }
