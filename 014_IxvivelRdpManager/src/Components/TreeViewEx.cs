@@ -357,7 +357,12 @@ namespace Ixvivel.RdpManager.Components
             }
             else
             {
-                return UpdateNodeAt(Nodes[0], node);
+                // Every root node is searched, so an overview node shown first does not hide the
+                // folders and connections under the second root.
+                var updated = false;
+                foreach (TreeNode root in Nodes)
+                    updated |= UpdateNodeAt(root, node);
+                return updated;
             }
         }
 
