@@ -47,6 +47,8 @@ namespace RdpManager.Tests
             var restarted = FindProcess("/bin/sleep\05\05\07\08\0" + unique);
             Assert.NotNull(restarted);
             Assert.Equal(menuItems, view.TabContextMenu.Items.Count);
+            // Typing the credentials keeps the view listed as open (StartAction drops a view answering false).
+            Assert.True(view.DoAction(actions.SetCredentials));
 
             Assert.True(view.DoAction(actions.Disconnect));
             Assert.True(restarted.WaitForExit(5000));

@@ -71,6 +71,8 @@ namespace RdpManager.Tests
                     var view = host.Open(((IPEndPoint)listener.LocalEndpoint).Port);
                     host.WaitFor(() => host.States.Contains(ConnectionState.LoginComplete));
                     Assert.Equal(new[] { ConnectionState.Connect, ConnectionState.Connected, ConnectionState.LoginComplete }, host.States.ToArray());
+                    // The tree's Logoff keeps the view listed as open (StartAction drops a view answering false).
+                    Assert.True(view.DoAction(view.ActionList.Logoff));
 
                     listener.AcceptTcpClient().Close();
                     host.WaitFor(() => view.Controls.OfType<ReconnectPanel>().Any());

@@ -340,9 +340,11 @@ namespace Ixvivel.RdpManager.Protocol.ExternalApp
             if (action.Equals(connActions.SetCredentials))
             {
                 SetUserPassword();
+                // The program keeps running, so the view stays listed as open.
+                return true;
             }
-            // Every action that is not a connect, reconnect or disconnect returns false, including
-            // ActivateView and SetCredentials.
+            // Every other action that is not a connect, reconnect or disconnect returns false,
+            // including ActivateView.
             return false;
         }
 

@@ -1784,7 +1784,9 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
 
             if (action.Equals(ActionList.Logoff))
             {
+                // The session stays open until the server ends it, so the view stays listed.
                 LogoffSession();
+                return true;
             }
             return false;
         }

@@ -560,6 +560,9 @@ namespace Ixvivel.RdpManager.Protocol.Web
                 CredInfo = new WebCredentialBase();
             }
 
+            // The base handler takes the screenshot, as for the other protocols.
+            base.DoAction(action);
+
             if (action.Equals(ActionList.Connect))
             {
                 return Connect();
