@@ -201,7 +201,7 @@ namespace Ixvivel.RdpManager.Resources.Mui {
         }
         
         /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge, die The session was logged off. ähnelt.
+        ///   Sucht eine lokalisierte Zeichenfolge, die The session helper could not log off the session; it needs the rights to manage sessions on the server. ähnelt.
         /// </summary>
         public static string msgBoxBodyLogoff {
             get {
@@ -543,7 +543,7 @@ namespace Ixvivel.RdpManager.Resources.Mui {
         }
         
         /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge, die Logoff finished. ähnelt.
+        ///   Sucht eine lokalisierte Zeichenfolge, die The session could not be logged off. ähnelt.
         /// </summary>
         public static string msgBoxMsgLogoff {
             get {

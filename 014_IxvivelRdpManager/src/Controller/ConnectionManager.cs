@@ -1247,6 +1247,8 @@ namespace Ixvivel.RdpManager.Controller
                     Log.Error(ex, "Fehler beim Abrufen der Prozesse");
                 }
             }
+            // The output ends before the helper has exited; ExitCode needs it ended.
+            proc.WaitForExit();
             if(proc.ExitCode==100)
             {
                 Log.Error("Fehler beim Abrufen der Prozesse");
@@ -1281,6 +1283,8 @@ namespace Ixvivel.RdpManager.Controller
                     Log.Error(ex, "Fehler beim Abrufen der Prozesse");
                 }
             }
+            // The output ends before the helper has exited; ExitCode needs it ended.
+            proc.WaitForExit();
             if (proc.ExitCode == 100)
             {
                 Log.Error("Fehler beim Abrufen der Prozesse");
