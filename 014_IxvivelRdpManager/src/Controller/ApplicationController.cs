@@ -1524,6 +1524,8 @@ namespace Ixvivel.RdpManager.Controller
                 AppPassword = string.Empty;
                 DbManager.EncryptionPassword = Consts.EncryptionPassword;
             }
+            // The encryption password holds the new app password now; unlocking must not append it again
+            _encryptionInitalizied = true;
 
             // reread all Credentials with Savepassword, it set the new Password automaticly
             foreach (var credentialBase in allCredentials)
