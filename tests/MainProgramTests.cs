@@ -163,6 +163,24 @@ namespace RdpManager.Tests
         }
 
         [Fact]
+        public void StoredPasswordsStayReadableAfterTheAppPasswordIsSetAndTheProgramUnlocked()
+        {
+            var credentials = new WebCredentialBase { Name = "Locked", Group = true, Username = "admin", Password = "server-pw" };
+            _gui.SaveOrUpdateCredential(credentials, true);
+            try
+            {
+                // As the options dialog sets it (no proxy password stored), then the lock screen's unlock.
+                _program.Call("ChangeAppPw", "app-pw");
+                Assert.True((bool)_program.Call("CheckAppPw", "app-pw"));
+                Assert.Equal("server-pw", _gui.GetCredentialsFromDbById(credentials.Id).Password);
+            }
+            finally
+            {
+                _program.Call("ChangeAppPw", "");
+            }
+        }
+
+        [Fact]
         public void WindowSizeAndPlaceParseTheirOwnText()
         {
             var size = new RdpSize(1024, 768);
