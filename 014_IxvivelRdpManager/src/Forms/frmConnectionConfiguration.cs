@@ -113,7 +113,9 @@ namespace Ixvivel.RdpManager.Forms
             // Saves only the currently shown type; edits to other types are kept in their controls
             // until saved separately.
             _currentConfig = _currentType.Configuration.GetConfigObj();
-            Gui.SaveOrUpdateConfiguration(_currentConfig);
+            // A protocol without configuration settings (web, external application) has nothing to store
+            if (_currentConfig != null)
+                Gui.SaveOrUpdateConfiguration(_currentConfig);
 
             MessageBoxEx.Show(
                 Mui.MainLng.msgBoxConfigSaved,
