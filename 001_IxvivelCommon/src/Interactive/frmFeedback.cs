@@ -309,12 +309,13 @@ namespace Ixvivel.Common.Interactive
         {
             // The extra text goes into the app name, so it appears in the subject and the HTML
             // title.
+            var appName = this._appName;
             if (!string.IsNullOrEmpty(this._additional))
             {
-                this._appName = $"{this._appName} ({this._additional})";
+                appName = $"{appName} ({this._additional})";
             }
 
-            this._appName = $"{this._appName} - ({SystemEx.OperatingSystemEx.GetPlatformString()})";
+            appName = $"{appName} - ({SystemEx.OperatingSystemEx.GetPlatformString()})";
 
             var doSend = false;
 
@@ -347,7 +348,7 @@ namespace Ixvivel.Common.Interactive
                 // the worker must not read controls.
                 var args = new[]
                 {
-                    this._appName,
+                    appName,
                     this.txtName.Text,
                     this.txtMail.Text,
                     this.trackRating.Value.ToString(),
