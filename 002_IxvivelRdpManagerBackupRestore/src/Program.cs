@@ -90,7 +90,7 @@ namespace Ixvivel.RdpManager.BackupRestore
                     else
                     {
                         MessageBoxEx.Show(Tools.BackupRestoreMsgBoxPathNotFoundInstruction,
-                            Tools.BackupRestoreMsgBoxPathNotFoundTitle, Tools.BackupRestoreMsgBoxPathNotFoundContent,
+                            Tools.BackupRestoreMsgBoxPathNotFoundTitle, string.Format(Tools.BackupRestoreMsgBoxPathNotFoundContent, dirStr),
                             MessageBoxButtons.OK, MessageBoxExIcon.Error);
                         Application.Exit();
                         Environment.Exit(1);
