@@ -148,7 +148,7 @@ namespace AeroWizard
             _nextButton.Click += (sender, args) => NextPage();
             _cancelButton.Click += (sender, args) => Cancel();
             _commands.Controls.AddRange(new Control[] { _backButton, _nextButton, _cancelButton });
-            _commands.Resize += (sender, args) => ArrangeButtons();
+            _commands.Layout += (sender, args) => ArrangeButtons();
             // Docking takes the last added first, so header and commands get their space before
             // the content fills the rest.
             Controls.Add(_content);
