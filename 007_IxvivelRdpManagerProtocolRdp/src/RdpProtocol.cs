@@ -64,7 +64,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
     {
         RdpAdditional _rdpAdditional;
         ConnectionAdditionalBase _additional;
-        ContextMenuStrip _treeContextMenu;
+        [NonSerialized] ContextMenuStrip _treeContextMenu;
         Version _rdpVersion;
 
         public RdpConnection() : base(true, false)
