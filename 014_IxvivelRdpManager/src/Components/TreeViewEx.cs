@@ -373,6 +373,7 @@ namespace Ixvivel.RdpManager.Components
             {
                 current.Text = updateNode.Text;
                 current.Tag = updateNode.Tag;
+                current.ContextMenuStrip = updateNode.ContextMenuStrip;
                 current.ForeColor = updateNode.ForeColor;
                 current.ImageKey = updateNode.ImageKey;
                 current.SelectedImageKey = updateNode.SelectedImageKey;

@@ -1709,6 +1709,8 @@ namespace Ixvivel.RdpManager.Controller
             {
                 connInfo.ConMgr = ConnectionManager.Instance;
             }
+            // A connection read from outside (e.g. a synchronised copy) has no menu yet; it gets one below.
+            var newMenu = connInfo.TreeContextMenu == null;
             var node = connInfo.ToTreeNode();
             node.ContextMenuStrip = connInfo.TreeContextMenu;
             // The caller's informTreeView is overridden: the tree is only updated when the
@@ -1738,6 +1740,11 @@ namespace Ixvivel.RdpManager.Controller
                     return connInfo.Id;
 
                 case 2: // Update
+                    if (newMenu)
+                    {
+                        CreateExternalAppsMenu(connInfo);
+                        CreateConnectWithMenu(connInfo);
+                    }
                     if (informTreeView == true)
                         FireTreeNodeEvent(node, TreeNodeEventType.Edit);
                     if (fireEvent)
