@@ -7,6 +7,7 @@ using Ixvivel.RdpManager.Controller;
 using Ixvivel.RdpManager.DbManager;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Protocol.ExternalApp;
+using Ixvivel.RdpManager.Protocol.Rdp;
 using Ixvivel.RdpManager.Resources;
 using RdpManager.Plugin.DataSync2;
 using Xunit;
@@ -37,7 +38,7 @@ namespace RdpManager.Tests
             var db = DbManagerController.LoadProvider("Ixvivel.RdpManager.Db.SqLite.dll");
             Assert.True(db.Initialize(path, EncryptionTypes.NoEncryption, Consts.EncryptionPassword, false));
             // BaseDb finds the protocols beside the program, which the test host is not.
-            db.ConnectionTypes = new ConnectionList { new ExtAppConnection() };
+            db.ConnectionTypes = new ConnectionList { new ExtAppConnection(), new RdpConnection() };
             db.CredentialTypes = new CredentialList { new ExtAppCredential() };
             GuiManager.DbManager = db;
             ConnectionManager.DbManager = db;
@@ -64,7 +65,7 @@ namespace RdpManager.Tests
             OpenClientDatabase("a");
             var cred = new ExtAppCredential { Name = "admin", Username = "admin", Password = "pass-1234" };
             GuiManager.MainInstance.SaveOrUpdateCredential(cred, true);
-            var conn = new ExtAppConnection { Name = "server1", Target = "host1", CredentialsId = cred.Id };
+            var conn = new RdpConnection { Name = "server1", Target = "host1", CredentialsId = cred.Id };
             GuiManager.MainInstance.SaveOrUpdateConnection(conn, false, true);
             Assert.Equal("pass-1234", cred.Password);
 
