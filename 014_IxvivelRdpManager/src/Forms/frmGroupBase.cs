@@ -103,9 +103,9 @@ namespace Ixvivel.RdpManager.Forms
         private void LoadProfiles(Guid selectId)
         {
             var profiles = GetProfiles(((UcItem)cmbProtocol.SelectedItem).ConnectionType);
-            lstProfiles.DataSource = profiles;
             lstProfiles.DisplayMember = "Name";
             lstProfiles.ValueMember = "Id";
+            lstProfiles.DataSource = profiles;
             if (profiles.Count == 0)
                 NewProfile();
             else if (selectId != Guid.Empty)
