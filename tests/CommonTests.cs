@@ -17,6 +17,8 @@ namespace RdpManager.Tests
             Assert.DoesNotContain("Pässwort", cipher);
             Assert.Equal("Pässwort 123", SecurityCrypt.DecryptAesString(cipher, "key-one"));
             Assert.Throws<CryptographicException>(() => SecurityCrypt.DecryptAesString(cipher, "key-two"));
+            // An unset proxy password is read this way when the application password changes.
+            Assert.Equal(string.Empty, SecurityCrypt.DecryptAesString(null, "key-one"));
         }
 
         [Fact]

@@ -51,10 +51,12 @@ namespace Ixvivel.Common.SecurityEx
 
         /// <summary>
         /// Decrypts what EncryptAesString made; throws CryptographicException for a wrong
-        /// password.
+        /// password. Nothing stored (null or empty) is the empty text.
         /// </summary>
         public static string DecryptAesString(string cipherText, string password)
         {
+            if (string.IsNullOrEmpty(cipherText))
+                return string.Empty;
             var data = Convert.FromBase64String(cipherText);
             var salt = data.Take(SaltSize).ToArray();
             using (var aes = CreateAes(password, salt, out var check))
