@@ -70,11 +70,14 @@ namespace Ixvivel.RdpManager.Class
         }
 
         /// <summary>
-        /// The backup tool restores into the config folder; the program ends meanwhile.
+        /// The backup tool restores into the config folder; the wizard waits for it and then
+        /// starts the program again on that config.
         /// </summary>
         public static void RestoreBackup(bool portable)
         {
-            ApplicationController.Restore(GetConfigPath(portable));
+            var toolPath = Path.Combine(SettingsBase.CurrentDirectory, Consts.PathBackupRestoreTool);
+            if (File.Exists(toolPath))
+                Process.Start(toolPath, $"/targetPath:\"{GetConfigPath(portable)}\" /mode:Restore").WaitForExit();
         }
 
         /// <summary>
