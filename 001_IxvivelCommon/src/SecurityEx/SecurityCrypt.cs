@@ -51,7 +51,7 @@ namespace Ixvivel.Common.SecurityEx
 
         /// <summary>
         /// Decrypts what EncryptAesString made; throws CryptographicException for a wrong
-        /// password. Nothing stored (null or empty) decrypts to an empty text.
+        /// password. Nothing stored (null or empty) is the empty text.
         /// </summary>
         public static string DecryptAesString(string cipherText, string password)
         {
