@@ -1,8 +1,8 @@
 using System;
-using System.Drawing;
 using System.Linq;
 using Ixvivel.RdpManager.Interface.AppObjects;
 using Ixvivel.RdpManager.Interface.DbObjects;
+using Ixvivel.RdpManager.Protocol.ExternalApp;
 using Xunit;
 
 namespace RdpManager.Tests
@@ -12,9 +12,9 @@ namespace RdpManager.Tests
         [Fact]
         public void SplitSequenceResolvesTokens()
         {
-            var conn = new TestConnection();
+            var conn = new ExtAppConnection();
             conn.DefaultAdditional.Add(new DefaultAdditionalObj { Name = "Port", Value = "3389" });
-            var cred = new TestCredential { Username = "admin", Password = "secret" };
+            var cred = new ExtAppCredential { Username = "admin", Password = "secret" };
 
             var vars = KeySequence.SplitSequence("a{USERNAME}{TAB}{PASSWORD}{WAIT:100}{CUSTOM:port}", conn, cred)
                 .Where(s => s.IsVar).ToList();
@@ -41,40 +41,6 @@ namespace RdpManager.Tests
 
             Assert.Equal(first, second);
             Assert.Equal(props.Length, first.Distinct().Count());
-        }
-
-        private class TestCredential : CredentialBase
-        {
-            public override Guid CredentialType => Guid.Empty;
-        }
-
-        private class TestConnection : ConnectionBase
-        {
-            public TestConnection() : base(false) { }
-            public override byte[] GetBinAdditional() => null;
-            public override void SetBinAdditional(byte[] buffer) { }
-            public override string ProtocolName => "Test";
-            public override bool SessionManagementSupport => false;
-            public override Guid Id { get; set; }
-            public override string Name { get; set; }
-            public override string Target { get; set; }
-            public override Guid ConnIcon { get; set; }
-            public override Color ConnColor { get; set; }
-            public override Guid Parent { get; set; }
-            public override Guid SettingsId { get; set; }
-            public override Guid CredentialsId { get; set; }
-            public override DateTime LastConnection { get; set; }
-            public override TimeSpan LastConTime { get; set; }
-            public override TimeSpan ConTime { get; set; }
-            public override string LastUser { get; set; }
-            public override ConnectionAdditionalBase Additional { get; set; }
-            public override Guid ConnectionType => Guid.Empty;
-            public override ActionListBase ActionList => new ActionListBase();
-            public override bool SupportsLogoff => false;
-            public override bool CheckProtocolRequirements() => true;
-            protected override string RequirementsNotFoundText => "";
-            protected override string RequirementsFoundText => "";
-            protected override string RequirementsHelpLink => "";
         }
     }
 }
