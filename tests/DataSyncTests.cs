@@ -4,11 +4,9 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using Ixvivel.RdpManager.Controller;
-using Ixvivel.RdpManager.DbManager;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Protocol.ExternalApp;
 using Ixvivel.RdpManager.Protocol.Rdp;
-using Ixvivel.RdpManager.Resources;
 using RdpManager.Plugin.DataSync2;
 using Xunit;
 
@@ -33,10 +31,7 @@ namespace RdpManager.Tests
         // ConnectionManager (made here without the rest of the program's start).
         private BaseDb OpenClientDatabase(string name)
         {
-            var path = Path.Combine(_dir, name);
-            Assert.True(new DbManagerController { ProviderFile = "Ixvivel.RdpManager.Db.SqLite.dll", Action = ValidationActions.CreateNew, DbPath = path }.Run());
-            var db = DbManagerController.LoadProvider("Ixvivel.RdpManager.Db.SqLite.dll");
-            Assert.True(db.Initialize(path, EncryptionTypes.NoEncryption, Consts.EncryptionPassword, false));
+            var db = DatabaseTests.CreateDatabase(Path.Combine(_dir, name));
             // BaseDb finds the protocols beside the program, which the test host is not.
             db.ConnectionTypes = new ConnectionList { new ExtAppConnection(), new RdpConnection() };
             db.CredentialTypes = new CredentialList { new ExtAppCredential() };

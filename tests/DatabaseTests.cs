@@ -33,19 +33,21 @@ namespace RdpManager.Tests
             return ok;
         }
 
-        private BaseDb CreateDatabase()
+        /// <summary>
+        /// As the first run does: the database tool creates the database in dir, then the provider opens it.
+        /// </summary>
+        internal static BaseDb CreateDatabase(string dir)
         {
-            int errors;
-            Assert.True(RunTool(ValidationActions.CreateNew, out errors));
+            Assert.True(new DbManagerController { ProviderFile = "Ixvivel.RdpManager.Db.SqLite.dll", Action = ValidationActions.CreateNew, DbPath = dir }.Run());
             var db = DbManagerController.LoadProvider("Ixvivel.RdpManager.Db.SqLite.dll");
-            Assert.True(db.Initialize(_dir, EncryptionTypes.NoEncryption, Consts.EncryptionPassword, false));
+            Assert.True(db.Initialize(dir, EncryptionTypes.NoEncryption, Consts.EncryptionPassword, false));
             return db;
         }
 
         [Fact]
         public void CreateThenCheckFindsNoError()
         {
-            var db = CreateDatabase();
+            var db = CreateDatabase(_dir);
             int errors;
 
             Assert.True(File.Exists(Path.Combine(_dir, "SqLiteDatabase.db3")));
@@ -60,7 +62,7 @@ namespace RdpManager.Tests
         /// </summary>
         private BaseDb CreateProtocolDatabase()
         {
-            var db = CreateDatabase();
+            var db = CreateDatabase(_dir);
             db.ConnectionTypes = new ConnectionList { new ExtAppConnection() };
             db.CredentialTypes = new CredentialList { new ExtAppCredential() };
             db.SettingTypes = new SettingsList { new ExtAppSettingsBase() };
@@ -105,7 +107,7 @@ namespace RdpManager.Tests
         [Fact]
         public void UntypedRowsAreSavedAndReadBack()
         {
-            var db = CreateDatabase();
+            var db = CreateDatabase(_dir);
 
             var folder = new Folder { Name = "servers", Description = "all", TextColor = Color.Red };
             Assert.Equal(1, db.SaveOrUpdateFolder(folder));
@@ -136,7 +138,7 @@ namespace RdpManager.Tests
         [Fact]
         public void CheckAddsBackADroppedColumn()
         {
-            var db = CreateDatabase();
+            var db = CreateDatabase(_dir);
             db.SaveOrUpdateExternalApp(new ExternalApp { Name = "editor", ShowInContextmenu = true });
             using (var conn = new SQLiteConnection("Data Source=" + Path.Combine(_dir, "SqLiteDatabase.db3")))
             {
