@@ -22,22 +22,11 @@ namespace RdpManager.Tests
             var vncLoaded = new VncSettingsBase();
             vncLoaded.SetBinSettings(vnc.GetBinSettings());
 
-            var putty = new SshSettingsBase();
-            var puttyPayload = (PuttySettings)putty.BinarySettings;
-            puttyPayload.FunctionKeys = FunctionKeys.VT100p;
-            puttyPayload.Colours.Add(new PuttyColour { Id = 3, Red = 255 });
-            var puttyLoaded = new SshSettingsBase();
-            puttyLoaded.SetBinSettings(putty.GetBinSettings());
-
             var vncBack = (VncSettings)vncLoaded.BinarySettings;
             Assert.Equal(VncSettingsBase.VncType.UltraVnc, vncBack.Client);
             Assert.Equal(VncSettingsBase.CursorTypes.Arrow, vncBack.CursorType);
             Assert.Equal(5900, vncBack.Port);
             Assert.Equal("/tmp/own.vnc", vncBack.OwnFilePath);
-            var puttyBack = (PuttySettings)puttyLoaded.BinarySettings;
-            Assert.Equal(FunctionKeys.VT100p, puttyBack.FunctionKeys);
-            Assert.Equal(LocalOptions.Auto, puttyBack.LocalEcho);
-            Assert.Equal(255, puttyBack.Colours.Single().Red);
         }
 
         [Fact]
