@@ -179,18 +179,18 @@ namespace Ixvivel.RdpManager.Forms
             };
             txtSearch.KeyUp += SearchKeyUp;
             AddToolbarItem(txtSearch, () => _appCtrl.ToolbarSearch, () => _appCtrl.ToolbarSearch = !_appCtrl.ToolbarSearch);
-            AddToolbarItem(CreateToolbarButton(MainLng.strTreeOverview, Images.tabOverview, (s, e) => _conMgr.ShowOverviewPage()),
+            AddToolbarItem(new ToolStripButton(MainLng.strTreeOverview, Images.tabOverview, (s, e) => _conMgr.ShowOverviewPage()),
                 () => _appCtrl.ToolbarOverview, () => _appCtrl.ToolbarOverview = !_appCtrl.ToolbarOverview);
-            AddToolbarItem(CreateToolbarButton(MainLng.strJumpListLockApplication, Images._lock, (s, e) => _appCtrl.LockApplication(true)),
+            AddToolbarItem(new ToolStripButton(MainLng.strJumpListLockApplication, Images._lock, (s, e) => _appCtrl.LockApplication(true)),
                 () => _appCtrl.ToolbarLock, () => _appCtrl.ToolbarLock = !_appCtrl.ToolbarLock);
-            AddToolbarItem(CreateToolbarButton(MainLng.strLog, Images.logTable, (s, e) => new tabLog().Show(dockPanel)),
+            AddToolbarItem(new ToolStripButton(MainLng.strLog, Images.logTable, (s, e) => new tabLog().Show(dockPanel)),
                 () => _appCtrl.ToolbarLog, () => _appCtrl.ToolbarLog = !_appCtrl.ToolbarLog);
-            AddToolbarItem(CreateToolbarButton(MainLng.strConnectionLog, Images.server_chart, (s, e) => new tabServerlog().Show(dockPanel)),
+            AddToolbarItem(new ToolStripButton(MainLng.strConnectionLog, Images.server_chart, (s, e) => new tabServerlog().Show(dockPanel)),
                 () => _appCtrl.ToolbarSrvLog, () => _appCtrl.ToolbarSrvLog = !_appCtrl.ToolbarSrvLog);
-            var tabSwap = CreateToolbarButton(MainLng.strTabSwap, Images.switch_windows_16, (s, e) => _conMgr.ToggleTabSwap());
+            var tabSwap = new ToolStripButton(MainLng.strTabSwap, Images.switch_windows_16, (s, e) => _conMgr.ToggleTabSwap());
             tabSwap.CheckOnClick = true;
             AddToolbarItem(tabSwap, () => _appCtrl.ToolbarTabSwap, () => _appCtrl.ToolbarTabSwap = !_appCtrl.ToolbarTabSwap);
-            AddToolbarItem(CreateToolbarButton(MainLng.strScreenshot, Images.picture_save_16, (s, e) => _conMgr.DoActionOnActive(alb.TakeScreenshot)),
+            AddToolbarItem(new ToolStripButton(MainLng.strScreenshot, Images.picture_save_16, (s, e) => _conMgr.DoActionOnActive(alb.TakeScreenshot)),
                 () => _appCtrl.ToolbarScreenshot, () => _appCtrl.ToolbarScreenshot = !_appCtrl.ToolbarScreenshot);
 
             foreach (var plugin in PluginManager.AvaiablePlugins)
@@ -210,11 +210,6 @@ namespace Ixvivel.RdpManager.Forms
         {
             mainToolbar.Items.Add(item);
             _toolbarItems.Add(item, Tuple.Create(visible, toggle));
-        }
-
-        private static ToolStripButton CreateToolbarButton(string text, Image image, EventHandler click)
-        {
-            return new ToolStripButton(text, image, click);
         }
 
         /// <summary>
