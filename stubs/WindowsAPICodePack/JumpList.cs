@@ -1,7 +1,6 @@
 // Stand-in for the Windows API Code Pack's jump lists (Microsoft.WindowsAPICodePack.Taskbar/.Shell), which no
-// package registry here serves. Written from the program's calls: the list collects its tasks and categories;
-// Refresh has no Windows taskbar to hand them to.
-using System.Collections.Generic;
+// package registry here serves. Written from the program's calls: there is no Windows taskbar to hand the tasks
+// and categories to, so nothing keeps them.
 using Microsoft.WindowsAPICodePack.Shell;
 
 namespace Microsoft.WindowsAPICodePack.Shell
@@ -10,12 +9,7 @@ namespace Microsoft.WindowsAPICodePack.Shell
     {
         public IconReference(string moduleName, int resourceId)
         {
-            ModuleName = moduleName;
-            ResourceId = resourceId;
         }
-
-        public string ModuleName { get; }
-        public int ResourceId { get; }
     }
 }
 
@@ -23,7 +17,6 @@ namespace Microsoft.WindowsAPICodePack.Taskbar
 {
     public interface IJumpListItem
     {
-        string Path { get; }
     }
 
     public abstract class JumpListTask
@@ -34,12 +27,8 @@ namespace Microsoft.WindowsAPICodePack.Taskbar
     {
         public JumpListLink(string pathValue, string titleValue)
         {
-            Path = pathValue;
-            Title = titleValue;
         }
 
-        public string Path { get; }
-        public string Title { get; }
         public string Arguments { get; set; }
         public IconReference IconReference { get; set; }
     }
@@ -48,15 +37,10 @@ namespace Microsoft.WindowsAPICodePack.Taskbar
     {
         public JumpListCustomCategory(string categoryName)
         {
-            Name = categoryName;
         }
-
-        public string Name { get; }
-        public List<IJumpListItem> Items { get; } = new List<IJumpListItem>();
 
         public void AddJumpListItems(params IJumpListItem[] items)
         {
-            Items.AddRange(items);
         }
     }
 
@@ -66,9 +50,6 @@ namespace Microsoft.WindowsAPICodePack.Taskbar
         {
         }
 
-        public List<JumpListTask> UserTasks { get; } = new List<JumpListTask>();
-        public List<JumpListCustomCategory> CustomCategories { get; } = new List<JumpListCustomCategory>();
-
         public static JumpList CreateJumpList()
         {
             return new JumpList();
@@ -76,12 +57,10 @@ namespace Microsoft.WindowsAPICodePack.Taskbar
 
         public void AddUserTasks(params JumpListTask[] tasks)
         {
-            UserTasks.AddRange(tasks);
         }
 
         public void AddCustomCategories(params JumpListCustomCategory[] customCategories)
         {
-            CustomCategories.AddRange(customCategories);
         }
 
         /// <summary>
