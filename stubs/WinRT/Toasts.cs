@@ -76,11 +76,6 @@ namespace Windows.Data.Xml.Dom
             _document.LoadXml(xml);
         }
 
-        public string GetXml()
-        {
-            return _document.OuterXml;
-        }
-
         public XmlNodeList GetElementsByTagName(string tagName)
         {
             var list = new List<IXmlNode>();
@@ -107,23 +102,13 @@ namespace Windows.UI.Notifications
     {
         public ToastNotification(XmlDocument content)
         {
-            Content = content;
         }
-
-        public XmlDocument Content { get; }
 
         public event TypedEventHandler<ToastNotification, object> Activated;
     }
 
     public class ToastNotifier
     {
-        internal ToastNotifier(string applicationId)
-        {
-            ApplicationId = applicationId;
-        }
-
-        public string ApplicationId { get; }
-
         /// <summary>
         /// Windows hands the toast to its notification centre; there is none here, so nothing is shown.
         /// </summary>
@@ -147,7 +132,7 @@ namespace Windows.UI.Notifications
 
         public static ToastNotifier CreateToastNotifier(string applicationId)
         {
-            return new ToastNotifier(applicationId);
+            return new ToastNotifier();
         }
     }
 }
