@@ -29,7 +29,6 @@ namespace AxMSTSCLib
 
     public class IMsTscAxEvents_OnConfirmCloseEvent
     {
-        public bool pfAllowClose;
     }
 
     public class AxMsRdpClient4NotSafeForScripting : Control
