@@ -57,8 +57,9 @@ EXPORT int32_t SetWindowTheme(HWND hwnd, const WCHAR *subAppName, const WCHAR *s
 
 /* ---- kernel32 ---- */
 
-/* Milliseconds since boot, on the clock Mono's Environment.TickCount reads (checked). */
-EXPORT DWORD GetTickCount(void)
+/* The tick count GetLastInputInfo reports: milliseconds since boot, on the clock Mono's Environment.TickCount
+   reads (checked). */
+static DWORD GetTickCount(void)
 {
     struct timespec ts;
     clock_gettime(CLOCK_MONOTONIC_COARSE, &ts);
