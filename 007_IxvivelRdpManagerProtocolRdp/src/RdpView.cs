@@ -638,13 +638,12 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                             {
                                 var rdpDrive = _imClientV5.DriveCollection[(uint)i];
                                 // A drive is redirected when its client name contains the first
-                                // two characters of a saved entry, so "C:\" matches on "C:". Empty
-                                // entries are skipped. A one-character entry makes Substring
-                                // throw.
+                                // two characters of a saved entry, so "C:\" matches on "C:"; a shorter
+                                // entry is compared whole. Empty entries are skipped.
                                 foreach (string strDrive in _settings.LocalDrives)
                                 {
                                     if (string.IsNullOrEmpty(strDrive)) continue;
-                                    if (rdpDrive.Name.Contains(strDrive.Substring(0, 2)))
+                                    if (rdpDrive.Name.Contains(strDrive.Substring(0, Math.Min(2, strDrive.Length))))
                                     {
                                         rdpDrive.RedirectionState = true;
                                     }
@@ -877,7 +876,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                                 foreach (string strDrive in _settings.LocalDrives)
                                 {
                                     if (string.IsNullOrEmpty(strDrive)) continue;
-                                    if (rdpDrive.Name.Contains(strDrive.Substring(0, 2)))
+                                    if (rdpDrive.Name.Contains(strDrive.Substring(0, Math.Min(2, strDrive.Length))))
                                     {
                                         rdpDrive.RedirectionState = true;
                                     }
@@ -1082,7 +1081,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                                 foreach (string strDrive in _settings.LocalDrives)
                                 {
                                     if (string.IsNullOrEmpty(strDrive)) continue;
-                                    if (rdpDrive.Name.Contains(strDrive.Substring(0, 2)))
+                                    if (rdpDrive.Name.Contains(strDrive.Substring(0, Math.Min(2, strDrive.Length))))
                                     {
                                         rdpDrive.RedirectionState = true;
                                     }
@@ -1287,7 +1286,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                                 foreach (string strDrive in _settings.LocalDrives)
                                 {
                                     if (string.IsNullOrEmpty(strDrive)) continue;
-                                    if (rdpDrive.Name.Contains(strDrive.Substring(0, 2)))
+                                    if (rdpDrive.Name.Contains(strDrive.Substring(0, Math.Min(2, strDrive.Length))))
                                     {
                                         rdpDrive.RedirectionState = true;
                                     }

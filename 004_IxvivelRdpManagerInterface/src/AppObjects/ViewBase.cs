@@ -791,9 +791,9 @@ namespace Ixvivel.RdpManager.Interface.AppObjects
                 targetForm = this;
                 Log.Trace("TakeScreenshot from Form -> {0}", ConnInfo.Name);
             }
-            else if (Target.ActiveContent != null && DockState != DockState.Unknown)
+            else if (DockState != DockState.Unknown)
             {
-                targetForm = Target.ActiveContent.DockHandler.Form;
+                targetForm = Target.ActiveContent?.DockHandler.Form ?? this;
                 Log.Warn("TakeScreenshot from ActiveContent -> {0}", ConnInfo.Name);
             }
 
@@ -860,9 +860,9 @@ namespace Ixvivel.RdpManager.Interface.AppObjects
                 targetForm = this;
                 Log.Trace("TakeScreenshot from Form -> {0}", ConnInfo.Name);
             }
-            else if (Target.ActiveContent != null && DockState != DockState.Unknown)
+            else if (DockState != DockState.Unknown)
             {
-                targetForm = Target.ActiveContent.DockHandler.Form;
+                targetForm = Target.ActiveContent?.DockHandler.Form ?? this;
                 Log.Trace("TakeScreenshot from ActiveContent -> {0}", ConnInfo.Name);
             } else {
                 return null;

@@ -58,7 +58,7 @@ namespace Ixvivel.RdpManager.Tabs
             _bsSequences.DataSource = _sequences;
             dgvKeySequences.PrimaryGrid.DataSource = _bsSequences;
 
-            txtSequence.DataBindings.Add("Text", _bsSequences, "Sequence");
+            txtSequence.DataBindings.Add("Text", _bsSequences, "Sequence", true, DataSourceUpdateMode.OnPropertyChanged);
             txtDescription.DataBindings.Add("Text", _bsSequences, "Description");
             txtName.DataBindings.Add("Text", _bsSequences, "Name");
             // The combo writes its selected ConnectionType value straight into the bound sequence.
@@ -570,9 +570,9 @@ namespace Ixvivel.RdpManager.Tabs
 
         private void btnNew_Click(object sender, EventArgs e)
         {
-            // AddNew appends a blank KeySequence and makes it current, so the detail fields switch
-            // to it before editing starts.
-            _bsSequences.AddNew();
+            // AddNew appends a blank KeySequence; moving the position to it (Mono's BindingSource
+            // does not) switches the detail fields to it before editing starts.
+            _bsSequences.Position = _bsSequences.IndexOf(_bsSequences.AddNew());
             StartEditMode();
         }
 
