@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Ixvivel.RdpManager.Plugin.Interface;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using System.Windows.Forms;
@@ -318,18 +319,43 @@ namespace RdpManager.Plugin.DemoPlugin
             _lastFolder = _gui.SaveOrUpdateFolder(folder, true, false);
         }
 
+        /// <summary>
+        /// Creates a connection "Test" of the first protocol the host offers; without a parent it
+        /// is saved under the root. As with CreateFolder, only the most recent one can be deleted.
+        /// </summary>
         private void CreateNewConnection()
         {
+            ConnectionBase conn = _gui.CreateConnectionByType(_gui.GetAvailableProtocols()[0].ConnectionType);
+            conn.Name = "Test";
+            conn.Target = "localhost";
+            _lastCon = _gui.SaveOrUpdateConnection(conn, true, false);
         }
 
         private void CreateNewSetting()
         {
-
+            SettingsBase sett = CreateProtocolObject<SettingsBase>();
+            sett.Name = "Test";
+            sett.Group = true;
+            _lastSett = _gui.SaveOrUpdateSetting(sett, false);
         }
 
         private void CreateNewCredential()
         {
+            CredentialBase cred = CreateProtocolObject<CredentialBase>();
+            cred.Name = "Test";
+            cred.Group = true;
+            cred.Username = "Test";
+            _lastCred = _gui.SaveOrUpdateCredential(cred, false);
+        }
 
+        /// <summary>
+        /// The host offers no empty settings or credentials, so the first protocol's own class
+        /// deriving from T is created from the protocol's assembly.
+        /// </summary>
+        private T CreateProtocolObject<T>()
+        {
+            Type type = _gui.GetAvailableProtocols()[0].GetType().Assembly.GetTypes().First(t => t.BaseType == typeof(T));
+            return (T)Activator.CreateInstance(type);
         }
 
         /// <summary>
@@ -351,38 +377,46 @@ namespace RdpManager.Plugin.DemoPlugin
         }
 
         /// <summary>
-        /// Only checks that a connection was created and shows a hint if not; _lastCon is never
-        /// assigned here, so the hint always appears.
+        /// Shows a hint and stops if CreateConnection has not been run in this session; otherwise
+        /// removes the connection it created, as DeleteFolder does.
         /// </summary>
         private void DeleteConnection()
         {
             if (_lastCon == Guid.Empty)
             {
                 MessageBox.Show("Keine Verbindung erstellt!\nBitte vorher Create Connection ausführen");
+                return;
             }
+
+            _gui.RemoveConnection(_gui.GetConnectionFromDbById(_lastCon), false, true, false);
         }
 
         /// <summary>
-        /// Same check as DeleteConnection for settings; _lastSett is never assigned, so the hint
-        /// always appears.
+        /// Same as DeleteConnection for the setting created by CreateSetting.
         /// </summary>
         private void DeleteSetting()
         {
             if (_lastSett == Guid.Empty)
             {
                 MessageBox.Show("Keine Verbindungseinstellungen erstellt!\nBitte vorher Create Settings ausführen");
+                return;
             }
+
+            _gui.RemoveSetting(_gui.GetSettingFromDbById(_lastSett), false);
         }
 
         /// <summary>
-        /// Same check for credentials; _lastCred is never assigned, so the hint always appears.
+        /// Same for the credential created by CreateCredential.
         /// </summary>
         private void DeleteCredential()
         {
             if (_lastCred == Guid.Empty)
             {
                 MessageBox.Show("Kein Anmeldedaten erstellt!\nBitte vorher Create Credentials ausführen");
+                return;
             }
+
+            _gui.RemoveCredential(_gui.GetCredentialsFromDbById(_lastCred), false);
         }
 
         /// <summary>

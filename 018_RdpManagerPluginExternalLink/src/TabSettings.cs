@@ -28,7 +28,7 @@ namespace RdpManager.Plugin.ExternalLink
 
         private void BtnAddClick(object sender, EventArgs e)
         {
-            _apps.AddNew();
+            _apps.Position = _apps.IndexOf(_apps.AddNew());
         }
 
         private void BtnRemoveClick(object sender, EventArgs e)
