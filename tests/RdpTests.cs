@@ -68,9 +68,14 @@ namespace RdpManager.Tests
             {
                 using (var host = new Host())
                 {
-                    var view = host.Open(((IPEndPoint)listener.LocalEndpoint).Port);
+                    // A redirected local drive whose name is shorter than "C:" (this machine's "/").
+                    var settings = new RdpSettings();
+                    settings.LocalDrives.Add("/");
+                    var view = host.Open(((IPEndPoint)listener.LocalEndpoint).Port, settings: settings);
                     host.WaitFor(() => host.States.Contains(ConnectionState.LoginComplete));
                     Assert.Equal(new[] { ConnectionState.Connect, ConnectionState.Connected, ConnectionState.LoginComplete }, host.States.ToArray());
+                    // The tab's picture, as the overview and the screenshot command take it.
+                    Assert.NotNull(view.TakeScreenshot());
                     // The tree's Logoff keeps the view listed as open (StartAction drops a view answering false).
                     Assert.True(view.DoAction(view.ActionList.Logoff));
 
@@ -131,12 +136,13 @@ namespace RdpManager.Tests
 
             public string Error { get; private set; }
 
-            public RdpView Open(int port, Guid action = default(Guid))
+            public RdpView Open(int port, Guid action = default(Guid), RdpSettings settings = null)
             {
                 States.Clear();
                 var view = new RdpView
                 {
                     ConnInfo = new RdpConnection { Id = Guid.NewGuid(), Name = "test", Target = "127.0.0.1:" + port },
+                    SettingInfo = settings == null ? null : new RdpSettingsBase { BinarySettings = settings },
                     CredInfo = new RdpCredential { Username = "user" },
                     Target = _dock,
                     ShowConnectionErrors = true
