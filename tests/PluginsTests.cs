@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
@@ -10,6 +11,8 @@ using Ixvivel.RdpManager.Interface.AppObjects;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Protocol.Rdp;
 using RdpManager.Plugin.AdImport;
+using RdpManager.Plugin.DemoPlugin;
+using RdpManager.Plugin.ExternalLink;
 using RdpManager.Plugin.RdpImport;
 using Xunit;
 
@@ -63,6 +66,46 @@ namespace RdpManager.Tests
             Assert.Equal("PC01.ad.example.org", host.Saved.Target);
         }
 
+        [Fact]
+        public void DemoPluginDeletesTheConnectionItCreated()
+        {
+            var host = new Host();
+            var plugin = new DemoPlugin { GuiManagerMain = host.Proxy };
+            plugin.DoCommand("createCon");
+            Assert.Equal("Test", host.Saved.Name);
+            // Without the kept id, Delete would stop at its hint box.
+            Assert.Equal(host.Saved.Id, Field<Guid>(plugin, "_lastCon"));
+
+            plugin.DoCommand("deleteCon");
+            Assert.Same(host.Saved, host.Removed);
+        }
+
+        [Fact]
+        public void ExternalLinkSavesTwoNewLinksAndStartsThemFromItsToolbar()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ExternalLinkTests", Guid.NewGuid().ToString())).FullName;
+            LinkSettings.ConfigPath = dir;
+            using (var tab = new TabSettings())
+            {
+                tab.Show();
+                foreach (var name in new[] { "one", "two" })
+                {
+                    Call(tab, "BtnAddClick", null, null);
+                    Field<TextBox>(tab, "txtName").Text = name;
+                    Field<TextBox>(tab, "txtPath").Text = "/usr/bin/touch";
+                    Field<TextBox>(tab, "txtArgs").Text = Path.Combine(dir, name);
+                }
+                Call(tab, "BtnSaveClick", null, null);
+            }
+
+            var plugin = new ExternalLink();
+            plugin.DoInitialize();
+            Assert.Equal(new[] { "one", "two" }, plugin.ToolbarButtons.Select(button => button.Name));
+            plugin.DoCommand(plugin.ToolbarButtons[1].Command);
+            SpinWait.SpinUntil(() => File.Exists(Path.Combine(dir, "two")), 5000);
+            Assert.True(File.Exists(Path.Combine(dir, "two")));
+        }
+
         /// <summary>
         /// Starts the wizard's import and runs the message loop until its worker is done; the host
         /// must have been called on this, the UI thread.
@@ -96,6 +139,7 @@ namespace RdpManager.Tests
             public readonly Guid SettingId = Guid.NewGuid();
             public SettingsBase Setting;
             public ConnectionBase Saved;
+            public ConnectionBase Removed;
             public int SavedOnThread;
 
             public Host() : base(typeof(IGuiManager))
@@ -112,13 +156,15 @@ namespace RdpManager.Tests
                 {
                     case "GetAllFoldersFromDb": result = new FolderList { new Folder { Id = Guid.NewGuid() } }; break;
                     case "GetAvailableProtocols": result = new ConnectionList { new RdpConnection() }; break;
-                    case "CreateConnectionByType": result = new RdpConnection(); break;
+                    case "CreateConnectionByType": result = new RdpConnection { Id = Guid.NewGuid() }; break;
                     case "SaveOrUpdateSetting": Setting = (SettingsBase)call.Args[0]; result = SettingId; break;
                     case "SaveOrUpdateConnection":
                         Saved = (ConnectionBase)call.Args[0];
                         SavedOnThread = Thread.CurrentThread.ManagedThreadId;
                         result = Saved.Id;
                         break;
+                    case "GetConnectionFromDbById": result = Saved; break;
+                    case "RemoveConnection": Removed = (ConnectionBase)call.Args[0]; result = true; break;
                 }
                 return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
             }
