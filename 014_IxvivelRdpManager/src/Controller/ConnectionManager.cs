@@ -1066,7 +1066,7 @@ namespace Ixvivel.RdpManager.Controller
         /// </summary>
         private static Process GetSessionManagerProcess()
         {
-            if(ApplicationController.CheckSystemIni("Debug", "DisableSessions", true))
+            if(ApplicationController.CheckSystemIni("Debug", "DisableSessions", false))
             {
                 Log.Debug("SessionManager disabled (system.ini");
                 return null;
