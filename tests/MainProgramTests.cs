@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -178,6 +179,37 @@ namespace RdpManager.Tests
             {
                 _program.Call("ChangeAppPw", "");
             }
+        }
+
+        [Fact]
+        public void ExternalAppsDefinedInOptionsAreSavedAndRemovedOnSave()
+        {
+            using (var options = new frmOptions())
+            {
+                options.Show();
+                ((TabControl)options.Controls.Find("optionsTab", true)[0]).SelectedTab = (TabPage)options.Controls.Find("tabExternalApps", true)[0];
+                ((Button)options.Controls.Find("btnNewExternalApp", true)[0]).PerformClick();
+                var grid = (DataGridView)options.Controls.Find("dgvExternalApps", true)[0];
+                var row = grid.Rows[grid.Rows.Count - 1];
+                row.Cells["colExtAppName"].Value = "ssh";
+                row.Cells["colExtAppArgs"].Value = "%hostname%";
+                row.Cells["colExtAppShowInContextmenu"].Value = true;
+                ((Button)options.Controls.Find("btnSave", true)[0]).PerformClick();
+            }
+            var saved = _gui.GetAllExternalAppsFomDb().Single(a => a.Name == "ssh");
+            Assert.Equal("%hostname%", saved.Args);
+            Assert.True(saved.ShowInContextmenu);
+
+            using (var options = new frmOptions())
+            {
+                options.Show();
+                ((TabControl)options.Controls.Find("optionsTab", true)[0]).SelectedTab = (TabPage)options.Controls.Find("tabExternalApps", true)[0];
+                var grid = (DataGridView)options.Controls.Find("dgvExternalApps", true)[0];
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((ExternalApp)r.DataBoundItem).Id == saved.Id).Cells[0];
+                ((Button)options.Controls.Find("btnRemoveExternalApp", true)[0]).PerformClick();
+                ((Button)options.Controls.Find("btnSave", true)[0]).PerformClick();
+            }
+            Assert.DoesNotContain(_gui.GetAllExternalAppsFomDb(), a => a.Id == saved.Id);
         }
 
         [Fact]

@@ -93,6 +93,96 @@ namespace Ixvivel.RdpManager.Resources.Mui {
         }
         
         /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Path ähnelt.
+        /// </summary>
+        public static string columnHeadPath {
+            get {
+                return ResourceManager.GetString("columnHeadPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Arguments ähnelt.
+        /// </summary>
+        public static string columnHeadArgs {
+            get {
+                return ResourceManager.GetString("columnHeadArgs", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Use credentials ähnelt.
+        /// </summary>
+        public static string columnHeadUseCreds {
+            get {
+                return ResourceManager.GetString("columnHeadUseCreds", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Working folder ähnelt.
+        /// </summary>
+        public static string columnHeadWorkingDir {
+            get {
+                return ResourceManager.GetString("columnHeadWorkingDir", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Embed in a tab ähnelt.
+        /// </summary>
+        public static string columnHeadIntegrate {
+            get {
+                return ResourceManager.GetString("columnHeadIntegrate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Min. wait (s) ähnelt.
+        /// </summary>
+        public static string columnHeadMinWaitTime {
+            get {
+                return ResourceManager.GetString("columnHeadMinWaitTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Max. wait (s) ähnelt.
+        /// </summary>
+        public static string columnHeadMaxWaitTime {
+            get {
+                return ResourceManager.GetString("columnHeadMaxWaitTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Wait for exit ähnelt.
+        /// </summary>
+        public static string columnHeadWaitForExit {
+            get {
+                return ResourceManager.GetString("columnHeadWaitForExit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Max. exit wait (s) ähnelt.
+        /// </summary>
+        public static string columnHeadMaxEndWaitTime {
+            get {
+                return ResourceManager.GetString("columnHeadMaxEndWaitTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die In context menu ähnelt.
+        /// </summary>
+        public static string columnHeadShowInContextmenu {
+            get {
+                return ResourceManager.GetString("columnHeadShowInContextmenu", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die The database could not be initialized. ähnelt.
         /// </summary>
         public static string errDatabaseInitFailed {

@@ -28,6 +28,10 @@ namespace Ixvivel.RdpManager.Forms
 
         private readonly ApplicationController _appCtrl = ApplicationController.AppCtrl;
         private readonly GuiManager _guiMgr = GuiManager.MainInstance;
+        // External apps edited or added in the grid, and those removed from it; both are written
+        // on Save.
+        private readonly HashSet<ExternalApp> _changedExternalApps = new HashSet<ExternalApp>();
+        private readonly List<ExternalApp> _removedExternalApps = new List<ExternalApp>();
 
         #endregion
 
@@ -58,11 +62,12 @@ namespace Ixvivel.RdpManager.Forms
             imgList.Images.Add(Images.tabAdvanced);
             imgList.Images.Add(Images.server);
             imgList.Images.Add(Images.picture_save_16);
-            // The image order fixes the indexes assigned below: 0 general, 1 design, 3 network, 4
-            // advanced, 5 server, 6 screenshot.
+            // The image order fixes the indexes assigned below: 0 general, 1 design, 2 external
+            // applications, 3 network, 4 advanced, 5 server, 6 screenshot.
             optionsTab.ImageList = imgList;
             tabGeneral.ImageIndex = 0;
             tabDesign.ImageIndex = 1;
+            tabExternalApps.ImageIndex = 2;
             tabNetwork.ImageIndex = 3;
             tabAdvanced.ImageIndex = 4;
             tabConnections.ImageIndex = 5;
@@ -232,6 +237,37 @@ namespace Ixvivel.RdpManager.Forms
 
             txtScreenshotPath.Text = _appCtrl.ScreenshotPath;
             txtScreenshotName.Text = _appCtrl.ScreenshotName;
+
+            // External applications
+            LoadExternalApps();
+        }
+
+        /// <summary>
+        /// The grid edits the apps read from the database.
+        /// </summary>
+        private void LoadExternalApps()
+        {
+            bsExternalApps.DataSource = _guiMgr.GetAllExternalAppsFomDb();
+            _changedExternalApps.Clear();
+            _removedExternalApps.Clear();
+        }
+
+        /// <summary>
+        /// Removed apps are deleted, new and edited ones saved. The insert does not hand the new
+        /// Id back, so the list is read again.
+        /// </summary>
+        private void SaveExternalApps()
+        {
+            dgvExternalApps.EndEdit();
+            foreach (var app in _removedExternalApps)
+            {
+                _guiMgr.RemoveExternalApp(app, false, true);
+            }
+            foreach (var app in _changedExternalApps)
+            {
+                _guiMgr.SaveOrUpdateExternalApp(app, true);
+            }
+            LoadExternalApps();
         }
 
         private void SaveData()
@@ -360,6 +396,8 @@ namespace Ixvivel.RdpManager.Forms
 
             _appCtrl.ScreenshotPath = txtScreenshotPath.Text;
             _appCtrl.ScreenshotName = txtScreenshotName.Text;
+
+            SaveExternalApps();
 
             // Persists only after every property above has been assigned. Values set on the
             // controller earlier by the live handlers are included.
@@ -609,6 +647,46 @@ namespace Ixvivel.RdpManager.Forms
             cmbQcCredentials.SelectedValue = _appCtrl.QuickConnectCredentials;
         }
 
+        /// <summary>
+        /// BindingSource.Add does not move to the added item (nor does AddNew under Mono), so the
+        /// position is set here.
+        /// </summary>
+        private void btnNewExternalApp_Click(object sender, EventArgs e)
+        {
+            var app = new ExternalApp();
+            bsExternalApps.Add(app);
+            bsExternalApps.Position = bsExternalApps.IndexOf(app);
+            _changedExternalApps.Add(app);
+        }
+
+        /// <summary>
+        /// An app not yet saved (Id 0) is only dropped from the grid.
+        /// </summary>
+        private void btnRemoveExternalApp_Click(object sender, EventArgs e)
+        {
+            var app = bsExternalApps.Current as ExternalApp;
+            if (app == null)
+            {
+                return;
+            }
+
+            bsExternalApps.RemoveCurrent();
+            _changedExternalApps.Remove(app);
+            if (app.Id != 0)
+            {
+                _removedExternalApps.Add(app);
+            }
+        }
+
+        private void dgvExternalApps_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            var app = e.RowIndex < 0 ? null : dgvExternalApps.Rows[e.RowIndex].DataBoundItem as ExternalApp;
+            if (app != null)
+            {
+                _changedExternalApps.Add(app);
+            }
+        }
+
         private void chkAutoLock_CheckedChanged(object sender, EventArgs e)
         {
             numAutoLockIdleTime.Enabled = chkAutoLock.Checked;
@@ -758,6 +836,22 @@ namespace Ixvivel.RdpManager.Forms
         private CheckBox chkSearchAdditional;
         private CheckBox chkAllowEditOpenCon;
         private CheckBox chkShowConnInTitle;
+        private TabPage tabExternalApps;
+        private DataGridView dgvExternalApps;
+        private BindingSource bsExternalApps;
+        private Button btnNewExternalApp;
+        private Button btnRemoveExternalApp;
+        private DataGridViewTextBoxColumn colExtAppName;
+        private DataGridViewTextBoxColumn colExtAppPath;
+        private DataGridViewTextBoxColumn colExtAppArgs;
+        private DataGridViewTextBoxColumn colExtAppWorkingDir;
+        private DataGridViewCheckBoxColumn colExtAppUseCreds;
+        private DataGridViewCheckBoxColumn colExtAppIntegrate;
+        private DataGridViewTextBoxColumn colExtAppMinWaitTime;
+        private DataGridViewTextBoxColumn colExtAppMaxWaitTime;
+        private DataGridViewCheckBoxColumn colExtAppWaitForExit;
+        private DataGridViewTextBoxColumn colExtAppMaxEndWaitTime;
+        private DataGridViewCheckBoxColumn colExtAppShowInContextmenu;
 
         protected override void Dispose(bool disposing)
         {
@@ -841,6 +935,22 @@ namespace Ixvivel.RdpManager.Forms
             numReconnectTime = new NumericUpDown();
             lblRestartConnections = new Label();
             cmbRestartConnections = new ComboBox();
+            tabExternalApps = new TabPage();
+            dgvExternalApps = new DataGridView();
+            bsExternalApps = new BindingSource();
+            btnNewExternalApp = new Button();
+            btnRemoveExternalApp = new Button();
+            colExtAppName = new DataGridViewTextBoxColumn();
+            colExtAppPath = new DataGridViewTextBoxColumn();
+            colExtAppArgs = new DataGridViewTextBoxColumn();
+            colExtAppWorkingDir = new DataGridViewTextBoxColumn();
+            colExtAppUseCreds = new DataGridViewCheckBoxColumn();
+            colExtAppIntegrate = new DataGridViewCheckBoxColumn();
+            colExtAppMinWaitTime = new DataGridViewTextBoxColumn();
+            colExtAppMaxWaitTime = new DataGridViewTextBoxColumn();
+            colExtAppWaitForExit = new DataGridViewCheckBoxColumn();
+            colExtAppMaxEndWaitTime = new DataGridViewTextBoxColumn();
+            colExtAppShowInContextmenu = new DataGridViewCheckBoxColumn();
             tabNetwork = new TabPage();
             chkNewsCheck = new CheckBox();
             chkAutoUpdate = new CheckBox();
@@ -892,6 +1002,9 @@ namespace Ixvivel.RdpManager.Forms
             ((System.ComponentModel.ISupportInitialize)numTabSwap).BeginInit();
             grpQuickConnect.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)numReconnectTime).BeginInit();
+            tabExternalApps.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)dgvExternalApps).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)bsExternalApps).BeginInit();
             tabNetwork.SuspendLayout();
             grpProxy.SuspendLayout();
             tabAdvanced.SuspendLayout();
@@ -925,6 +1038,7 @@ namespace Ixvivel.RdpManager.Forms
             optionsTab.Controls.Add(tabGeneral);
             optionsTab.Controls.Add(tabDesign);
             optionsTab.Controls.Add(tabConnections);
+            optionsTab.Controls.Add(tabExternalApps);
             optionsTab.Controls.Add(tabNetwork);
             optionsTab.Controls.Add(tabAdvanced);
             optionsTab.Controls.Add(tabScreenshot);
@@ -1464,6 +1578,132 @@ namespace Ixvivel.RdpManager.Forms
             radProxyAuto.TabStop = true;
             radProxyAuto.UseVisualStyleBackColor = true;
             // 
+            // tabExternalApps
+            // 
+            tabExternalApps.Controls.Add(dgvExternalApps);
+            tabExternalApps.Controls.Add(btnNewExternalApp);
+            tabExternalApps.Controls.Add(btnRemoveExternalApp);
+            tabExternalApps.Location = new Point(4, 22);
+            tabExternalApps.Name = "tabExternalApps";
+            tabExternalApps.Size = new Size(548, 415);
+            tabExternalApps.Text = MainLng.strExternalApps;
+            tabExternalApps.UseVisualStyleBackColor = true;
+            // 
+            // dgvExternalApps
+            // 
+            dgvExternalApps.AllowUserToAddRows = false;
+            dgvExternalApps.AllowUserToDeleteRows = false;
+            dgvExternalApps.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            dgvExternalApps.AutoGenerateColumns = false;
+            dgvExternalApps.Columns.AddRange(new DataGridViewColumn[]
+            {
+                colExtAppName,
+                colExtAppPath,
+                colExtAppArgs,
+                colExtAppWorkingDir,
+                colExtAppUseCreds,
+                colExtAppIntegrate,
+                colExtAppMinWaitTime,
+                colExtAppMaxWaitTime,
+                colExtAppWaitForExit,
+                colExtAppMaxEndWaitTime,
+                colExtAppShowInContextmenu
+            });
+            dgvExternalApps.DataSource = bsExternalApps;
+            dgvExternalApps.Location = new Point(8, 8);
+            dgvExternalApps.Name = "dgvExternalApps";
+            dgvExternalApps.Size = new Size(532, 368);
+            dgvExternalApps.TabIndex = 0;
+            dgvExternalApps.CellValueChanged += dgvExternalApps_CellValueChanged;
+            // 
+            // colExtAppName
+            // 
+            colExtAppName.DataPropertyName = "Name";
+            colExtAppName.HeaderText = MainLng.columnHeadName;
+            colExtAppName.Name = "colExtAppName";
+            // 
+            // colExtAppPath
+            // 
+            colExtAppPath.DataPropertyName = "Path";
+            colExtAppPath.HeaderText = MainLng.columnHeadPath;
+            colExtAppPath.Name = "colExtAppPath";
+            // 
+            // colExtAppArgs
+            // 
+            colExtAppArgs.DataPropertyName = "Args";
+            colExtAppArgs.HeaderText = MainLng.columnHeadArgs;
+            colExtAppArgs.Name = "colExtAppArgs";
+            // 
+            // colExtAppWorkingDir
+            // 
+            colExtAppWorkingDir.DataPropertyName = "WorkingDir";
+            colExtAppWorkingDir.HeaderText = MainLng.columnHeadWorkingDir;
+            colExtAppWorkingDir.Name = "colExtAppWorkingDir";
+            // 
+            // colExtAppUseCreds
+            // 
+            colExtAppUseCreds.DataPropertyName = "UseCreds";
+            colExtAppUseCreds.HeaderText = MainLng.columnHeadUseCreds;
+            colExtAppUseCreds.Name = "colExtAppUseCreds";
+            // 
+            // colExtAppIntegrate
+            // 
+            colExtAppIntegrate.DataPropertyName = "Integrate";
+            colExtAppIntegrate.HeaderText = MainLng.columnHeadIntegrate;
+            colExtAppIntegrate.Name = "colExtAppIntegrate";
+            // 
+            // colExtAppMinWaitTime
+            // 
+            colExtAppMinWaitTime.DataPropertyName = "MinWaitTime";
+            colExtAppMinWaitTime.HeaderText = MainLng.columnHeadMinWaitTime;
+            colExtAppMinWaitTime.Name = "colExtAppMinWaitTime";
+            // 
+            // colExtAppMaxWaitTime
+            // 
+            colExtAppMaxWaitTime.DataPropertyName = "MaxWaitTime";
+            colExtAppMaxWaitTime.HeaderText = MainLng.columnHeadMaxWaitTime;
+            colExtAppMaxWaitTime.Name = "colExtAppMaxWaitTime";
+            // 
+            // colExtAppWaitForExit
+            // 
+            colExtAppWaitForExit.DataPropertyName = "WaitForExit";
+            colExtAppWaitForExit.HeaderText = MainLng.columnHeadWaitForExit;
+            colExtAppWaitForExit.Name = "colExtAppWaitForExit";
+            // 
+            // colExtAppMaxEndWaitTime
+            // 
+            colExtAppMaxEndWaitTime.DataPropertyName = "MaxEndWaitTime";
+            colExtAppMaxEndWaitTime.HeaderText = MainLng.columnHeadMaxEndWaitTime;
+            colExtAppMaxEndWaitTime.Name = "colExtAppMaxEndWaitTime";
+            // 
+            // colExtAppShowInContextmenu
+            // 
+            colExtAppShowInContextmenu.DataPropertyName = "ShowInContextmenu";
+            colExtAppShowInContextmenu.HeaderText = MainLng.columnHeadShowInContextmenu;
+            colExtAppShowInContextmenu.Name = "colExtAppShowInContextmenu";
+            // 
+            // btnNewExternalApp
+            // 
+            btnNewExternalApp.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            btnNewExternalApp.Location = new Point(8, 382);
+            btnNewExternalApp.Name = "btnNewExternalApp";
+            btnNewExternalApp.Size = new Size(100, 25);
+            btnNewExternalApp.TabIndex = 1;
+            btnNewExternalApp.Text = MainLng.strNew;
+            btnNewExternalApp.UseVisualStyleBackColor = true;
+            btnNewExternalApp.Click += btnNewExternalApp_Click;
+            // 
+            // btnRemoveExternalApp
+            // 
+            btnRemoveExternalApp.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            btnRemoveExternalApp.Location = new Point(114, 382);
+            btnRemoveExternalApp.Name = "btnRemoveExternalApp";
+            btnRemoveExternalApp.Size = new Size(100, 25);
+            btnRemoveExternalApp.TabIndex = 2;
+            btnRemoveExternalApp.Text = MainLng.strDelete;
+            btnRemoveExternalApp.UseVisualStyleBackColor = true;
+            btnRemoveExternalApp.Click += btnRemoveExternalApp_Click;
+            // 
             // tabAdvanced
             // 
             resources.ApplyResources(tabAdvanced, "tabAdvanced");
@@ -1737,6 +1977,9 @@ namespace Ixvivel.RdpManager.Forms
             grpQuickConnect.ResumeLayout(false);
             grpQuickConnect.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)numReconnectTime).EndInit();
+            tabExternalApps.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)dgvExternalApps).EndInit();
+            ((System.ComponentModel.ISupportInitialize)bsExternalApps).EndInit();
             tabNetwork.ResumeLayout(false);
             tabNetwork.PerformLayout();
             grpProxy.ResumeLayout(false);
