@@ -262,6 +262,8 @@ namespace Ixvivel.RdpManager.Forms
                 conn.DefaultAdditional = _additionalInfo;
                 conn.ConnIcon = _connectionIcon.Id;
                 conn.Mac = txtMac.Text;
+                conn.StartAppBefore = _startAppsBefore;
+                conn.StartAppAfter = _startAppsAfter;
                 conn.ConMgr = ConnectionManager.Instance;
 
                 // An empty parent means creating at the top level or editing. In either case the
