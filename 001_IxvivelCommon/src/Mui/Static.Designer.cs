@@ -53,7 +53,7 @@ namespace Ixvivel.Common.Mui {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to https://vendor.example/sendmail.
+        ///   Looks up a localized string similar to http://vendor.example/sendmail.
         /// </summary>
         public static string strSendMailLink {
             get {
@@ -71,7 +71,7 @@ namespace Ixvivel.Common.Mui {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to https://vendor.example/feedback.
+        ///   Looks up a localized string similar to http://vendor.example/feedback.
         /// </summary>
         public static string strFeedbackSendUrl {
             get {
