@@ -15,12 +15,12 @@ namespace Ixvivel.Common.FormsEx
             string textSubIdList);
 
         /// <summary>
-        ///     Initializes a new instance of the <see cref="TreeViewEx" /> class.
+        ///     Applies the explorer theme once the native window exists; reading Handle before the
+        ///     tree has a parent would create the window too early.
         /// </summary>
-        public TreeViewEx()
+        protected override void OnHandleCreated(System.EventArgs e)
         {
-            // Reading Handle creates the native window here, so the explorer theme applies from
-            // construction.
+            base.OnHandleCreated(e);
             SetWindowTheme(Handle, "explorer", null);
         }
     }

@@ -40,11 +40,17 @@ namespace Ixvivel.RdpManager.Components
 
         private void InitDesign()
         {
-            // Reading Handle here forces the native window to be created in the constructor.
-            SetWindowTheme(Handle, "explorer", null);
             HotTracking = true;
             FullRowSelect = true;
             ShowNodeToolTips = true;
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            // The theme is set once the native window exists, not in the constructor, where
+            // reading Handle would create the window before the tree has a parent.
+            SetWindowTheme(Handle, "explorer", null);
         }
 
         private void MyTree_DrawNode(object sender, DrawTreeNodeEventArgs e)
