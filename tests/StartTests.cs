@@ -34,5 +34,39 @@ namespace RdpManager.Tests
             var root = _program.Tree.GetTreeNodes().Cast<TreeNode>().Select(n => n.Tag).OfType<Folder>().Single();
             Assert.Equal(new Guid(Consts.IdTreeRoot), root.Id);
         }
+
+        /// <summary>
+        /// With the overview node shown first (manual sorting), the tree's search filters the root
+        /// folder: the connection whose name holds the term is in the search tree, the other one not.
+        /// </summary>
+        [Fact]
+        public void SearchFindsAConnectionUnderTheRootWhileTheOverviewNodeIsFirst()
+        {
+            var gui = GuiManager.MainInstance;
+            var hit = _program.NewWebConnection("search-hit", Guid.Empty);
+            var miss = _program.NewWebConnection("other", Guid.Empty);
+            gui.SaveOrUpdateConnection(hit, false, false);
+            gui.SaveOrUpdateConnection(miss, false, false);
+            var showOverview = _program.AppCtrl.GetType().GetProperty("ShowOverviewInTree");
+            var tree = _program.Tree;
+            showOverview.SetValue(_program.AppCtrl, true);
+            tree.conTreeView.Sorted = false;
+            try
+            {
+                gui.LoadFullTree();
+                Assert.Equal(Consts.IdTreeOverview, tree.conTreeView.Nodes[0].Name);
+                tree.DoSearch("arch-h", false);
+                var root = tree.tvSearch.Nodes.Cast<TreeNode>().Single();
+                Assert.NotNull(root.Nodes[hit.Id.ToString()]);
+                Assert.Null(root.Nodes[miss.Id.ToString()]);
+            }
+            finally
+            {
+                showOverview.SetValue(_program.AppCtrl, false);
+                tree.conTreeView.Sorted = true;
+                tree.ResetSearch();
+                gui.LoadFullTree();
+            }
+        }
     }
 }

@@ -92,7 +92,7 @@ namespace Ixvivel.RdpManager.Forms
             this.conTreeView.DragEnter += ConTreeViewDragEnter;
             this.conTreeView.ItemDrag += ConTreeViewItemDrag;
             if (this.conTreeView.Nodes.Count > 0)
-                this.conTreeView.Nodes[0].Expand();
+                this.conTreeView.Nodes[Consts.IdTreeRoot].Expand();
 
             // Subscribed only after LoadFullTree and the first Expand, so expanding nodes while
             // loading does not write folder state back.
@@ -510,7 +510,8 @@ namespace Ixvivel.RdpManager.Forms
             if (!string.IsNullOrEmpty(sSearchTerm) && this.conTreeView.Nodes.Count > 0)
             {
                 this.tvSearch.Nodes.Clear();
-                var newNode = (TreeNode)this.conTreeView.Nodes[0].Clone();
+                // The root node, not the overview node that may come first.
+                var newNode = (TreeNode)this.conTreeView.Nodes[Consts.IdTreeRoot].Clone();
                 this.tvSearch.Nodes.Add(newNode);
                 this.tvSearch.Visible = true;
                 this.conTreeView.Visible = false;
@@ -612,7 +613,8 @@ namespace Ixvivel.RdpManager.Forms
 
             foreach (var removeNode in removeNodes)
             {
-                this.tvSearch.Nodes.Remove(removeNode);
+                // From its own parent: Mono's tvSearch.Nodes.Remove drops only the tree's top nodes.
+                removeNode.Remove();
             }
 
             return foundNodes;
