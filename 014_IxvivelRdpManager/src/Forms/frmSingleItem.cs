@@ -201,18 +201,23 @@ namespace Ixvivel.RdpManager.Forms
                 ilConnections.Images.Add(item.ConnectionType.ToString(), item.General.GetDefaultIcon().GetIcon());
                 var cItem = new ListViewItem(item.General.ConnectionName, item.ConnectionType.ToString()) { Tag = item };
                 lvConnections.Items.Add(cItem);
-                // The application's default protocol is preselected. Setting Selected raises
-                // SelectedIndexChanged, which loads that protocol's controls.
+                // The application's default protocol is preselected and loaded below: the list has
+                // no handle yet, so under Mono it reports no selection and SelectedIndexChanged
+                // loads nothing.
                 if (item.ConnectionType.Equals(_appCtrl.DefaultProtocol))
+                {
                     cItem.Selected = true;
+                    _baseItem = item;
+                }
             }
 
             // When no item matched the default protocol, the first one is chosen as a fallback.
-            if (lvConnections.Items.Count > 0 && lvConnections.SelectedItems.Count == 0)
+            if (lvConnections.Items.Count > 0 && _baseItem == null)
             {
                 lvConnections.Items[0].Selected = true;
-                LoadUc();
+                _baseItem = (UcItem)lvConnections.Items[0].Tag;
             }
+            LoadUc();
         }
         #endregion
 
