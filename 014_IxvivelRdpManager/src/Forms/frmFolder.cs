@@ -51,6 +51,8 @@ namespace Ixvivel.RdpManager.Forms
         private Button btnSettingsNew;
         private TabPage tabAdditional;
         private ComponentFactory.Krypton.Toolkit.KryptonDataGridView dgvAdditional;
+        private Button btnAddAdditional;
+        private Button btnDelAdditional;
         private BindingSource bsAdditional;
         private RdpCommon.Controls.RtfEditor txtDescriptionCtrl;
         #endregion
@@ -109,6 +111,8 @@ namespace Ixvivel.RdpManager.Forms
             this.btnDelAppBefore.Image = Resources.Images.delete;
             this.btnAddAppAfter.Image = Resources.Images.add;
             this.btnDelAppAfter.Image = Resources.Images.delete;
+            this.btnAddAdditional.Image = Resources.Images.add;
+            this.btnDelAdditional.Image = Resources.Images.delete;
             this.btnColor.Image = Resources.Images.colorChoose;
             this.btnCredentialsNew.Image = Resources.Images.newPage;
             this.btnSettingsNew.Image = Resources.Images.newPage;
@@ -525,6 +529,18 @@ namespace Ixvivel.RdpManager.Forms
             DeleteCurrentAppAfter();
         }
 
+        private void BtnAddAdditionalClick(object sender, EventArgs e)
+        {
+            // The new row becomes current; Mono's BindingSource doesn't move there by itself.
+            this.bsAdditional.Position = this.bsAdditional.IndexOf(this.bsAdditional.AddNew());
+        }
+
+        private void BtnDelAdditionalClick(object sender, EventArgs e)
+        {
+            if (this.bsAdditional.Current != null)
+                this.bsAdditional.RemoveCurrent();
+        }
+
         /// <summary>
         /// An empty handler keeps the grid from showing its default error dialog for cells that
         /// cannot be displayed.
@@ -600,6 +616,8 @@ namespace Ixvivel.RdpManager.Forms
             this.tabDescription = new System.Windows.Forms.TabPage();
             this.tabAdditional = new System.Windows.Forms.TabPage();
             this.dgvAdditional = new ComponentFactory.Krypton.Toolkit.KryptonDataGridView();
+            this.btnAddAdditional = new System.Windows.Forms.Button();
+            this.btnDelAdditional = new System.Windows.Forms.Button();
             this.btnIcon = new System.Windows.Forms.Button();
             this.btnColor = new System.Windows.Forms.Button();
             this.bsAdditional = new System.Windows.Forms.BindingSource(this.components);
@@ -861,17 +879,34 @@ namespace Ixvivel.RdpManager.Forms
             // tabAdditional
             // 
             this.tabAdditional.Controls.Add(this.dgvAdditional);
+            this.tabAdditional.Controls.Add(this.btnAddAdditional);
+            this.tabAdditional.Controls.Add(this.btnDelAdditional);
             resources.ApplyResources(this.tabAdditional, "tabAdditional");
             this.tabAdditional.Name = "tabAdditional";
             this.tabAdditional.UseVisualStyleBackColor = true;
             // 
             // dgvAdditional
             // 
+            this.dgvAdditional.AllowUserToAddRows = false;
             this.dgvAdditional.AllowUserToResizeRows = false;
             resources.ApplyResources(this.dgvAdditional, "dgvAdditional");
             this.dgvAdditional.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvAdditional.Name = "dgvAdditional";
             this.dgvAdditional.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            // 
+            // btnAddAdditional
+            // 
+            resources.ApplyResources(this.btnAddAdditional, "btnAddAdditional");
+            this.btnAddAdditional.Name = "btnAddAdditional";
+            this.btnAddAdditional.UseVisualStyleBackColor = true;
+            this.btnAddAdditional.Click += new System.EventHandler(this.BtnAddAdditionalClick);
+            // 
+            // btnDelAdditional
+            // 
+            resources.ApplyResources(this.btnDelAdditional, "btnDelAdditional");
+            this.btnDelAdditional.Name = "btnDelAdditional";
+            this.btnDelAdditional.UseVisualStyleBackColor = true;
+            this.btnDelAdditional.Click += new System.EventHandler(this.BtnDelAdditionalClick);
             // 
             // btnIcon
             // 

@@ -52,6 +52,8 @@ namespace Ixvivel.RdpManager.Forms
         private DevComponents.DotNetBar.LabelX lblAdditional;
         private DevComponents.DotNetBar.LabelX lblMac;
         private Button btnGetMac;
+        private Button btnAddAdditional;
+        private Button btnDelAdditional;
         private RdpCommon.Controls.RtfEditor txtDescriptionCtrl;
 
         protected override void Dispose(bool disposing)
@@ -102,6 +104,8 @@ namespace Ixvivel.RdpManager.Forms
             this.lblAdditional = new DevComponents.DotNetBar.LabelX();
             this.lblMac = new DevComponents.DotNetBar.LabelX();
             this.dgvAdditional = new ComponentFactory.Krypton.Toolkit.KryptonDataGridView();
+            this.btnAddAdditional = new System.Windows.Forms.Button();
+            this.btnDelAdditional = new System.Windows.Forms.Button();
             this.tabExternalApps = new System.Windows.Forms.TabPage();
             this.tabDescription = new System.Windows.Forms.TabPage();
             this.grpConType = new System.Windows.Forms.GroupBox();
@@ -386,6 +390,8 @@ namespace Ixvivel.RdpManager.Forms
             this.tabAdditional.Controls.Add(this.lblAdditional);
             this.tabAdditional.Controls.Add(this.lblMac);
             this.tabAdditional.Controls.Add(this.dgvAdditional);
+            this.tabAdditional.Controls.Add(this.btnAddAdditional);
+            this.tabAdditional.Controls.Add(this.btnDelAdditional);
             resources.ApplyResources(this.tabAdditional, "tabAdditional");
             this.tabAdditional.Name = "tabAdditional";
             this.tabAdditional.UseVisualStyleBackColor = true;
@@ -428,11 +434,26 @@ namespace Ixvivel.RdpManager.Forms
             // 
             // dgvAdditional
             // 
+            this.dgvAdditional.AllowUserToAddRows = false;
             this.dgvAdditional.AllowUserToResizeRows = false;
             resources.ApplyResources(this.dgvAdditional, "dgvAdditional");
             this.dgvAdditional.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvAdditional.Name = "dgvAdditional";
             this.dgvAdditional.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            // 
+            // btnAddAdditional
+            // 
+            resources.ApplyResources(this.btnAddAdditional, "btnAddAdditional");
+            this.btnAddAdditional.Name = "btnAddAdditional";
+            this.btnAddAdditional.UseVisualStyleBackColor = true;
+            this.btnAddAdditional.Click += new System.EventHandler(this.BtnAddAdditionalClick);
+            // 
+            // btnDelAdditional
+            // 
+            resources.ApplyResources(this.btnDelAdditional, "btnDelAdditional");
+            this.btnDelAdditional.Name = "btnDelAdditional";
+            this.btnDelAdditional.UseVisualStyleBackColor = true;
+            this.btnDelAdditional.Click += new System.EventHandler(this.BtnDelAdditionalClick);
             // 
             // tabExternalApps
             // 

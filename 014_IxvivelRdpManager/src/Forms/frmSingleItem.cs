@@ -78,6 +78,8 @@ namespace Ixvivel.RdpManager.Forms
             btnDelAppBefore.Image = Images.delete;
             btnAddAppAfter.Image = Images.add;
             btnDelAppAfter.Image = Images.delete;
+            btnAddAdditional.Image = Images.add;
+            btnDelAdditional.Image = Images.delete;
             btnGetMac.Image = Images.network_adapter_16;
             HelpPage = 7;
         }
@@ -588,8 +590,8 @@ namespace Ixvivel.RdpManager.Forms
         private void BtnAddAdditionalClick(object sender, EventArgs e)
         {
             // AddNew appends a row to the bound list, so the grid and _additionalInfo stay in
-            // step.
-            bsAdditional.AddNew();
+            // step; the new row becomes current (Mono's BindingSource doesn't move there).
+            bsAdditional.Position = bsAdditional.IndexOf(bsAdditional.AddNew());
         }
 
         private void BtnDelAdditionalClick(object sender, EventArgs e)
