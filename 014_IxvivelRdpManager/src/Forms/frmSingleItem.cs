@@ -78,6 +78,8 @@ namespace Ixvivel.RdpManager.Forms
             btnDelAppBefore.Image = Images.delete;
             btnAddAppAfter.Image = Images.add;
             btnDelAppAfter.Image = Images.delete;
+            btnAddAdditional.Image = Images.add;
+            btnDelAdditional.Image = Images.delete;
             btnGetMac.Image = Images.network_adapter_16;
             HelpPage = 7;
         }
@@ -201,18 +203,23 @@ namespace Ixvivel.RdpManager.Forms
                 ilConnections.Images.Add(item.ConnectionType.ToString(), item.General.GetDefaultIcon().GetIcon());
                 var cItem = new ListViewItem(item.General.ConnectionName, item.ConnectionType.ToString()) { Tag = item };
                 lvConnections.Items.Add(cItem);
-                // The application's default protocol is preselected. Setting Selected raises
-                // SelectedIndexChanged, which loads that protocol's controls.
+                // The application's default protocol is preselected and loaded below: the list has
+                // no handle yet, so under Mono it reports no selection and SelectedIndexChanged
+                // loads nothing.
                 if (item.ConnectionType.Equals(_appCtrl.DefaultProtocol))
+                {
                     cItem.Selected = true;
+                    _baseItem = item;
+                }
             }
 
             // When no item matched the default protocol, the first one is chosen as a fallback.
-            if (lvConnections.Items.Count > 0 && lvConnections.SelectedItems.Count == 0)
+            if (lvConnections.Items.Count > 0 && _baseItem == null)
             {
                 lvConnections.Items[0].Selected = true;
-                LoadUc();
+                _baseItem = (UcItem)lvConnections.Items[0].Tag;
             }
+            LoadUc();
         }
         #endregion
 
@@ -585,8 +592,8 @@ namespace Ixvivel.RdpManager.Forms
         private void BtnAddAdditionalClick(object sender, EventArgs e)
         {
             // AddNew appends a row to the bound list, so the grid and _additionalInfo stay in
-            // step.
-            bsAdditional.AddNew();
+            // step; the new row becomes current (Mono's BindingSource doesn't move there).
+            bsAdditional.Position = bsAdditional.IndexOf(bsAdditional.AddNew());
         }
 
         private void BtnDelAdditionalClick(object sender, EventArgs e)
