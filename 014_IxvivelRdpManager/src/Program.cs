@@ -188,6 +188,10 @@ namespace Ixvivel.RdpManager
 
             if (args.Length != 0)
             {
+                // Each call starts with an empty list, so ids of an earlier hand-off are not
+                // started again.
+                _argConnections = string.Empty;
+
                 // Example: "/c:a|b" becomes "a;b", the same semicolon-separated form the file
                 // branch builds.
                 if (args[0].StartsWith("/c:"))
@@ -203,10 +207,11 @@ namespace Ixvivel.RdpManager
                         _argConnections += $"{lines.ReadLine()};";
                     }
                     lines.Close();
-                    ConnectionManager.Instance.StartConnectionById(_argConnections);
                 }
-                // Runs for every non-empty argument, so a dialog or lock switch also stores
-                // whatever _argConnections currently holds.
+                // Both forms start their connections in the running program; before the main
+                // window has its dock target this returns at once, and the first show starts
+                // StartupConnections instead. Other switches store an empty list.
+                ConnectionManager.Instance.StartConnectionById(_argConnections);
                 ConnectionManager.Instance.StartupConnections = _argConnections;
 
                 if (args[0].StartsWith("/ShowNewConnectionDialog"))
