@@ -232,7 +232,10 @@ namespace Ixvivel.RdpManager
                 // Exits the process only when ResetGui reports success; otherwise startup
                 // continues normally.
                 if (args[0].StartsWith("/resetgui") && ApplicationController.ResetGui())
+                {
+                    Application.Exit();
                     Environment.Exit(0);
+                }
             }
         }
 

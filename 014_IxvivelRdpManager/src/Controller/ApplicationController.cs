@@ -1797,10 +1797,12 @@ namespace Ixvivel.RdpManager.Controller
                     Directory.Delete(appPath, true);
                 }
 
-                _appCtrl.SettingsToDb();
+                // The flag goes into the database with the settings; the next start reads it.
                 _appCtrl.ResetWindowSettings = true;
+                _appCtrl.SettingsToDb();
 
-                Application.Exit();
+                // The caller ends the program: /resetgui at once, Options once its dialog is closed
+                // (under Mono, Application.Exit inside a modal dialog ends only the dialog's loop).
                 return true;
             }
             catch (Exception ex)

@@ -378,6 +378,9 @@ namespace Ixvivel.RdpManager.Forms
         {
             OpenDialog(new frmOptions());
             ApplyToolbarSettings();
+            // After "Reset windows" the program ends through its normal exit.
+            if (_appCtrl.ResetWindowSettings)
+                Application.Exit();
         }
 
         private void CleanDatabaseClick(object sender, EventArgs e)

@@ -484,9 +484,11 @@ namespace Ixvivel.RdpManager.Forms
 
         private void btnResetWindows_Click(object sender, EventArgs e)
         {
-            // Saves first so the current choices reach the database before ResetGui runs.
+            // Saves first so the current choices reach the database before ResetGui runs. After
+            // Yes the dialog closes, and the main window ends the program.
             SaveData();
-            ApplicationController.ResetGui();
+            if (ApplicationController.ResetGui())
+                Close();
         }
 
         private void btnTreeFont_Click_1(object sender, EventArgs e)
