@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -8,6 +11,8 @@ using Ixvivel.RdpManager.DbManager;
 using Ixvivel.RdpManager.Forms;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Protocol.Web;
+using Ixvivel.RdpManager.Resources;
+using Ixvivel.RdpManager.Tabs;
 using NLog;
 using Xunit;
 using AppSettings = Ixvivel.Common.Settings.SettingsBase;
@@ -187,6 +192,65 @@ namespace RdpManager.Tests
             var point = new RdpPoint(-8, 40);
             Assert.Equal(size, RdpSize.Parse(size.ToString()));
             Assert.Equal(point, RdpPoint.Parse(point.ToString()));
+        }
+
+        [Fact]
+        public void WakeOnLanFromTheTreeMenuSendsTheMagicPacketForTheConnectionsMac()
+        {
+            var conn = _program.NewWebConnection("sleeper", Guid.Empty);
+            conn.Mac = "00:11:22:aa:bb:cc";
+            _gui.SaveOrUpdateConnection(conn, true, true);
+            _gui.LoadFullTree();
+            var node = _program.Tree.GetTreeNodes()[0].Nodes[conn.Id.ToString()];
+
+            using (var listener = new UdpClient())
+            {
+                listener.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                listener.Client.Bind(new IPEndPoint(IPAddress.Any, 9));
+                listener.Client.ReceiveTimeout = 5000;
+                var additional = node.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => Consts.IdContextAdditional.Equals(i.Tag));
+                additional.DropDownItems[0].PerformClick();
+
+                var from = new IPEndPoint(IPAddress.Any, 0);
+                var mac = new byte[] { 0x00, 0x11, 0x22, 0xAA, 0xBB, 0xCC };
+                Assert.Equal(Enumerable.Repeat((byte)0xFF, 6).Concat(Enumerable.Repeat(mac, 16).SelectMany(b => b)), listener.Receive(ref from));
+            }
+        }
+
+        [Fact]
+        public void LogTabDeletesTheEntriesOfItsDatesAndKeepsNewerOnes()
+        {
+            var db = (BaseDb)typeof(GuiManager).GetProperty("DbManager", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            db.WriteLog(new LogEntry { Class = "Info", Message = "older", Date = new DateTime(2001, 1, 10) });
+            db.WriteLog(new LogEntry { Class = "Info", Message = "newer", Date = new DateTime(2001, 3, 10) });
+
+            using (var tab = new tabLog())
+            {
+                tab.Show();
+                ((DateTimePicker)tab.Controls.Find("dateStart", true)[0]).Value = new DateTime(2001, 1, 1);
+                ((DateTimePicker)tab.Controls.Find("dateEnd", true)[0]).Value = new DateTime(2001, 2, 1);
+                AnswerYes(((Button)tab.Controls.Find("btnDelete", true)[0]).PerformClick);
+            }
+
+            var left = ApplicationController.AppCtrl.GetLogEntrys(new DateTime(2000, 1, 1), new DateTime(2002, 1, 1));
+            Assert.Equal("newer", left.Single().Message);
+        }
+
+        /// <summary>
+        /// Runs the action, answering each message box it shows with Yes (which closes an OK box, too).
+        /// </summary>
+        internal static void AnswerYes(Action action)
+        {
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        form.DialogResult = DialogResult.Yes;
+                };
+                timer.Start();
+                action();
+            }
         }
     }
 }

@@ -1,16 +1,21 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using System.Windows.Forms;
+using Ixvivel.RdpManager.Controller;
+using Ixvivel.RdpManager.Forms;
 using Ixvivel.RdpManager.Interface.AppObjects;
 using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Protocol.Rdp;
+using Ixvivel.RdpManager.Resources.Mui;
 using RdpManager.Plugin.AdImport;
 using RdpManager.Plugin.RdpImport;
+using RdpManager.Plugin.SccmRemote;
 using Xunit;
 
 namespace RdpManager.Tests
@@ -61,6 +66,31 @@ namespace RdpManager.Tests
 
             Assert.Equal("PC01", host.Saved.Name);
             Assert.Equal("PC01.ad.example.org", host.Saved.Target);
+        }
+
+        [Fact]
+        public void SccmSettingsAreSavedAndReadBackWithThePasswordEncrypted()
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "SccmTests", Guid.NewGuid().ToString())).FullName;
+            var plugin = new SccmRemote { ConfigPath = folder };
+            plugin.DoInitialize();
+
+            plugin.DoCommand("sccmConfig");
+            using (var dialog = Application.OpenForms.OfType<frmConfig>().Single())
+            {
+                dialog.Controls.Find("txtDbServer", true)[0].Text = "sccm01";
+                dialog.Controls.Find("txtDbPass1", true)[0].Text = "sccm-pw";
+                dialog.Controls.Find("txtDbPass2", true)[0].Text = "sccm-pw";
+                ((Button)dialog.Controls.Find("btnSave", true)[0]).PerformClick();
+            }
+            Assert.DoesNotContain("sccm-pw", File.ReadAllText(Path.Combine(folder, "Sccmconfig.xml")));
+
+            plugin.DoCommand("sccmConfig");
+            using (var dialog = Application.OpenForms.OfType<frmConfig>().Single())
+            {
+                Assert.Equal("sccm01", dialog.Controls.Find("txtDbServer", true)[0].Text);
+                Assert.Equal("sccm-pw", dialog.Controls.Find("txtDbPass1", true)[0].Text);
+            }
         }
 
         /// <summary>
@@ -122,6 +152,48 @@ namespace RdpManager.Tests
                 }
                 return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
             }
+        }
+    }
+
+    [Collection("MainProgram")]
+    public class PluginProgramTests
+    {
+        [Fact]
+        public void PluginSwitchedOnIsStoredAndLoadedWithItsMenuAndSwitchedOffIsRemoved()
+        {
+            var db = (BaseDb)typeof(GuiManager).GetProperty("DbManager", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            const string file = "RdpManager.Plugin.SccmRemote.dll";
+            // What the start finds beside the program's exe (the test host's lies elsewhere): the
+            // plugin, with no row, so switched off.
+            var sccm = new PluginContainer { Plugin = new SccmRemote(), FileName = file };
+            PluginManager.AvaiablePlugins = new PluginList { sccm };
+
+            using (var main = new frmMain())
+                Switch(main).PerformClick();
+            Assert.True(db.GetPluginByName(file) > 0);
+
+            // The next start loads the switched-on plugin, and the main window shows its menu.
+            PluginManager.LoadPlugins();
+            using (var main = new frmMain())
+            {
+                var menu = PluginsMenu(main).DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == sccm.Name);
+                Assert.Contains("Konfigurieren", menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+                Switch(main).PerformClick();
+            }
+            Assert.Equal(0, db.GetPluginByName(file));
+        }
+
+        private static ToolStripMenuItem PluginsMenu(frmMain main)
+        {
+            return main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == MainLng.strMenuPlugins);
+        }
+
+        /// <summary>
+        /// The plugin's entry in the menu's plugin list, which switches it on or off.
+        /// </summary>
+        private static ToolStripItem Switch(frmMain main)
+        {
+            return PluginsMenu(main).DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == MainLng.strPluginList).DropDownItems[0];
         }
     }
 }

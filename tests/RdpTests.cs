@@ -4,11 +4,17 @@ using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
+using Ixvivel.RdpManager.Controller;
+using Ixvivel.RdpManager.Forms;
 using Ixvivel.RdpManager.Interface.AppObjects;
+using Ixvivel.RdpManager.Interface.DbObjects;
 using Ixvivel.RdpManager.Protocol.Rdp;
+using Ixvivel.RdpManager.Protocol.Web;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
+using Mui = Ixvivel.RdpManager.Resources.Mui;
 
 namespace RdpManager.Tests
 {
@@ -109,6 +115,21 @@ namespace RdpManager.Tests
         }
 
         /// <summary>
+        /// What the requirement check tab asks each protocol and shows in its box.
+        /// </summary>
+        [Fact]
+        public void RequirementCheckFindsTheRdpClientAndNoInternetExplorer()
+        {
+            var rdp = new RdpConnection();
+            Assert.True(rdp.CheckProtocolRequirements());
+            Assert.Contains(Mui.Protocol.rdpStrClient6Found, rdp.RequirementsInfo.Controls.OfType<Label>().Select(l => l.Text));
+
+            var web = new WebConnection();
+            Assert.False(web.CheckProtocolRequirements());
+            Assert.Equal(Mui.Protocol.webStrIeNotFound, web.RequirementsInfo.Controls.Find("lblIeVersion", true)[0].Text);
+        }
+
+        /// <summary>
         /// A main window with a dock panel, as the program hands to its views; closes the error box a view
         /// shows and keeps its text.
         /// </summary>
@@ -173,6 +194,44 @@ namespace RdpManager.Tests
                 _timer.Dispose();
                 _form.Dispose();
             }
+        }
+    }
+
+    [Collection("MainProgram")]
+    public class RdpProgramTests
+    {
+        [Fact]
+        public void RdpPageValuesSavedByTheConfigurationDialogAreReadBack()
+        {
+            var gui = GuiManager.MainInstance;
+            // The program's provider knows the configurations of the protocols found beside its exe.
+            var db = (BaseDb)typeof(GuiManager).GetProperty("DbManager", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            db.ConfigTypes.Add(new RdpConfiguration());
+            var type = new RdpConfiguration().ConfigurationType;
+
+            using (var dialog = new frmConnectionConfiguration())
+            {
+                // The dialog lists the protocols beside the exe (the test host's lies elsewhere); the
+                // RDP page is loaded as it loads each and handed to its list.
+                var page = new RdpConfigConfiguration();
+                page.SetConfigObj(gui.GetConfigurationById(type));
+                page.InitOnce();
+                dialog.Show();
+                ((ComboBox)dialog.Controls.Find("cmbTypes", true)[0]).DataSource = new UcItems { new UcItem { Configuration = page } };
+
+                // Focused as a user's clicks do: leaving the check box hands its value to the binding.
+                var chk = (CheckBox)page.Controls.Find("chkHighDpi", true)[0];
+                chk.Focus();
+                chk.Checked = true;
+                ((NumericUpDown)page.Controls.Find("intVmAutoRefresh", true)[0]).Value = 42;
+                var save = (Button)dialog.Controls.Find("btnSave", true)[0];
+                save.Focus();
+                MainProgramTests.AnswerYes(save.PerformClick);
+            }
+
+            var stored = (RdpConfigurations)gui.GetConfigurationById(type).BinaryConfigurations;
+            Assert.Equal(42, stored.HyperVAutoRefreshTime);
+            Assert.True(stored.HighDpiSupport);
         }
     }
 }
