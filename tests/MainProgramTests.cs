@@ -267,6 +267,18 @@ namespace RdpManager.Tests
             Assert.Equal("newer", left.Single().Message);
         }
 
+        [Fact]
+        public void KeySequencesTabWithAnUnrestrictedSequenceCloses()
+        {
+            _gui.SaveOrUpdateKeySequence(new KeySequence { Id = Guid.NewGuid(), Name = "seq-x", Sequence = "x{TAB}" }, true);
+
+            var tab = new tabKeySequences();
+            tab.Show();
+            tab.Controls.Find("cmbConTypes", true)[0].Focus();
+            tab.Close();
+            Assert.True(tab.IsDisposed);
+        }
+
         /// <summary>
         /// Runs the action, answering each message box it shows with Yes (which closes an OK box, too).
         /// </summary>

@@ -61,8 +61,10 @@ namespace Ixvivel.RdpManager.Tabs
             txtSequence.DataBindings.Add("Text", _bsSequences, "Sequence", true, DataSourceUpdateMode.OnPropertyChanged);
             txtDescription.DataBindings.Add("Text", _bsSequences, "Description");
             txtName.DataBindings.Add("Text", _bsSequences, "Name");
-            // The combo writes its selected ConnectionType value straight into the bound sequence.
-            cmbConTypes.DataBindings.Add("SelectedValue", _bsSequences, "ConnectionType");
+            // The combo writes its selected ConnectionType value straight into the bound sequence;
+            // an unrestricted sequence's Guid.Empty is no item of the combo, so its empty selection
+            // goes back as Guid.Empty.
+            cmbConTypes.DataBindings.Add("SelectedValue", _bsSequences, "ConnectionType", true).DataSourceNullValue = Guid.Empty;
             chkConnectionType.DataBindings.Add("Checked", _bsSequences, "ConnectionRestricted");
 
             dgvKeySequences.ArrangeGrid();
