@@ -326,9 +326,9 @@ namespace Ixvivel.Common.Interactive
                 MessageBox.Show(Lang.msgSerializeFailed, Lang.headError, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            // The worker starts with Ok, so a plain save-only run also shows the "übertragen"
-            // message after the save dialog.
-            if ((WorkerResponce)e.Result == WorkerResponce.Ok)
+            // The worker starts with Ok, so the "übertragen" message is shown only for a send
+            // run.
+            if (_sendReportAfterGeneration && (WorkerResponce)e.Result == WorkerResponce.Ok)
             {
                 MessageBox.Show(@"Bericht erfolgreich übertragen", @"Bericht", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -532,9 +532,8 @@ namespace Ixvivel.Common.Interactive
                     reportHtml = reportHtml.Replace("/", "%2F");
                     reportHtml = reportHtml.Replace("=", "%3D");
 
-                    // Every field except the message is Base64-encoded without percent-encoding,
-                    // so any '+', '/' or '=' in those values goes out as is.
-                    string param = $"mailto={ConvertEx.StringToBase64(Static.strFeedbackMailto)}&mailfrom={ConvertEx.StringToBase64(Static.strSystemReportSendFrom)}&subject={ConvertEx.StringToBase64(mailSub)}&message={reportHtml}";
+                    // The other fields are Base64 text, percent-encoded by Uri.EscapeDataString.
+                    string param = $"mailto={Uri.EscapeDataString(ConvertEx.StringToBase64(Static.strFeedbackMailto))}&mailfrom={Uri.EscapeDataString(ConvertEx.StringToBase64(Static.strSystemReportSendFrom))}&subject={Uri.EscapeDataString(ConvertEx.StringToBase64(mailSub))}&message={reportHtml}";
                     status = HttpPost(Static.strSendMailLink, param, Attachments);
                 }
                 else
@@ -738,10 +737,11 @@ namespace Ixvivel.Common.Interactive
                     File.WriteAllText(savePath, GenerateHtml());
                 else
                 {
-                    // The HTML is written as "Report.html" into the target's folder, so an
-                    // existing file of that name there is overwritten and then deleted.
-                    FileInfo fufi = new FileInfo(savePath);
-                    string htmlPath = Path.Combine(fufi.DirectoryName, "Report.html");
+                    // The HTML is written as "Report.html" into a new temporary folder, so no
+                    // file in the target's folder is touched.
+                    string htmlDir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+                    Directory.CreateDirectory(htmlDir);
+                    string htmlPath = Path.Combine(htmlDir, "Report.html");
 
                     File.WriteAllText(htmlPath, GenerateHtml());
                     // Package.Open uses OpenOrCreate, so saving onto an existing package adds
@@ -752,6 +752,7 @@ namespace Ixvivel.Common.Interactive
                         AddFileToZip(savePath, file);
 
                     File.Delete(htmlPath);
+                    Directory.Delete(htmlDir);
                 }
 
                 return true;
