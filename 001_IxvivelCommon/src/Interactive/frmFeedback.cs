@@ -411,9 +411,9 @@ namespace Ixvivel.Common.Interactive
                 content = content.Replace("/", "%2F");
                 content = content.Replace("=", "%3D");
 
-                var parameter = "mailto=" + SystemEx.ConvertEx.StringToBase64(Static.strFeedbackMailto)
-                        + "&mailfrom=" + SystemEx.ConvertEx.StringToBase64(args[2])
-                        + "&subject=" + SystemEx.ConvertEx.StringToBase64($"{args[0]} Feedback Mail")
+                var parameter = "mailto=" + Uri.EscapeDataString(SystemEx.ConvertEx.StringToBase64(Static.strFeedbackMailto))
+                        + "&mailfrom=" + Uri.EscapeDataString(SystemEx.ConvertEx.StringToBase64(args[2]))
+                        + "&subject=" + Uri.EscapeDataString(SystemEx.ConvertEx.StringToBase64($"{args[0]} Feedback Mail"))
                     + "&message=" + content;
 
                 e.Result = HttpPost(Static.strFeedbackSendUrl, parameter);
