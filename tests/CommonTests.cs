@@ -26,7 +26,8 @@ namespace RdpManager.Tests
         {
             // The start reads System.ini this way (ApplicationController.CheckSystemIni).
             var path = Path.GetTempFileName();
-            File.WriteAllText(path, "[Performance]\nSplash = 1\n[Debug]\n; DisableSessions=1\n");
+            // An entry whose name begins with the wanted one comes first.
+            File.WriteAllText(path, "[Performance]\nSplashDelay = 0\nSplash = 1\n[Debug]\n; DisableSessions=1\n");
             try
             {
                 var ini = new IniFile(path);

@@ -157,9 +157,9 @@ namespace Ixvivel.Common.Settings
                     }
                     else if (!Regex.IsMatch(curLine,"^[ \\t]*[" + CommentCharacters + "]"))
                     {
-                        // This is a prefix match: "Port" also finds "PortRange=1" if that line
-                        // comes first.
-                        if (curLine.StartsWith(Entry))
+                        // The name must be followed by '=' (after optional whitespace) or end the
+                        // line, so "Port" does not find "PortRange=1".
+                        if (IsEntryLine(curLine, Entry))
                         {
                             return Line;
                         }
@@ -167,6 +167,16 @@ namespace Ixvivel.Common.Settings
                 }
             }
             return -1;
+        }
+
+        private static bool IsEntryLine(string line, string entry)
+        {
+            if (!line.StartsWith(entry))
+            {
+                return false;
+            }
+            string rest = line.Substring(entry.Length).TrimStart();
+            return rest == "" || rest.StartsWith("=");
         }
         #endregion
 
@@ -298,7 +308,7 @@ namespace Ixvivel.Common.Settings
                         // was lowered, so Value is compared with lowered text and the uncommented
                         // line is written in lower case.
                         string commentLine = curLine.Substring(1).Trim();
-                        if (commentLine.StartsWith(Entry))
+                        if (IsEntryLine(commentLine, Entry))
                         {
                             int eqPos = commentLine.IndexOf("=");
                             if (eqPos > 0)
@@ -317,7 +327,7 @@ namespace Ixvivel.Common.Settings
                         }
 
                     }
-                    else if (curLine.StartsWith(Entry))
+                    else if (IsEntryLine(curLine, Entry))
                     {
                         this.lines[Line] = Entry + "=" + Value;
                         return true;
@@ -475,9 +485,8 @@ namespace Ixvivel.Common.Settings
                 else if (menty.Success)
                 {
                     XmlElement curElement = xml.CreateElement(menty.Groups["entry"].Value.Trim());
-                    // InnerXml parses the value as markup, so "<b>x</b>" becomes a child element
-                    // and a lone '&' or '<' throws XmlException.
-                    curElement.InnerXml = menty.Groups["value"].Value.Trim();
+                    // InnerText stores the value as plain text, so '&' and '<' are escaped.
+                    curElement.InnerText = menty.Groups["value"].Value.Trim();
                     // Entries that come before the first caption go directly under the root
                     // element.
                     if (captionElement == null)
