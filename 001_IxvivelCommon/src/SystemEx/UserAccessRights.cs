@@ -392,6 +392,7 @@ namespace Ixvivel.Common.SystemEx
                 _pFileInfo = new FileInfo(value);
                 // Unlike the constructor, the setter does not check that the path exists before
                 // reading its access rules.
+                ResetRights();
                 InitializeRights();
             }
         }
@@ -399,8 +400,13 @@ namespace Ixvivel.Common.SystemEx
         {
             // The name always comes from Enum.GetNames, so Parse cannot fail here.
             FileSystemRights checkRight = (FileSystemRights)Enum.Parse(typeof(FileSystemRights), right);
-            // All bits of the right must be present in this one rule. For example, Read needs
-            // ReadData, ReadAttributes, ReadExtendedAttributes and ReadPermissions together.
+            // For an Allow rule, all bits of the right must be present in this one rule. For
+            // example, Read needs ReadData, ReadAttributes, ReadExtendedAttributes and
+            // ReadPermissions together. A Deny rule on any bit of the right denies the right.
+            if (AccessControlType.Deny == rule.AccessControlType)
+            {
+                return (checkRight & rule.FileSystemRights) != 0;
+            }
             return (checkRight & rule.FileSystemRights) == checkRight;
         }
 
@@ -530,7 +536,7 @@ namespace Ixvivel.Common.SystemEx
         }
 
         /// <summary>
-        /// Clears both flags for every key. It is only called when Path is empty.
+        /// Clears both flags for every key. It is called when Path is set and when Path is empty.
         /// </summary>
         private void ResetRights()
         {
