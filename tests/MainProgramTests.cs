@@ -150,6 +150,18 @@ namespace RdpManager.Tests
             var alone = _program.NewWebConnection("alone", Guid.Empty);
             _gui.SaveOrUpdateConnection(alone, false, false);
             Assert.Null(_gui.GetConnectionSettings(_gui.GetConnectionFromDbById(alone.Id)));
+
+            // A folder that still links a removed credential keeps its other links when saved again.
+            var removed = new WebCredentialBase { Name = "Old", Group = true, Username = "old" };
+            _gui.SaveOrUpdateCredential(removed, true);
+            var linked = new Folder { Name = "Linked" };
+            linked.Credentials.Add(removed);
+            linked.Credentials.Add(credentials);
+            _gui.SaveOrUpdateFolder(linked, false, false);
+            _gui.RemoveCredential(removed, false);
+            // A failed save shows the provider's error box, which is answered.
+            AnswerYes(() => _gui.SaveOrUpdateFolder(_gui.GetFolderById(linked.Id), false, false));
+            Assert.Equal(credentials.Id, _gui.GetFolderById(linked.Id).Credentials.Single(c => c != null).Id);
         }
 
         [Fact]

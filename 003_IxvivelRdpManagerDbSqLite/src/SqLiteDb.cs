@@ -110,7 +110,8 @@ namespace Ixvivel.RdpManager.Db.SqLite
 		{
 			// This replaces the cached builder from GetConnection, so every later connection in
 			// this process uses these options. With CreateNew, FailIfMissing is false so the
-			// first Open creates a missing file; every other action requires the file to exist.
+			// first Open creates a missing file; other actions require the file to exist, except
+			// that a schema update that finds no file turns FailIfMissing off below.
 			_csb = new SQLiteConnectionStringBuilder();
 			_csb.DataSource = Path.Combine(configPath, "SqLiteDatabase.db3");
 			_csb.FailIfMissing = action.Equals(ValidationActions.CreateNew) ? false : true;
@@ -145,6 +146,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
 				{
 					Directory.CreateDirectory(configPath);
 				}
+				_csb.FailIfMissing = false;
 				WriteDbValidationMessage(DbMessageType.Warn, "Keine Datenbank gefunden! Neue Datei wird angelegt...");
 			}
 
@@ -189,7 +191,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
                 // that builds tempDB.db3 in the same folder. Both paths depend on WorkingDirectory
                 // being the database folder, because only the file name of the current database is
                 // passed.
-                MyProcessStartInfo.Arguments = "/C \"" + sqliteEexePath + " " + CurrentDb.Name + " \".dump\" | " + sqliteEexePath + " tempDB.db3\"";
+                MyProcessStartInfo.Arguments = "/C \"\"" + sqliteEexePath + "\" " + CurrentDb.Name + " \".dump\" | \"" + sqliteEexePath + "\" tempDB.db3\"";
 
                 Process MyProcess = new Process();
                 MyProcess.StartInfo = MyProcessStartInfo;
@@ -2098,9 +2100,8 @@ namespace Ixvivel.RdpManager.Db.SqLite
                 using (SQLiteConnection conn = GetConnection()){
 				    conn.Open();
 
-				    // Same delete-then-insert pattern as the connection app links. Here a null
-				    // entry in Credentials throws, which makes the whole save return false after
-				    // the delete has already run.
+				    // Same delete-then-insert pattern as the connection app links. Null entries
+				    // in Credentials are skipped.
 				    SQLiteCommand cmd = new SQLiteCommand("DELETE FROM FolderCredential WHERE FolderId = @FolderId COLLATE NOCASE", conn);
 				    cmd.Parameters.Add("@FolderId", DbType.String).Value = folderInfo.Id;
 				    cmd.ExecuteNonQuery();
@@ -2110,6 +2111,9 @@ namespace Ixvivel.RdpManager.Db.SqLite
 
 				    foreach (CredentialBase cred in folderInfo.Credentials)
 				    {
+				        if (cred == null)
+				            continue;
+
 				        cmd.Parameters["@CredentialId"].Value = cred.Id;
 				        cmd.ExecuteNonQuery();
 				    }
@@ -2139,6 +2143,9 @@ namespace Ixvivel.RdpManager.Db.SqLite
 
 				    foreach (SettingsBase sett in folderInfo.Settings)
 				    {
+				        if (sett == null)
+				            continue;
+
 				        cmd.Parameters["@SettingId"].Value = sett.Id;
 				        cmd.ExecuteNonQuery();
 				    }
@@ -2345,10 +2352,12 @@ namespace Ixvivel.RdpManager.Db.SqLite
 					System = bool.Parse(dr["System"].ToString())
 				};
 
-			    // The cast expects a byte array; a NULL Value throws and ends the read, and the
-			    // caller gets an empty list or null.
-			    var bytearr = (byte[]) dr["Value"];
-				icon.Value = bytearr.ByteArrayToImage();
+			    // A NULL Value leaves the icon without an image.
+			    if (dr["Value"] != DBNull.Value)
+			    {
+			        var bytearr = (byte[]) dr["Value"];
+				    icon.Value = bytearr.ByteArrayToImage();
+			    }
 				icon.Name = dr["Name"].ToString();
 				iconList.Add(icon);
 			}
