@@ -89,6 +89,13 @@ namespace RdpManager.Tests
                     host.WaitFor(() => view.Controls.OfType<ReconnectPanel>().Any());
                     Assert.False(view.IsDisposed);
                     Assert.NotNull(host.Error);
+
+                    // Disconnected by the user, the session's time is counted once.
+                    view = host.Open(((IPEndPoint)listener.LocalEndpoint).Port);
+                    host.WaitFor(() => host.States.Contains(ConnectionState.LoginComplete));
+                    view.DoAction(view.ActionList.Disconnect);
+                    host.WaitFor(() => view.IsDisposed);
+                    Assert.Equal(view.ConnInfo.LastConTime, view.ConnInfo.ConTime);
                 }
             }
             finally

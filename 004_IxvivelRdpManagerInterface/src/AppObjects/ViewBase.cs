@@ -29,6 +29,7 @@ namespace Ixvivel.RdpManager.Interface.AppObjects
 
         private CredentialBase _credInfo;
         private Timer _mouseTimer;
+        private bool _sessionActive;
 
         private bool _barLocked;
         private bool _fullscreenMinimizing;
@@ -488,6 +489,8 @@ namespace Ixvivel.RdpManager.Interface.AppObjects
             // Clearing the flag lets the next GotoFullscreen build a fresh toolbar after this one
             // is disposed.
             _fullscreenInitComplete = false;
+            _mouseTimer.Stop();
+            _mouseTimer.Dispose();
             dockMenu.Dispose();
             DockState = DockState.Document;
         }
@@ -685,6 +688,7 @@ namespace Ixvivel.RdpManager.Interface.AppObjects
         {
             FireConnStateEvent(ConnectionState.Connect);
             ConnInfo.LastConnection = DateTime.Now;
+            _sessionActive = true;
 
             UniqueID = Guid.NewGuid();
 
@@ -698,8 +702,9 @@ namespace Ixvivel.RdpManager.Interface.AppObjects
             if(CredInfo != null)
             ConnInfo.LastUser = CredInfo.Username;
 
-            if (ConnInfo != null)
+            if (ConnInfo != null && _sessionActive)
             {
+                _sessionActive = false;
                 // Session length is measured from the LastConnection time stamped in Connect.
                 ConnInfo.LastConTime = DateTime.Now - ConnInfo.LastConnection;
                 ConnInfo.ConTime += ConnInfo.LastConTime;
