@@ -36,7 +36,7 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
                     {
                         list.Add((ConfigurationBase) Activator.CreateInstance(item.GetType()));
                     }
-                    list.Add(item);
+                    else list.Add(item);
                 }
             }
 
