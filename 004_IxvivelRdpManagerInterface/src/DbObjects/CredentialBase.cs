@@ -39,7 +39,7 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
         {
             if (string.IsNullOrEmpty(input))
             return string.Empty;
-            input = Regex.Replace(input, @"[+^%~()]", @"{$0}");
+            input = Regex.Replace(input, @"[+^%~(){}\[\]]", @"{$0}");
             return input;
         }
 
