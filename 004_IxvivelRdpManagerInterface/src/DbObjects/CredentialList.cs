@@ -31,7 +31,8 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
 					continue;
 				if (newInstance)
 					newCL.Add((CredentialBase) Activator.CreateInstance(credential.GetType()));
-				newCL.Add(credential);
+				else
+					newCL.Add(credential);
 			}
 			return newCL;
 		}
