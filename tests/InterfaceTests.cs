@@ -27,9 +27,11 @@ namespace RdpManager.Tests
         }
 
         [Fact]
-        public void SplitSequenceThrowsOnCloseBeforeOpen()
+        public void SplitSequenceKeepsACloseBraceBeforeTheFirstOpenInTheText()
         {
-            Assert.Throws<ArgumentOutOfRangeException>(() => KeySequence.SplitSequence("a}b{TAB}", null, null));
+            var parts = KeySequence.SplitSequence("a}b{TAB}", null, null);
+
+            Assert.Equal(new[] { "a}b", "{TAB}", "" }, parts.Select(s => s.Text));
         }
 
         [Fact]

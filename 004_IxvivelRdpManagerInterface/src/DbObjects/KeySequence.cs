@@ -52,13 +52,14 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
         {
             var list = new List<SequenceObject>();
 
-            // The loop keeps going while both braces exist anywhere in the string. A "}" before
-            // the first "{" makes the stop index smaller than the start index, and Substring then
-            // throws.
+            // The loop keeps going while both braces exist anywhere in the string. The closing
+            // brace is searched from the opening brace on, so a "}" before the first "{" stays in
+            // the text.
             while (sSequence.Contains("{") && sSequence.Contains("}"))
             {
                 var startIndex = sSequence.IndexOf("{", StringComparison.Ordinal);
-                var stopIndex = sSequence.IndexOf("}", StringComparison.Ordinal);
+                var stopIndex = sSequence.IndexOf("}", startIndex, StringComparison.Ordinal);
+                if (stopIndex < 0) break;
 
                 var text = sSequence.Substring(0, startIndex);
                 var keyword = sSequence.Substring(startIndex, stopIndex - startIndex + 1);
