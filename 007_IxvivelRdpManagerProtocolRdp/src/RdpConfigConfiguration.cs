@@ -20,6 +20,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
         {
             _config.HyperVHostResourceRefresh = this.intHyperVResourceIntervall.Value;
             _config.HyperVAutoRefreshTime = this.intVmAutoRefresh.Value;
+            _currentConfig.BinaryConfigurations = _config;
 
             return _currentConfig;
         }
