@@ -43,8 +43,8 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
 
         public void ToList(string s)
         {
-            // The leading ';' from ToString yields an empty first entry, which is added too.
-            string[] drives = s.Split(';');
+            // The leading ';' from ToString yields an empty first entry, so empty entries are skipped.
+            string[] drives = s.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string drive in drives)
             {
                 Add(drive);
