@@ -24,7 +24,9 @@ namespace Ixvivel.RdpManager.Protocol.Web {
             // warning.
             Version ieVersion = new Version();
             if(iePath != null) {
-                ieVersion = new Version(iePath.GetValue("svcVersion").ToString());
+                var ieVersionValue = iePath.GetValue("svcVersion") ?? iePath.GetValue("Version");
+                if(ieVersionValue != null)
+                    ieVersion = new Version(ieVersionValue.ToString());
                 lblIeVersion.Text = string.Format(Mui.Tools.webStrIeFound, ieVersion);
                 picIeVersion.Image = Images.accept;
             } else {
