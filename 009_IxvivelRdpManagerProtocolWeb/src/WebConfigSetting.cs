@@ -27,6 +27,7 @@ namespace Ixvivel.RdpManager.Protocol.Web {
             _settings.WindowsStart = (WindowStartType)cmbWindowMode.SelectedItem;
             _settings.PopupMode = (PopupModes)cmbPopupMode.SelectedItem;
             _settings.IgnoreSslError = chkIgnoreSsl.Checked;
+            _currentSetting.BinarySettings = _settings;
             return _currentSetting;
         }
 
