@@ -59,10 +59,21 @@ namespace Ixvivel.RdpManager.Controller
             var plugins = pluginPath.GetFiles(@"RdpManager.Plugin.*.dll");
             foreach (var plugin in plugins)
             {
-                var asm = Assembly.LoadFile(plugin.FullName);
-                foreach (var module in asm.GetTypes())
+                Assembly asm;
+                Type[] types;
+                try
                 {
-                    if (module.GetInterface("IPlugin") == null) continue;
+                    asm = Assembly.LoadFile(plugin.FullName);
+                    types = asm.GetTypes();
+                }
+                catch (Exception ex)
+                {
+                    _log.Error(ex, "Loading Plugin failed | {0}", plugin.Name);
+                    continue;
+                }
+                foreach (var module in types)
+                {
+                    if (module.GetInterface("IPlugin") == null || module.IsAbstract) continue;
                     var p = (IPlugin)Activator.CreateInstance(module);
                     var container = new PluginContainer
                     {
