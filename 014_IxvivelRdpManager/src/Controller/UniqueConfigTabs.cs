@@ -27,7 +27,7 @@ namespace Ixvivel.RdpManager.Controller
         public UcItem GetConfigByType(Guid id)
         {
             foreach (var item in this)
-                if (item.General.ConnectionType.Equals(id))
+                if (item.General != null && item.General.ConnectionType.Equals(id))
                     return item;
             return null;
         }
