@@ -403,8 +403,7 @@ namespace Ixvivel.RdpManager.Forms
         private void ChooseIcon()
         {
             var frm = new frmIcons();
-            // Cancelling the icon picker also resets the icon to the default one instead of
-            // keeping the current choice.
+            // Cancelling the icon picker keeps the current choice.
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 if (frm.SelectedIcon != null)
@@ -413,7 +412,7 @@ namespace Ixvivel.RdpManager.Forms
                     _folderIcon = IconBase.FolderIcon;
             }
             else
-                _folderIcon = IconBase.FolderIcon;
+                return;
 
             this.btnIcon.Image = _folderIcon.Value;
         }
