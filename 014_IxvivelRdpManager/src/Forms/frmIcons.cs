@@ -189,10 +189,22 @@ namespace Ixvivel.RdpManager.Forms
         private void AddIcon()
         {
             if (openIconDialog.ShowDialog() != DialogResult.OK) return;
+            Image objImage;
+            try
+            {
+                objImage = Image.FromFile(openIconDialog.FileName);
+            }
+            catch (Exception)
+            {
+                MessageBoxEx.Show(this, MainLng.msgBoxIconSaveFailedBody, MainLng.msgBoxIconSaveFailedTitle,
+                    MainLng.msgBoxIconSaveFailedMsg, MessageBoxButtons.OK,
+                    MessageBoxExIcon.Error);
+                return;
+            }
             var objIconBase = new IconBase
             {
                 Id = Guid.NewGuid(),
-                Value = Image.FromFile(openIconDialog.FileName)
+                Value = objImage
             };
 
             // The Id returned by the store replaces the generated one. On Guid.Empty the image is
