@@ -318,10 +318,10 @@ namespace Ixvivel.RdpManager.Forms
 
             _appCtrl.ReconnectTime = (int)numReconnectTime.Value;
 
-            var newIeVersion = (IeBrowserEmulation.BrowserEmulationVersion)cmbIeVersion.SelectedItem;
+            var newIeVersion = cmbIeVersion.SelectedItem as IeBrowserEmulation.BrowserEmulationVersion?;
             // Writes the emulation version only when it differs from the current one. A failed
             // write shows a warning, but the remaining settings are still saved.
-            if (newIeVersion != IeBrowserEmulation.GetBrowserEmulationVersion() && !IeBrowserEmulation.SetBrowserEmulationVersion(newIeVersion))
+            if (newIeVersion != null && newIeVersion != IeBrowserEmulation.GetBrowserEmulationVersion() && !IeBrowserEmulation.SetBrowserEmulationVersion(newIeVersion.Value))
             {
                 MessageBoxEx.Show(this,
                     MainLng.msgBodyIeCompatibilityFailedInstruction,
