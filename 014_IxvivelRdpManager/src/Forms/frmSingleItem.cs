@@ -33,6 +33,12 @@ namespace Ixvivel.RdpManager.Forms
         private ExternalAppList _startAppsAfter;
 
         private IconBase _connectionIcon;
+
+        // Unscaled form and splitter values taken on the first LoadUc call, so that the DPI
+        // scaling below is always applied to the same starting point.
+        private Size _baseSize;
+        private Size _basePanel2Size;
+        private int _basePanel2MinSize;
         #region Constructors
 
         public frmSingleItem(Guid parent)
@@ -377,11 +383,18 @@ namespace Ixvivel.RdpManager.Forms
                     minWidth = _baseItem.Credential.MinimumSize.Width;
             }
 
+            if (_baseSize.IsEmpty)
+            {
+                _baseSize = Size;
+                _basePanel2Size = connSplit.Panel2.Size;
+                _basePanel2MinSize = connSplit.Panel2MinSize;
+            }
+
             // MinSize-Height for split
-            Size size = new Size(Size.Width, Size.Height);
+            Size size = new Size(_baseSize.Width, _baseSize.Height);
             if (minWidth > 0)
             {
-                if (minWidth > Size.Width)
+                if (minWidth > _baseSize.Width)
                 {
                     Debug.WriteLine("minWidth:" + minWidth);
                     // A width that is too small for the widest control is replaced by that
@@ -392,13 +405,12 @@ namespace Ixvivel.RdpManager.Forms
             }
             if (minHeight > 0)
             {
-                if (minHeight > Size.Height)
+                if (minHeight > _baseSize.Height)
                 {
                     Debug.WriteLine("minHeight:" + minHeight);
                     // A height that is too small is replaced by the tallest minimum plus 136
                     // pixels for the surrounding controls, so a minimum of 620 gives 756. These
-                    // values are derived from the current size and never from the designer's 879 x
-                    // 617.
+                    // values are derived from the unscaled size the form had on the first call.
                     size.Height = minHeight + 136;
                 }
             }
@@ -410,11 +422,11 @@ namespace Ixvivel.RdpManager.Forms
             size = OperatingSystemEx.ScaleDpi(CurrentAutoScaleDimensions, size);
 
             // Half of the DPI growth in height is handed to Panel2's minimum size, then halved
-            // again. With size.Height going from 617 to 771 at 125% scale, Panel2MinSize grows by
-            // (771 - 617) / 4 = 38 pixels, with integer division.
-            connSplit.Panel2MinSize += (size.Height - oldHeight)/4;
+            // again. With size.Height going from 617 to 771 at 125% scale, Panel2MinSize is its
+            // original value plus (771 - 617) / 4 = 38 pixels, with integer division.
+            connSplit.Panel2MinSize = _basePanel2MinSize + (size.Height - oldHeight)/4;
 
-            connSplit.Panel2.Size = OperatingSystemEx.ScaleDpi(CurrentAutoScaleDimensions, connSplit.Panel2.Size);
+            connSplit.Panel2.Size = OperatingSystemEx.ScaleDpi(CurrentAutoScaleDimensions, _basePanel2Size);
 
             Size = size;
 
@@ -432,7 +444,7 @@ namespace Ixvivel.RdpManager.Forms
                     _connectionIcon = _baseItem.General.GetDefaultIcon();
             }
             else
-                _connectionIcon = _baseItem.General.GetDefaultIcon();
+                return;
             btnChooseIcon.Image = _connectionIcon.Value;
         }
 
