@@ -118,6 +118,28 @@ namespace RdpManager.Tests
             var node = root.Nodes[folder.Id.ToString()].Nodes[conn.Id.ToString()];
             Assert.Equal("intranet", node.Text);
             Assert.Equal(folder.Id, ((ConnectionBase)node.Tag).Parent);
+
+            // Dragged onto its own subfolder, a folder stays where it is.
+            var inner = new Folder { Name = "Inner", Parent = folder.Id };
+            _gui.SaveOrUpdateFolder(inner, true, true);
+            var folderNode = root.Nodes[folder.Id.ToString()];
+            var tree = (TreeView)_program.Tree.Controls.Find("conTreeView", true)[0];
+            _program.Tree.Show();
+            try
+            {
+                var innerNode = folderNode.Nodes[inner.Id.ToString()];
+                innerNode.EnsureVisible();
+                var bounds = innerNode.Bounds;
+                var at = tree.PointToScreen(new System.Drawing.Point(bounds.X + 2, bounds.Y + 2));
+                var drop = new DragEventArgs(new DataObject(folderNode), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
+                typeof(frmTreeView).GetMethod("TreeViewDragDropVerarbeiten", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_program.Tree, new object[] { drop });
+            }
+            finally
+            {
+                _program.Tree.Hide();
+            }
+            Assert.Same(folderNode, root.Nodes[folder.Id.ToString()]);
+            Assert.NotEqual(inner.Id, _gui.GetFolderById(folder.Id).Parent);
         }
 
         [Fact]

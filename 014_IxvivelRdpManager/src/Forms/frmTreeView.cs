@@ -445,7 +445,7 @@ namespace Ixvivel.RdpManager.Forms
                 if (receiver.Name == Consts.IdTreeRoot) return;
 
                 var folder = parent.Tag as Folder;
-                if (folder != null && parent != receiver)
+                if (folder != null && parent != receiver && !IsDescendantOf(parent, receiver))
                 {
                     var newNode = (TreeNode)receiver.Clone();
                     parent.Nodes.Add(newNode);
@@ -467,6 +467,19 @@ namespace Ixvivel.RdpManager.Forms
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Returns true when node lies somewhere below ancestor in the tree.
+        /// </summary>
+        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor)
+        {
+            for (var n = node.Parent; n != null; n = n.Parent)
+            {
+                if (n == ancestor)
+                    return true;
+            }
+            return false;
         }
 
         /// <summary>
