@@ -169,6 +169,17 @@ namespace Ixvivel.RdpManager.Forms
         private void Completed(object sender, AsyncCompletedEventArgs e)
         {
             sw.Reset();
+            if (e.Error != null || e.Cancelled)
+            {
+                MessageBoxEx.Show(this, MainLng.msgBoxUpdateFailedInstruction,
+                            MainLng.msgBoxUpdateFailedTitle, e.Error?.Message ?? string.Empty,
+                            MessageBoxButtons.OK, MessageBoxExIcon.Error);
+                _log.Error(e.Error, "Download Update file failed");
+                progressBar1.Value = 0;
+                btnDownload.Enabled = true;
+                btnSetup.Enabled = true;
+                return;
+            }
             if (MessageBoxEx.Show(this, MainLng.msgBoxUpdateDownloadOkInstruction,
                            MainLng.msgBoxUpdateDownloadOkTitle, MainLng.msgBoxUpdateDownloadOkContent,
                            MessageBoxButtons.YesNo, MessageBoxExIcon.Question) == DialogResult.Yes)
