@@ -50,7 +50,7 @@ namespace Ixvivel.RdpManager.Tabs
             dgvLogGrid.PrimaryGrid.Columns["Id"].Visible = false;
 
             dgvLogGrid.PrimaryGrid.Columns["Class"].HeaderText = Resources.Mui.MainLng.columnHeadClass;
-            dgvLogGrid.PrimaryGrid.Columns["Class"].Width = 750;
+            dgvLogGrid.PrimaryGrid.Columns["Message"].Width = 750;
             dgvLogGrid.PrimaryGrid.Columns["Message"].HeaderText = Resources.Mui.MainLng.columnHeadMessage;
             dgvLogGrid.PrimaryGrid.Columns["Date"].HeaderText = Resources.Mui.MainLng.columnHeadDate;
             dgvLogGrid.PrimaryGrid.Columns["Target"].HeaderText = Resources.Mui.MainLng.columnHeadTarget;
