@@ -46,9 +46,16 @@ namespace RdpManager.Plugin.ExternalLink
                 // to its App.
                 temp.Command = App.Id.ToString();
                 temp.Name = App.Name;
-                // A missing or unreadable App.Path makes ExtractAssociatedIcon throw, which aborts
-                // building the remaining buttons.
-                temp.Icon = Icon.ExtractAssociatedIcon(App.Path).ToBitmap();
+                // A missing or unreadable App.Path makes ExtractAssociatedIcon throw; such an entry
+                // is skipped and the remaining buttons are still built.
+                try
+                {
+                    temp.Icon = Icon.ExtractAssociatedIcon(App.Path).ToBitmap();
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
 
                 ToolbarButtons.Add(temp);
             }
