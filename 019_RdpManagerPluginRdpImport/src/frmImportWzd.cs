@@ -74,6 +74,11 @@ namespace RdpManager.Plugin.RdpImport {
     }
 
     private void ImportCompleted(object sender, RunWorkerCompletedEventArgs e) {
+      if(e.Error != null) {
+        importLog.Items.Add(string.Format("{0} - {1}", DateTime.Now, e.Error.Message));
+        importLog.SelectedIndex = importLog.Items.Count - 1;
+        MessageBox.Show(this, e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+      }
       wzPageImport.AllowNext = true;
     }
 
