@@ -69,10 +69,11 @@ namespace RdpManager.Plugin.SccmRemote
                     return new SccmSettings();
                 }
                 var serializer = new System.Xml.Serialization.XmlSerializer(typeof (SccmSettings));
-                var filestream = new FileStream(ConfigPath + "\\Sccmconfig.xml", FileMode.Open, FileAccess.Read, FileShare.Read);
-                var settings = (SccmSettings) serializer.Deserialize(filestream);
-                filestream.Close();
-                return settings;
+                using (var filestream = new FileStream(ConfigPath + "\\Sccmconfig.xml", FileMode.Open, FileAccess.Read, FileShare.Read)) {
+                    var settings = (SccmSettings) serializer.Deserialize(filestream);
+                    filestream.Close();
+                    return settings;
+                }
             }
             catch (Exception _Exception) {
                 MessageBoxEx.Show(Resources.msgLoadConfigFailed_Instruction, Resources.msgLoadConfigFailed_Title, _Exception.Message, MessageBoxButtons.OK, MessageBoxExIcon.Error);
