@@ -113,13 +113,13 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
 
                 if (setting.SettingType.Equals(typeId))
                 {
-                    // With newInstance, each match adds both a fresh instance and the stored
+                    // With newInstance, each match adds a fresh instance instead of the stored
                     // setting.
                     if (newInstance)
                     {
                         retList.Add((SettingsBase)Activator.CreateInstance(setting.GetType()));
                     }
-                    retList.Add(setting);
+                    else retList.Add(setting);
                 }
             }
             return retList;
