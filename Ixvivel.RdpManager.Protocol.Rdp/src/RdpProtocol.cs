@@ -186,17 +186,17 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
             _rdpVersion = new Version(0, 0);
             try
             {
-                var axClient6 = new AxMsRdpClient8NotSafeForScripting();
-                axClient6.CreateControl();
-                _rdpVersion = new Version(axClient6.Version);
+                var axClient8 = new AxMsRdpClient8NotSafeForScripting();
+                axClient8.CreateControl();
+                _rdpVersion = new Version(axClient8.Version);
             }
             catch (Exception) { }
 
             try
             {
-                var axClient6 = new AxMsRdpClient7NotSafeForScripting();
-                axClient6.CreateControl();
-                _rdpVersion = new Version(axClient6.Version);
+                var axClient7 = new AxMsRdpClient7NotSafeForScripting();
+                axClient7.CreateControl();
+                _rdpVersion = new Version(axClient7.Version);
             }
             catch (Exception) { }
 

@@ -146,8 +146,8 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
         /// </summary>
         public Size GetResolution(bool bCheck)
         {
-            var screen = Screen.PrimaryScreen.Bounds.Size;
-            var size = screen;
+            var screenSize = Screen.PrimaryScreen.Bounds.Size;
+            var size = screenSize;
             var parts = (WindowResolution ?? string.Empty).Split('x', 'X');
             int width, height;
             if (parts.Length == 2 && int.TryParse(parts[0], out width) && int.TryParse(parts[1], out height) && width > 0 && height > 0)
@@ -155,10 +155,10 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
             else
                 Log.Warn(Mui.Protocol.rdpStrGetResFailed);
 
-            if (bCheck && (size.Width > screen.Width || size.Height > screen.Height))
+            if (bCheck && (size.Width > screenSize.Width || size.Height > screenSize.Height))
             {
                 Log.Warn(Mui.Protocol.rdpStrCheckResFailed);
-                size = new Size(Math.Min(size.Width, screen.Width), Math.Min(size.Height, screen.Height));
+                size = new Size(Math.Min(size.Width, screenSize.Width), Math.Min(size.Height, screenSize.Height));
             }
             return size;
         }

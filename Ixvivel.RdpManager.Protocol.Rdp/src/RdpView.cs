@@ -1983,11 +1983,11 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
         /// <returns></returns>
         public SizeF GetScalingFactor()
         {
-            int screenWidthPixels = 96;
+            int defaultDpi = 96;
             using (Form form = new Form())
             {
-                var screenHeightPixels = form.CreateGraphics();
-                return new SizeF(screenHeightPixels.DpiX / screenWidthPixels, screenHeightPixels.DpiY / screenWidthPixels);
+                var graphics = form.CreateGraphics();
+                return new SizeF(graphics.DpiX / defaultDpi, graphics.DpiY / defaultDpi);
             }
         }
 

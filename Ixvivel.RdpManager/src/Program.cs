@@ -201,12 +201,12 @@ namespace Ixvivel.RdpManager
                 // semicolon, so "x" and "y" give "x;y;".
                 if (File.Exists(args[0]))
                 {
-                    var lines = new StreamReader(args[0]);
-                    while (lines.Peek() != -1)
+                    var reader = new StreamReader(args[0]);
+                    while (reader.Peek() != -1)
                     {
-                        _argConnections += $"{lines.ReadLine()};";
+                        _argConnections += $"{reader.ReadLine()};";
                     }
-                    lines.Close();
+                    reader.Close();
                 }
                 // Both forms start their connections in the running program; before the main
                 // window has its dock target this returns at once, and the first show starts

@@ -225,7 +225,7 @@ namespace RdpManager.Plugin.AdImport
             // Integer division spreads 100 across the targets: 3 targets give 33 each, so the bar
             // stands at 99 until the final report sets 100. The PC page commit refuses an empty
             // selection, so the count is at least 1 here.
-            var iteration = 100 / _importList.Count;
+            var progressStep = 100 / _importList.Count;
             var percent = 0;
             foreach (var pc in _importList)
             {
@@ -268,7 +268,7 @@ namespace RdpManager.Plugin.AdImport
                 }
                 conn.Parent = args.Folder;
                 Invoke(new Action(() => _importCtrl.GuiManagerMain.SaveOrUpdateConnection(conn, true, true)));
-                percent += iteration;
+                percent += progressStep;
                 _importWorker.ReportProgress(percent, Resources.strConnectionSaved);
             }
             _importWorker.ReportProgress(100, Resources.strImportDone);

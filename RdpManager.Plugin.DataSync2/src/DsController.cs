@@ -258,9 +258,9 @@ namespace RdpManager.Plugin.DataSync2
                     SendDsMessage(string.Format("Verarbeitung abgeschlossen | {0} | {1} | {2}", item.Id, item.Action, item.DataType));
                     item.Subscriber.Add(Settings.ClientId);
 
-                    var xpath = Path.Combine(Settings.SharedPath, "Changes");
-                    xpath = Path.Combine(xpath, item.GetFileName());
-                    ObjectToFile(item, xpath);
+                    var changeFilePath = Path.Combine(Settings.SharedPath, "Changes");
+                    changeFilePath = Path.Combine(changeFilePath, item.GetFileName());
+                    ObjectToFile(item, changeFilePath);
                 }
                 else
                 {
@@ -348,10 +348,10 @@ namespace RdpManager.Plugin.DataSync2
                 bf.Serialize(ms, obj);
                 var arr = ms.ToArray();
 
-                var sr = new FileStream(file, FileMode.Create, FileAccess.Write);
-                sr.Write(arr.ToArray(), 0, arr.Length);
+                var fileStream = new FileStream(file, FileMode.Create, FileAccess.Write);
+                fileStream.Write(arr.ToArray(), 0, arr.Length);
 
-                sr.Close();
+                fileStream.Close();
                 ms.Close();
                 ms.Dispose();
                 return true;

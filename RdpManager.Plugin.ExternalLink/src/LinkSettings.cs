@@ -31,10 +31,10 @@ namespace RdpManager.Plugin.ExternalLink
 
                 // If Serialize throws, the writer is not closed and the file can stay locked and
                 // partly written.
-                TextWriter tr = new StreamWriter(ConfigPath + "\\LinkConfig.xml");
+                TextWriter writer = new StreamWriter(ConfigPath + "\\LinkConfig.xml");
 
-                ser.Serialize(tr, this);
-                tr.Close();
+                ser.Serialize(writer, this);
+                writer.Close();
                 return true;
             }
             catch (Exception e)

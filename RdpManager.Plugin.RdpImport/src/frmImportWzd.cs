@@ -95,7 +95,7 @@ namespace RdpManager.Plugin.RdpImport {
       // Integer division, so the shares can fall short of 100. With 3 files each adds 33 and the
       // bar ends at 99 until the final report. With more than 100 files the share is 0, and the
       // bar stays still until the end.
-      int prog = 100 / _importList.Count;
+      int progressStep = 100 / _importList.Count;
       int progressPercentage = 0;
 
       foreach (string actItem in _importList) {
@@ -265,7 +265,7 @@ namespace RdpManager.Plugin.RdpImport {
           // ones.
           Invoke(new Action(() => _importCtrl.GuiManagerMain.SaveOrUpdateConnection(conn, true, true)));
           
-          progressPercentage += prog;
+          progressPercentage += progressStep;
           _importWorker.ReportProgress(progressPercentage, Resources.strConnectionSaved);
         } else
           _importWorker.ReportProgress(progressPercentage, String.Format("Datei nicht gefunden: {0}", actItem));

@@ -51,14 +51,14 @@ namespace RdpManager.Plugin.SccmRemote
             try {
                 var serializer = new System.Xml.Serialization.XmlSerializer(typeof (SccmSettings));
                 // Overwrites any existing file.
-                TextWriter filestream = new StreamWriter(ConfigPath + "\\Sccmconfig.xml");
-                serializer.Serialize(filestream, this);
-                filestream.Close();
+                TextWriter writer = new StreamWriter(ConfigPath + "\\Sccmconfig.xml");
+                serializer.Serialize(writer, this);
+                writer.Close();
                 return true;
             }
-            catch (Exception _Exception) {
+            catch (Exception ex) {
                 // Errors never propagate: the user sees a message and the caller gets false.
-                MessageBoxEx.Show(Resources.msgSaveConfigFailed_Instruction, Resources.msgSaveConfigFailed_Title, _Exception.Message, MessageBoxButtons.OK, MessageBoxExIcon.Error);
+                MessageBoxEx.Show(Resources.msgSaveConfigFailed_Instruction, Resources.msgSaveConfigFailed_Title, ex.Message, MessageBoxButtons.OK, MessageBoxExIcon.Error);
             }
             return false;
         }
@@ -75,8 +75,8 @@ namespace RdpManager.Plugin.SccmRemote
                     return settings;
                 }
             }
-            catch (Exception _Exception) {
-                MessageBoxEx.Show(Resources.msgLoadConfigFailed_Instruction, Resources.msgLoadConfigFailed_Title, _Exception.Message, MessageBoxButtons.OK, MessageBoxExIcon.Error);
+            catch (Exception ex) {
+                MessageBoxEx.Show(Resources.msgLoadConfigFailed_Instruction, Resources.msgLoadConfigFailed_Title, ex.Message, MessageBoxButtons.OK, MessageBoxExIcon.Error);
                 // An unreadable file gives defaults after a message, and the next save replaces
                 // it.
                 return new SccmSettings();

@@ -26,7 +26,7 @@ namespace Ixvivel.Common.ErrorManager
         /// When this is true, the next ResizeForm call expands the form. The call in InitForm
         /// starts the form collapsed and sets it to true.
         /// </summary>
-        private bool _isOpen = false;
+        private bool _isCollapsed = false;
 
         public frmMessage()
         {
@@ -141,13 +141,13 @@ namespace Ixvivel.Common.ErrorManager
 
         private void ResizeForm()
         {
-            if (_isOpen)
+            if (_isCollapsed)
             {
                 Size = ScaleDpi(466, 455);
                 lblDetails.Visible = true;
                 txtDetails.Visible = true;
                 btnSettings.Visible = true;
-                _isOpen = false;
+                _isCollapsed = false;
             }
             else
             {
@@ -155,16 +155,16 @@ namespace Ixvivel.Common.ErrorManager
                 lblDetails.Visible = false;
                 txtDetails.Visible = false;
                 btnSettings.Visible = false;
-                _isOpen = true;
+                _isCollapsed = true;
             }
         }
 
         /// <summary>
         /// The first argument becomes Size.Width and the second becomes Size.Height.
         /// </summary>
-        private Size ScaleDpi(int height, int wide)
+        private Size ScaleDpi(int width, int height)
         {
-            Size vRes = new Size(height, wide);
+            Size vRes = new Size(width, height);
             return ScaleDpi(vRes);
         }
 

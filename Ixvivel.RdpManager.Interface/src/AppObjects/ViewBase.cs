@@ -430,8 +430,8 @@ namespace Ixvivel.RdpManager.Interface.AppObjects
 
         private void MoveToMonitor(object sender, EventArgs e)
         {
-            var menuItem = sender as ToolStripButton;
-            if (menuItem == null)
+            var button = sender as ToolStripButton;
+            if (button == null)
                 return;
 
             var screens = Screen.AllScreens;
@@ -444,7 +444,7 @@ namespace Ixvivel.RdpManager.Interface.AppObjects
             }
             else foreach (var screen in screens)
             {
-                if (screen.DeviceName.Equals(menuItem.Tag))
+                if (screen.DeviceName.Equals(button.Tag))
                 {
                     selScreen = screen;
                     break;
@@ -979,10 +979,10 @@ namespace Ixvivel.RdpManager.Interface.AppObjects
 
         public virtual void SendInputWithAPI_Click(object sender, EventArgs eventArgs)
         {
-            var btn = sender as ToolStripMenuItem;
+            var menuItem = sender as ToolStripMenuItem;
 
-            if (btn != null)
-                SendInputWithApi(btn.Tag.ToString());
+            if (menuItem != null)
+                SendInputWithApi(menuItem.Tag.ToString());
         }
 
         /// <summary>
