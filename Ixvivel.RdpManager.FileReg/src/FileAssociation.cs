@@ -27,8 +27,8 @@ namespace Ixvivel.RdpManager.FileReg
             RegistryKey rkClasses = Registry.ClassesRoot;
             // CreateSubKey opens the key if it exists, so rerunning overwrites values rather than
             // failing.
-            RegistryKey rka = rkClasses.CreateSubKey(extension);
-            rka.SetValue("", progId);
+            RegistryKey rkExtension = rkClasses.CreateSubKey(extension);
+            rkExtension.SetValue("", progId);
 
             // The extension's default value is written even when progId is empty, but no ProgId
             // key is created then.

@@ -16,7 +16,7 @@ namespace Ixvivel.RdpManager.Protocol.ExternalApp
         private readonly Logger _log = LogManager.GetCurrentClassLogger();
         private Timer _catchTimer;
         private Timer _catchStartTimer;
-        private int _waitSeks;
+        private int _waitedSeconds;
         private bool _appIntegrated;
         private ExtAppSettings _settings;
         private Process _process;
@@ -133,9 +133,9 @@ namespace Ixvivel.RdpManager.Protocol.ExternalApp
                         _catchTimer.Interval = 2000;
                         _catchTimer.Start();
                     }
-                    // _waitSeks grows by 2 per failed try, so with MaxWaitTime 10 the view gives
+                    // _waitedSeconds grows by 2 per failed try, so with MaxWaitTime 10 the view gives
                     // up and closes itself after about five failed attempts.
-                    if (_waitSeks >= _settings.MaxWaitTime)
+                    if (_waitedSeconds >= _settings.MaxWaitTime)
                     {
                         _catchTimer.Stop();
                         Close();
@@ -143,7 +143,7 @@ namespace Ixvivel.RdpManager.Protocol.ExternalApp
                     }
                     else
                     {
-                        _waitSeks += 2;
+                        _waitedSeconds += 2;
                     }
                 }
                 else

@@ -107,9 +107,9 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
     {
       // Space and shell or URL punctuation are rejected; the double quote is listed twice.
       string[] charList = { "\\", "/", "*", "?", "\"", "<", ">", "|", "`", "~", "!", "@", "#", "$", "%", "^", "&", "(", ")", "=", "+", "[", "]", "{", "}", ";", ",", "\'", "\"", " " };
-      foreach (var lel in charList)
+      foreach (var invalidChar in charList)
       {
-        if (name.Contains(lel))
+        if (name.Contains(invalidChar))
         {
           return false;
         }

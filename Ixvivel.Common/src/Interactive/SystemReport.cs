@@ -283,7 +283,7 @@ namespace Ixvivel.Common.Interactive
         /// </summary>
         public void GenerateReportAsync()
         {
-            frmSend pro = new frmSend(this);
+            frmSend progressForm = new frmSend(this);
             _generateWorker = new BackgroundWorker();
             // The caller's completion handler is attached before the internal one, so it runs
             // before the save dialog or message boxes.
@@ -298,7 +298,7 @@ namespace Ixvivel.Common.Interactive
 
             // The progress form gets this instance, presumably to follow GenerateReportProgress
             // and completion.
-            pro.ShowDialog();
+            progressForm.ShowDialog();
         }
 
         /// <summary>

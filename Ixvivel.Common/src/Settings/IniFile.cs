@@ -474,19 +474,19 @@ namespace Ixvivel.Common.Settings
             XmlElement captionElement = null;
             for (int Line = 0; Line < this.lines.Count; Line++)
             {
-                Match menty = regEntry.Match(this.lines[Line]);
-                Match mncaption = regCaption.Match(this.lines[Line]);
+                Match entryMatch = regEntry.Match(this.lines[Line]);
+                Match captionMatch = regCaption.Match(this.lines[Line]);
 
-                if (mncaption.Success)
+                if (captionMatch.Success)
                 {
-                    captionElement = xml.CreateElement(mncaption.Groups["caption"].Value.Trim());
+                    captionElement = xml.CreateElement(captionMatch.Groups["caption"].Value.Trim());
                     rootElement.AppendChild(captionElement);
                 }
-                else if (menty.Success)
+                else if (entryMatch.Success)
                 {
-                    XmlElement curElement = xml.CreateElement(menty.Groups["entry"].Value.Trim());
+                    XmlElement curElement = xml.CreateElement(entryMatch.Groups["entry"].Value.Trim());
                     // InnerText stores the value as plain text, so '&' and '<' are escaped.
-                    curElement.InnerText = menty.Groups["value"].Value.Trim();
+                    curElement.InnerText = entryMatch.Groups["value"].Value.Trim();
                     // Entries that come before the first caption go directly under the root
                     // element.
                     if (captionElement == null)

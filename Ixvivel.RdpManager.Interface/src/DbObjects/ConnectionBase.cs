@@ -260,33 +260,33 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
 		{
 			_requirementsInfo = new UserControl();
 
-			var pb = new PictureBox();
-			pb.Image = Images.accept;
-			pb.SizeMode = PictureBoxSizeMode.AutoSize;
-			pb.Anchor = AnchorStyles.Top | AnchorStyles.Left;
-			pb.Location = new Point(10, 10);
-			_requirementsInfo.Controls.Add(pb);
+			var statusIcon = new PictureBox();
+			statusIcon.Image = Images.accept;
+			statusIcon.SizeMode = PictureBoxSizeMode.AutoSize;
+			statusIcon.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+			statusIcon.Location = new Point(10, 10);
+			_requirementsInfo.Controls.Add(statusIcon);
 
-			var lb = new Label();
-			lb.Text = RequirementsFoundText;
-			lb.Anchor = AnchorStyles.Top | AnchorStyles.Left;
-			lb.AutoSize = true;
-			lb.Location = new Point(30, 10);
-			_requirementsInfo.Controls.Add(lb);
+			var statusLabel = new Label();
+			statusLabel.Text = RequirementsFoundText;
+			statusLabel.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+			statusLabel.AutoSize = true;
+			statusLabel.Location = new Point(30, 10);
+			_requirementsInfo.Controls.Add(statusLabel);
 
 			if (!CheckProtocolRequirements())
 			{
-				pb.Image = Images.logError;
-				lb.Text = RequirementsNotFoundText;
+				statusIcon.Image = Images.logError;
+				statusLabel.Text = RequirementsNotFoundText;
 
-				var llb = new LinkLabel();
-				llb.Text = MainLng.strImportantInfos;
-				llb.LinkClicked += LinkClicked;
-				llb.Links.Add(0, llb.Text.Length, RequirementsHelpLink);
-				llb.Anchor = AnchorStyles.Top | AnchorStyles.Left;
-				llb.AutoSize = true;
-				llb.Location = new Point(10, 30);
-                _requirementsInfo.Controls.Add(llb);
+				var helpLink = new LinkLabel();
+				helpLink.Text = MainLng.strImportantInfos;
+				helpLink.LinkClicked += LinkClicked;
+				helpLink.Links.Add(0, helpLink.Text.Length, RequirementsHelpLink);
+				helpLink.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+				helpLink.AutoSize = true;
+				helpLink.Location = new Point(10, 30);
+                _requirementsInfo.Controls.Add(helpLink);
 			}
 		}
 
@@ -375,19 +375,19 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
 
 		public void ExternalAppCallback(object sender, EventArgs e)
 		{
-			var m = sender as ToolStripMenuItem;
-			if (m == null) 
+			var menuItem = sender as ToolStripMenuItem;
+			if (menuItem == null) 
 				return;
 
-			var remote = m.Name.Equals("Remote");
+			var remote = menuItem.Name.Equals("Remote");
 
-			var a = m.Tag as ExternalApp;
-			if (a == null) 
+			var app = menuItem.Tag as ExternalApp;
+			if (app == null) 
 				return;
 			if (remote)
-			    ConMgr.StartActionRemote(this, a);
+			    ConMgr.StartActionRemote(this, app);
 			else
-			    ConMgr.StartAction(this, a);
+			    ConMgr.StartAction(this, app);
         }
 
 		public virtual TreeNode ToTreeNode(string format)

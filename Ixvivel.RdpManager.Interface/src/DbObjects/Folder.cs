@@ -113,23 +113,23 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
             #endregion
 
             #region *** new Connection	***
-            ToolStripMenuItem newConnec = new ToolStripMenuItem(MainLng.strConnection, Images.serverAdd);
-            newConnec.Click += TvNewConnection;
-            newItem.DropDownItems.Add(newConnec);
+            ToolStripMenuItem newConnection = new ToolStripMenuItem(MainLng.strConnection, Images.serverAdd);
+            newConnection.Click += TvNewConnection;
+            newItem.DropDownItems.Add(newConnection);
             #endregion
 
             #endregion
 
             #region *** edit ***
-            ToolStripMenuItem toolStripMenuItem1 = new ToolStripMenuItem(MainLng.strEdit, Images.edit);
-            toolStripMenuItem1.Click += TvEdit;
-            TreeContextMenu.Items.Add(toolStripMenuItem1);
+            ToolStripMenuItem editItem = new ToolStripMenuItem(MainLng.strEdit, Images.edit);
+            editItem.Click += TvEdit;
+            TreeContextMenu.Items.Add(editItem);
             #endregion
 
             #region *** open all connections ***
-            ToolStripMenuItem toolStripMenuItem5 = new ToolStripMenuItem(MainLng.strConnectAll, Images.connect);
-            toolStripMenuItem5.Click += TvOpenAll;
-            TreeContextMenu.Items.Add(toolStripMenuItem5);
+            ToolStripMenuItem connectAllItem = new ToolStripMenuItem(MainLng.strConnectAll, Images.connect);
+            connectAllItem.Click += TvOpenAll;
+            TreeContextMenu.Items.Add(connectAllItem);
             #endregion
 
             #region *** paste connection ***
@@ -141,24 +141,24 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
             if (!Id.Equals(new Guid(Consts.IdTreeRoot)))
             {
                 #region *** delete	***
-                ToolStripMenuItem toolStripMenuItem4 = new ToolStripMenuItem(MainLng.strDelete, Images.delete);
-                toolStripMenuItem4.Click += TvDelete;
-                TreeContextMenu.Items.Add(toolStripMenuItem4);
+                ToolStripMenuItem deleteItem = new ToolStripMenuItem(MainLng.strDelete, Images.delete);
+                deleteItem.Click += TvDelete;
+                TreeContextMenu.Items.Add(deleteItem);
                 #endregion
 
                 #region *** sort ***
-                ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem(MainLng.strSort, Images.arrow_switch);
-                TreeContextMenu.Items.Add(toolStripMenuItem2);
+                ToolStripMenuItem sortItem = new ToolStripMenuItem(MainLng.strSort, Images.arrow_switch);
+                TreeContextMenu.Items.Add(sortItem);
                 #region *** move up	***
-                ToolStripMenuItem toolStripMenuItem12 = new ToolStripMenuItem(MainLng.strMoveUp, Images.arrow_up);
-                toolStripMenuItem12.Click += TvMoveUp;
-                toolStripMenuItem2.DropDownItems.Add(toolStripMenuItem12);
+                ToolStripMenuItem moveUpItem = new ToolStripMenuItem(MainLng.strMoveUp, Images.arrow_up);
+                moveUpItem.Click += TvMoveUp;
+                sortItem.DropDownItems.Add(moveUpItem);
                 #endregion
 
                 #region *** move down ***
                 ToolStripMenuItem tsMoveDown = new ToolStripMenuItem(MainLng.strMoveDown, Images.arrow_down);
                 tsMoveDown.Click += TvMoveDown;
-                toolStripMenuItem2.DropDownItems.Add(tsMoveDown);
+                sortItem.DropDownItems.Add(tsMoveDown);
                 #endregion
 
                 #endregion

@@ -251,9 +251,9 @@ namespace Ixvivel.RdpManager.Protocol.Rdp.HyperV
                 var wmiGuestsProperties = HyperVManagement.GetVirtualMachinesAll(managementScope, csname);
                 foreach (var guest in wmiGuestsProperties)
                 {
-                    HyperVInfo one = new HyperVInfo(guest);
-                    one.Name = guest["ElementName"].ToString();
-                    one.VmType = HyperVManagement.VmTypes.Guest;
+                    HyperVInfo guestInfo = new HyperVInfo(guest);
+                    guestInfo.Name = guest["ElementName"].ToString();
+                    guestInfo.VmType = HyperVManagement.VmTypes.Guest;
 
                     if (guest["InstallDate"] != null)
                     {
@@ -275,7 +275,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp.HyperV
                             int iSecond = int.Parse(sInstallDate.Substring(12, 2));
 
                             DateTime dtInstall = new DateTime(iYear, iMonth, iDay, iHour, iMinute, iSecond);
-                            one.InstallDate = dtInstall;
+                            guestInfo.InstallDate = dtInstall;
                         }
                     }
 
@@ -292,7 +292,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp.HyperV
                             int iSecond = int.Parse(sTimeOfLastStateChange.Substring(12, 2));
 
                             DateTime dt = new DateTime(iYear, iMonth, iDay, iHour, iMinute, iSecond);
-                            one.TimeOfLastStateChange = dt;
+                            guestInfo.TimeOfLastStateChange = dt;
                         }
                     }
 
@@ -309,25 +309,25 @@ namespace Ixvivel.RdpManager.Protocol.Rdp.HyperV
                             int iSecond = int.Parse(sTimeOfLastConfigurationChange.Substring(12, 2));
 
                             DateTime dt = new DateTime(iYear, iMonth, iDay, iHour, iMinute, iSecond);
-                            one.TimeOfLastConfigurationChange = dt;
+                            guestInfo.TimeOfLastConfigurationChange = dt;
                         }
                     }
 
-                    one.State = (HyperVManagement.VmState) (ushort) guest["EnabledState"];
+                    guestInfo.State = (HyperVManagement.VmState) (ushort) guest["EnabledState"];
                     // ProcessID is only a uint while the VM has a worker process; otherwise 0 is
                     // stored.
-                    one.ProcessId = guest["ProcessID"] is uint ? (uint) guest["ProcessID"] : 0;
-                    one.Id = guest["Name"].ToString();
-                    one.HealthState = (HyperVManagement.VmHealthState) (ushort) guest["HealthState"];
+                    guestInfo.ProcessId = guest["ProcessID"] is uint ? (uint) guest["ProcessID"] : 0;
+                    guestInfo.Id = guest["Name"].ToString();
+                    guestInfo.HealthState = (HyperVManagement.VmHealthState) (ushort) guest["HealthState"];
                     if (guest["OnTimeInMilliseconds"] != null)
-                        one.UpTimeMilliseconds = (ulong) guest["OnTimeInMilliseconds"];
-                    one.Caption = guest["Caption"].ToString();
+                        guestInfo.UpTimeMilliseconds = (ulong) guest["OnTimeInMilliseconds"];
+                    guestInfo.Caption = guest["Caption"].ToString();
 
                     // The memory settings are looked up through this guest's own WMI object and
                     // Id, so WmiObjekt and Id must be set before this call.
-                    GetGuestMemoryInfo(ref one);
+                    GetGuestMemoryInfo(ref guestInfo);
 
-                    _guests.Add(one);
+                    _guests.Add(guestInfo);
                 }
             }
             catch (Exception exc)
@@ -342,23 +342,23 @@ namespace Ixvivel.RdpManager.Protocol.Rdp.HyperV
         /// <summary>
         /// Informationen über die Speicher-Konfiguration des Guests.
         /// </summary>
-        /// <param name="one">Informationen über den Guest</param>
-        private void GetGuestMemoryInfo(ref HyperVInfo one)
+        /// <param name="guestInfo">Informationen über den Guest</param>
+        private void GetGuestMemoryInfo(ref HyperVInfo guestInfo)
         {
-            var wmiMemoryProperties = HyperVManagement.GetVirtualMachineMemory(one.WmiObjekt, one.Id);
+            var wmiMemoryProperties = HyperVManagement.GetVirtualMachineMemory(guestInfo.WmiObjekt, guestInfo.Id);
             if (wmiMemoryProperties["DynamicMemoryEnabled"] != null)
-                one.DynamicMemoryEnabled = (bool) wmiMemoryProperties["DynamicMemoryEnabled"];
+                guestInfo.DynamicMemoryEnabled = (bool) wmiMemoryProperties["DynamicMemoryEnabled"];
 
             if (wmiMemoryProperties["VirtualQuantity"] != null)
-                one.VirtualMemoryStatic = int.Parse(wmiMemoryProperties["VirtualQuantity"].ToString());
+                guestInfo.VirtualMemoryStatic = int.Parse(wmiMemoryProperties["VirtualQuantity"].ToString());
 
             // Limit and Reservation go to the maximum and minimum dynamic sizes. They are shown
             // only when DynamicMemoryEnabled is true; see the *Formated properties.
             if (wmiMemoryProperties["Limit"] != null)
-                one.VirtalMemoryMax = int.Parse(wmiMemoryProperties["Limit"].ToString());
+                guestInfo.VirtalMemoryMax = int.Parse(wmiMemoryProperties["Limit"].ToString());
 
             if (wmiMemoryProperties["Reservation"] != null)
-                one.VirtualMemoryMin = int.Parse(wmiMemoryProperties["Reservation"].ToString());
+                guestInfo.VirtualMemoryMin = int.Parse(wmiMemoryProperties["Reservation"].ToString());
         }
 
         /// <summary>
@@ -393,17 +393,17 @@ namespace Ixvivel.RdpManager.Protocol.Rdp.HyperV
             try
             {
                 // An unknown id falls through the loop and returns 0, the same value as success.
-                foreach (var one in _guests)
+                foreach (var guestInfo in _guests)
                 {
-                    if (one.Id.Equals(sVmId))
+                    if (guestInfo.Id.Equals(sVmId))
                     {
                         // A shutdown request goes through the guest's shutdown component with
                         // Force set, not through RequestStateChange.
                         if (state.Equals(HyperVManagement.VmRequestedState.Shutdown))
-                            return ShutdownVmAsync(one, true, "");
+                            return ShutdownVmAsync(guestInfo, true, "");
 
                         // A nonzero result here is returned unchanged to the caller.
-                        return (int) HyperVManagement.RequestStateChange(one.WmiObjekt, state);
+                        return (int) HyperVManagement.RequestStateChange(guestInfo.WmiObjekt, state);
                     }
                 }
             }
@@ -419,19 +419,19 @@ namespace Ixvivel.RdpManager.Protocol.Rdp.HyperV
         /// <summary>
         /// Fährt einen Guest herunter.
         /// </summary>
-        /// <param name="one"></param>
+        /// <param name="guestInfo"></param>
         /// <param name="forceShutdown"></param>
         /// <param name="reason"></param>
         /// <returns>0 - Alles ok</returns>
-        private int ShutdownVmAsync(HyperVInfo one, bool forceShutdown, string reason)
+        private int ShutdownVmAsync(HyperVInfo guestInfo, bool forceShutdown, string reason)
         {
-            ManagementObject shut = HyperVManagement.GetShutdownObject(one.WmiObjekt, one.Id);
-            if (shut != null)
+            ManagementObject shutdownComponent = HyperVManagement.GetShutdownObject(guestInfo.WmiObjekt, guestInfo.Id);
+            if (shutdownComponent != null)
             {
-                var inParams = shut.GetMethodParameters("InitiateShutdown");
+                var inParams = shutdownComponent.GetMethodParameters("InitiateShutdown");
                 inParams["Force"] = forceShutdown;
                 inParams["Reason"] = reason;
-                var resultShutdown = shut.InvokeMethod("InitiateShutdown", inParams, null);
+                var resultShutdown = shutdownComponent.InvokeMethod("InitiateShutdown", inParams, null);
                 uint returnValue = (uint) resultShutdown["ReturnValue"];
                 ushort jobStatus = 0;
 
@@ -439,7 +439,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp.HyperV
                 if ((uint) resultShutdown["ReturnValue"] == 4096)
                 {
                     // Change Status: Früfen ob es ein Job Object ist
-                    if (Utility.JobCompleted(resultShutdown, one.WmiObjekt.Scope, out jobStatus))
+                    if (Utility.JobCompleted(resultShutdown, guestInfo.WmiObjekt.Scope, out jobStatus))
                         return 0;
                     return jobStatus;
                 }
@@ -485,15 +485,15 @@ namespace Ixvivel.RdpManager.Protocol.Rdp.HyperV
         /// <returns>Bild des Guests oder ein graues Bild falls das nicht funktioniert</returns>
         private Image GetThumbnailAsync(string sVmId, Size imageSize)
         {
-            foreach (var one in _guests)
+            foreach (var guestInfo in _guests)
             {
-                if (one.Id.Equals(sVmId))
+                if (guestInfo.Id.Equals(sVmId))
                 {
                     // A disabled (off) VM has no display to capture, so it gets the gray
                     // placeholder.
-                    if (one.State != HyperVManagement.VmState.Disabled)
+                    if (guestInfo.State != HyperVManagement.VmState.Disabled)
                     {
-                        var byte_array = HyperVManagement.GetThumbnail(one.WmiObjekt, imageSize);
+                        var byte_array = HyperVManagement.GetThumbnail(guestInfo.WmiObjekt, imageSize);
                         if (byte_array != null)
                         {
                             // The host returns raw RGB565 pixels, 2 bytes each, so a 320x240
@@ -546,9 +546,9 @@ namespace Ixvivel.RdpManager.Protocol.Rdp.HyperV
         {
             // Details are fetched one guest after another, not in parallel. As async void, errors
             // cannot be awaited by the caller and Guests must already be loaded.
-            foreach (var one in Guests)
+            foreach (var guestInfo in Guests)
             {
-                Task<bool> t = new Task<bool>(() => { return GetDetailsAsync(one.Id); });
+                Task<bool> t = new Task<bool>(() => { return GetDetailsAsync(guestInfo.Id); });
                 t.Start();
                 await t;
             }
@@ -561,11 +561,11 @@ namespace Ixvivel.RdpManager.Protocol.Rdp.HyperV
         /// <returns></returns>
         private bool GetDetailsAsync(string sVmId)
         {
-            foreach (var one in _guests)
+            foreach (var guestInfo in _guests)
             {
-                if (one.Id.Equals(sVmId))
+                if (guestInfo.Id.Equals(sVmId))
                 {
-                    ManagementObject managementObject = HyperVManagement.GetVirtualMachineDetails(one.WmiObjekt, sVmId);
+                    ManagementObject managementObject = HyperVManagement.GetVirtualMachineDetails(guestInfo.WmiObjekt, sVmId);
                     if (managementObject["Notes"] != null)
                     {
                         string sNotes = string.Empty;
@@ -574,19 +574,19 @@ namespace Ixvivel.RdpManager.Protocol.Rdp.HyperV
                         foreach (string sNote in arNotes)
                             sNotes += sNote;
 
-                        one.Description = sNotes;
+                        guestInfo.Description = sNotes;
                     }
 
                     if (managementObject["Version"] != null)
-                        one.ConfigVersion = managementObject["Version"].ToString();
+                        guestInfo.ConfigVersion = managementObject["Version"].ToString();
 
                     string sSubtype = managementObject["VirtualSystemSubType"].ToString();
                     // SubType 1 and 2 map to generation 1 and 2; any other value leaves Generation
                     // unchanged.
                     if (sSubtype.Equals("Microsoft:Hyper-V:SubType:1"))
-                        one.Generation = HyperVManagement.VirtualSystemSubType.Generation1;
+                        guestInfo.Generation = HyperVManagement.VirtualSystemSubType.Generation1;
                     else if (sSubtype.Equals("Microsoft:Hyper-V:SubType:2"))
-                        one.Generation = HyperVManagement.VirtualSystemSubType.Generation2;
+                        guestInfo.Generation = HyperVManagement.VirtualSystemSubType.Generation2;
 
                     return true;
                 }

@@ -142,8 +142,8 @@ namespace Ixvivel.RdpManager.Controller
 
         public AutoCompleteStringCollection GetQuickConnectHistory()
         {
-            var count = 0;
-            var tmp = string.Empty;
+            var toSkip = 0;
+            var keptHistory = string.Empty;
 
             var ret = new AutoCompleteStringCollection();
 
@@ -153,25 +153,25 @@ namespace Ixvivel.RdpManager.Controller
                 return ret;
             }
 
-            var t = QuickConnectHistory.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-            if (t.Length > 20)
-                count = t.Length - 20;
+            var entries = QuickConnectHistory.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            if (entries.Length > 20)
+                toSkip = entries.Length - 20;
 
-            foreach (var s in t)
+            foreach (var s in entries)
             {
                 ret.Add(s);
-                if (count < 1)
+                if (toSkip < 1)
                 {
-                    tmp += s;
-                    if (!tmp.EndsWith(";"))
-                        tmp += ";";
+                    keptHistory += s;
+                    if (!keptHistory.EndsWith(";"))
+                        keptHistory += ";";
                 }
 
-                count--;
+                toSkip--;
             }
 
-            QuickConnectHistory = tmp;
-            Log.Debug("QuickConnectHistory tmp -> {0} | ret -> {1}", tmp, ret);
+            QuickConnectHistory = keptHistory;
+            Log.Debug("QuickConnectHistory tmp -> {0} | ret -> {1}", keptHistory, ret);
 
             return ret;
         }
@@ -443,9 +443,9 @@ namespace Ixvivel.RdpManager.Controller
                         this.Design = design;
                         break;
                     case "DockDesign":
-                        DockPanelDesign dBdesign;
-                        Enum.TryParse(appSetting.Value, true, out dBdesign);
-                        DockDesign = dBdesign;
+                        DockPanelDesign dockDesign;
+                        Enum.TryParse(appSetting.Value, true, out dockDesign);
+                        DockDesign = dockDesign;
                         break;
                     case "LogOverrideTime":
                         this.LogOverrideTime = Int32.Parse(appSetting.Value);
@@ -1388,7 +1388,7 @@ namespace Ixvivel.RdpManager.Controller
         {
             try
             {
-                var prof = new Process
+                var fileRegProcess = new Process
                 {
                     StartInfo =
                     {
@@ -1396,9 +1396,9 @@ namespace Ixvivel.RdpManager.Controller
                         FileName = Path.Combine(Application.StartupPath, "Ixvivel.RdpManager.FileReg.exe")
                     }
                 };
-                prof.Start();
-                prof.WaitForExit();
-                return prof.ExitCode;
+                fileRegProcess.Start();
+                fileRegProcess.WaitForExit();
+                return fileRegProcess.ExitCode;
             }
             catch (Exception ex)
             {
@@ -1664,30 +1664,30 @@ namespace Ixvivel.RdpManager.Controller
                 var jumpResourcePath = Path.Combine(Application.StartupPath, "res");
 
                 // App Tasks
-                var jumpListTask1 = new JumpListLink(Path.Combine(Application.StartupPath, Consts.RdpManagerExeName), MainLng.strJumpListTaskNewConnection);
-                jumpListTask1.IconReference = new IconReference(Path.Combine(jumpResourcePath, "jumpIconCreateConnection.ico"), 0);
-                jumpListTask1.Arguments = @"/ShowNewConnectionDialog";
-                jumpList.AddUserTasks(new JumpListTask[] { jumpListTask1 });
+                var jumpListTask = new JumpListLink(Path.Combine(Application.StartupPath, Consts.RdpManagerExeName), MainLng.strJumpListTaskNewConnection);
+                jumpListTask.IconReference = new IconReference(Path.Combine(jumpResourcePath, "jumpIconCreateConnection.ico"), 0);
+                jumpListTask.Arguments = @"/ShowNewConnectionDialog";
+                jumpList.AddUserTasks(new JumpListTask[] { jumpListTask });
 
-                jumpListTask1 = new JumpListLink(Path.Combine(Application.StartupPath, Consts.RdpManagerExeName), MainLng.strJumpListTaskNewFolder);
-                jumpListTask1.IconReference = new IconReference(Path.Combine(jumpResourcePath, "jumpIconCreateFolder.ico"), 0);
-                jumpListTask1.Arguments = @"/ShowNewFolderDialog";
-                jumpList.AddUserTasks(new JumpListTask[] { jumpListTask1 });
+                jumpListTask = new JumpListLink(Path.Combine(Application.StartupPath, Consts.RdpManagerExeName), MainLng.strJumpListTaskNewFolder);
+                jumpListTask.IconReference = new IconReference(Path.Combine(jumpResourcePath, "jumpIconCreateFolder.ico"), 0);
+                jumpListTask.Arguments = @"/ShowNewFolderDialog";
+                jumpList.AddUserTasks(new JumpListTask[] { jumpListTask });
 
-                jumpListTask1 = new JumpListLink(Path.Combine(Application.StartupPath, Consts.RdpManagerExeName), MainLng.strJumpListTaskSettings);
-                jumpListTask1.IconReference = new IconReference(Path.Combine(jumpResourcePath, "jumpIconGroupSettings.ico"), 0);
-                jumpListTask1.Arguments = @"/ShowGroupSettings";
-                jumpList.AddUserTasks(new JumpListTask[] { jumpListTask1 });
+                jumpListTask = new JumpListLink(Path.Combine(Application.StartupPath, Consts.RdpManagerExeName), MainLng.strJumpListTaskSettings);
+                jumpListTask.IconReference = new IconReference(Path.Combine(jumpResourcePath, "jumpIconGroupSettings.ico"), 0);
+                jumpListTask.Arguments = @"/ShowGroupSettings";
+                jumpList.AddUserTasks(new JumpListTask[] { jumpListTask });
 
-                jumpListTask1 = new JumpListLink(Path.Combine(Application.StartupPath, Consts.RdpManagerExeName), MainLng.strJumpListTaskCredentials);
-                jumpListTask1.IconReference = new IconReference(Path.Combine(jumpResourcePath, "jumpIconGroupCredentials.ico"), 0);
-                jumpListTask1.Arguments = @"/ShowGroupCredentials";
-                jumpList.AddUserTasks(new JumpListTask[] { jumpListTask1 });
+                jumpListTask = new JumpListLink(Path.Combine(Application.StartupPath, Consts.RdpManagerExeName), MainLng.strJumpListTaskCredentials);
+                jumpListTask.IconReference = new IconReference(Path.Combine(jumpResourcePath, "jumpIconGroupCredentials.ico"), 0);
+                jumpListTask.Arguments = @"/ShowGroupCredentials";
+                jumpList.AddUserTasks(new JumpListTask[] { jumpListTask });
 
-                jumpListTask1 = new JumpListLink(Path.Combine(Application.StartupPath, Consts.RdpManagerExeName), MainLng.strJumpListLockApplication);
-                jumpListTask1.IconReference = new IconReference(Path.Combine(jumpResourcePath, "jumpIconLock.ico"), 0);
-                jumpListTask1.Arguments = @"/LockApplication";
-                jumpList.AddUserTasks(new JumpListTask[] { jumpListTask1 });
+                jumpListTask = new JumpListLink(Path.Combine(Application.StartupPath, Consts.RdpManagerExeName), MainLng.strJumpListLockApplication);
+                jumpListTask.IconReference = new IconReference(Path.Combine(jumpResourcePath, "jumpIconLock.ico"), 0);
+                jumpListTask.Arguments = @"/LockApplication";
+                jumpList.AddUserTasks(new JumpListTask[] { jumpListTask });
 
                 // Custom Connections
                 var jumpFile = Path.Combine(ConfigPath, "jumpList");
@@ -1706,10 +1706,10 @@ namespace Ixvivel.RdpManager.Controller
                         {
                             fileInfo = new FileInfo(file);
 
-                            jumpListTask1 = new JumpListLink(fileInfo.FullName, fileInfo.Name.Replace(fileInfo.Extension, string.Empty));
-                            jumpListTask1.IconReference = new IconReference(Path.Combine(Application.StartupPath, Consts.RdpManagerExeName), 0);
+                            jumpListTask = new JumpListLink(fileInfo.FullName, fileInfo.Name.Replace(fileInfo.Extension, string.Empty));
+                            jumpListTask.IconReference = new IconReference(Path.Combine(Application.StartupPath, Consts.RdpManagerExeName), 0);
 
-                            jumpListConnection.AddJumpListItems(jumpListTask1);
+                            jumpListConnection.AddJumpListItems(jumpListTask);
                         }
 
                         fileInfo = null;

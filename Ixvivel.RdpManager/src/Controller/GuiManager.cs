@@ -607,13 +607,13 @@ namespace Ixvivel.RdpManager.Controller
         /// </summary>
         private void RestoreDbItemClick(object sender, EventArgs e)
         {
-            var send = sender as ToolStripMenuItem;
-            if (send == null)
+            var menuItem = sender as ToolStripMenuItem;
+            if (menuItem == null)
             {
                 return;
             }
 
-            var node = send.Tag as TreeNode;
+            var node = menuItem.Tag as TreeNode;
             if (node == null)
             {
                 return;
@@ -649,13 +649,13 @@ namespace Ixvivel.RdpManager.Controller
         /// </summary>
         private void CreateJumpItemClick(object sender, EventArgs e)
         {
-            var send = sender as ToolStripMenuItem;
-            if (send == null)
+            var menuItem = sender as ToolStripMenuItem;
+            if (menuItem == null)
             {
                 return;
             }
 
-            var node = send.Tag as TreeNode;
+            var node = menuItem.Tag as TreeNode;
             if (node == null)
             {
                 return;
@@ -673,7 +673,7 @@ namespace Ixvivel.RdpManager.Controller
                 connInfo.JumpList = true;
 
                 // The clicked item itself is switched; it sits in the additional sub-menu.
-                var item = send;
+                var item = menuItem;
                 {
                     if (item.Name.Equals("jumplistAdd"))
                     {
@@ -692,13 +692,13 @@ namespace Ixvivel.RdpManager.Controller
 
         private void DeleteJumpItemClick(object sender, EventArgs e)
         {
-            var send = sender as ToolStripMenuItem;
-            if (send == null)
+            var menuItem = sender as ToolStripMenuItem;
+            if (menuItem == null)
             {
                 return;
             }
 
-            var node = send.Tag as TreeNode;
+            var node = menuItem.Tag as TreeNode;
             if (node == null)
             {
                 return;
@@ -715,7 +715,7 @@ namespace Ixvivel.RdpManager.Controller
 
                 connInfo.JumpList = false;
 
-                var item = send;
+                var item = menuItem;
                 {
                     if (item.Name.Equals("jumplistRemove"))
                     {
@@ -813,13 +813,13 @@ namespace Ixvivel.RdpManager.Controller
 
             // SortList moves children behind their parents; it runs until a pass moves nothing,
             // capped at 20 passes so a parent cycle cannot loop forever.
-            int test = 0;
-            while ((SortList(ref list) > 0) && (test < 20))
+            int passes = 0;
+            while ((SortList(ref list) > 0) && (passes < 20))
             {
-                test ++;
+                passes ++;
             }
 
-            Log.Debug("SordFolder done! SaveExit -> {0}", test);
+            Log.Debug("SordFolder done! SaveExit -> {0}", passes);
             foreach (Folder folderInfo in list)
             {
                 // The root was already added above and is skipped here to avoid a duplicate node.
@@ -926,20 +926,20 @@ namespace Ixvivel.RdpManager.Controller
         /// </summary>
         private static void OpenConnectWith(object sender, EventArgs e)
         {
-            var send = sender as ToolStripMenuItem;
-            if (send == null)
+            var menuItem = sender as ToolStripMenuItem;
+            if (menuItem == null)
             {
                 return;
             }
 
-            if (send.Tag == null)
+            if (menuItem.Tag == null)
             {
                 return;
             }
 
             // The Tag holds the connection id; the connection is reread from the database so the
             // menu uses its current state.
-            Guid id = new Guid(send.Tag.ToString());
+            Guid id = new Guid(menuItem.Tag.ToString());
 
             ConnectionBase connInfo = DbManager.GetConnectionById(id);
             if (connInfo == null)
@@ -949,7 +949,7 @@ namespace Ixvivel.RdpManager.Controller
 
             connInfo.ConMgr = ConnectionManager.Instance;
 
-            send.DropDownItems.Clear();
+            menuItem.DropDownItems.Clear();
 
             SettingsList settingsList = DbManager.GetSettingsByType(connInfo.ConnectionType, true);
             if (settingsList.Count > 0)
@@ -965,7 +965,7 @@ namespace Ixvivel.RdpManager.Controller
                     itemSettings.DropDownItems.Add(subItem);
                 }
 
-                send.DropDownItems.Add(itemSettings);
+                menuItem.DropDownItems.Add(itemSettings);
             }
 
             CredentialList credList = DbManager.GetCredentialsByType(connInfo.ConnectionType, true);
@@ -982,7 +982,7 @@ namespace Ixvivel.RdpManager.Controller
                     itemCredentials.DropDownItems.Add(subItem);
                 }
 
-                send.DropDownItems.Add(itemCredentials);
+                menuItem.DropDownItems.Add(itemCredentials);
             }
         }
 
@@ -1004,18 +1004,18 @@ namespace Ixvivel.RdpManager.Controller
 
         private static void OpenExternalApps(object sender, EventArgs e)
         {
-            var send = sender as ToolStripMenuItem;
-            if (send == null)
+            var menuItem = sender as ToolStripMenuItem;
+            if (menuItem == null)
             {
                 return;
             }
 
-            if (send.Tag == null)
+            if (menuItem.Tag == null)
             {
                 return;
             }
 
-            Guid id = new Guid(send.Tag.ToString());
+            Guid id = new Guid(menuItem.Tag.ToString());
 
             ConnectionBase connInfo = DbManager.GetConnectionById(id);
             if (connInfo == null)
@@ -1025,11 +1025,11 @@ namespace Ixvivel.RdpManager.Controller
 
             connInfo.ConMgr = ConnectionManager.Instance;
 
-            send.DropDownItems.Clear();
+            menuItem.DropDownItems.Clear();
 
             ToolStripMenuItem itemRemote = new ToolStripMenuItem(MainLng.strRemote);
             itemRemote.Image = Images.terminal;
-            send.DropDownItems.Add(itemRemote);
+            menuItem.DropDownItems.Add(itemRemote);
 
             // Each app shown in the context menu appears twice: directly, and under the remote
             // sub-menu where the item name marks it as a remote call.
@@ -1040,7 +1040,7 @@ namespace Ixvivel.RdpManager.Controller
                     var item = new ToolStripMenuItem(app.Name);
                     item.Click += connInfo.ExternalAppCallback;
                     item.Tag = app;
-                    send.DropDownItems.Add(item);
+                    menuItem.DropDownItems.Add(item);
 
                     item = new ToolStripMenuItem(app.Name);
                     item.Click += connInfo.ExternalAppCallback;
@@ -1058,7 +1058,7 @@ namespace Ixvivel.RdpManager.Controller
         /// </summary>
         private static int SortList(ref FolderList folderList)
         {
-            int test = 0;
+            int moves = 0;
             Folder[] container = new Folder[folderList.Count];
             folderList.CopyTo(container);
 
@@ -1075,12 +1075,12 @@ namespace Ixvivel.RdpManager.Controller
                     {
                         folderList.Remove(folder);
                         folderList.Insert(folderList.IndexOf(parent) + 1, folder);
-                        test++;
+                        moves++;
                     }
                 }
             }
-            Log.Info("Folder Sorting done -> {0}", test);
-            return test;
+            Log.Info("Folder Sorting done -> {0}", moves);
+            return moves;
         }
 
         private void FireTreeNodeEvent(TreeNode node, TreeNodeEventType type, int index = -1)
@@ -1089,10 +1089,10 @@ namespace Ixvivel.RdpManager.Controller
                 OnTreeNodeEvent.Invoke(node, type, index);
         }
 
-        private void FireImageListEvent(IconBase one, TreeNodeEventType type)
+        private void FireImageListEvent(IconBase icon, TreeNodeEventType type)
         {
             if (OnImageListEvent != null)
-                OnImageListEvent.Invoke(one, type);
+                OnImageListEvent.Invoke(icon, type);
         }
 
         /// <summary>

@@ -35,25 +35,25 @@ namespace Ixvivel.RdpManager.Forms
 
         private void LoadConfigTypes()
         {
-            UcItems tmp = Gui.GetAllConfigs();
+            UcItems allConfigs = Gui.GetAllConfigs();
 
-            UcItems newtmp = new UcItems();
+            UcItems configurableTypes = new UcItems();
 
             // Only types that provide a configuration control are listed, each loaded with its
             // stored settings and initialised once before binding.
-            foreach (UcItem ucItem in tmp)
+            foreach (UcItem ucItem in allConfigs)
             {
                 if (ucItem.Configuration != null)
                 {
                     ucItem.Configuration.SetConfigObj(Gui.GetConfigurationById(ucItem.ConnectionType));
                     ucItem.Configuration.InitOnce();
-                    newtmp.Add(ucItem);
+                    configurableTypes.Add(ucItem);
                 }
             }
 
             // Binding the data source can raise SelectedIndexChanged, which loads the first type
             // before the default protocol is selected below.
-            cmbTypes.DataSource = newtmp;
+            cmbTypes.DataSource = configurableTypes;
             cmbTypes.DisplayMember = "DescriptionName";
 
             int i = 0;
@@ -90,13 +90,13 @@ namespace Ixvivel.RdpManager.Forms
             // The form is sized from the configuration control's own MinimumSize.
             if (!_currentType.Configuration.MinimumSize.IsEmpty)
             {
-                System.Drawing.Size siz = _currentType.Configuration.MinimumSize;
+                System.Drawing.Size formSize = _currentType.Configuration.MinimumSize;
                 // Adds room for the combo box, group frame and buttons around the control, then
                 // scales for DPI; e.g. 400x300 becomes 450x530 before scaling.
-                siz.Height = siz.Height + 230;
-                siz.Width = siz.Width + 50;
-                siz = Ixvivel.Common.SystemEx.OperatingSystemEx.ScaleDpi(CurrentAutoScaleDimensions, siz);
-                Size = siz;
+                formSize.Height = formSize.Height + 230;
+                formSize.Width = formSize.Width + 50;
+                formSize = Ixvivel.Common.SystemEx.OperatingSystemEx.ScaleDpi(CurrentAutoScaleDimensions, formSize);
+                Size = formSize;
             }
 
             // Runs on every selection, unlike InitOnce, which ran only while loading the list.

@@ -55,24 +55,24 @@ namespace Ixvivel.RdpManager.Forms
 
         private void SearchDone(object sender, EventArgs e)
         {
-            UpdateObject uo = _updateCtrl.CurrentUpdate;
+            UpdateObject currentUpdate = _updateCtrl.CurrentUpdate;
             progressBar1.Style = ProgressBarStyle.Blocks;
             btnSearch.Enabled = true;
 
             // New Version available
-            if (uo != null && uo.Active)
+            if (currentUpdate != null && currentUpdate.Active)
             {
                 Text = @"RDP-Manager Update - Update verfügbar!";
                 lblSize.Text = $"Es ist ein Update verfügbar! Aktuelle Version: {Application.ProductVersion} " +
-                               $"| Neue Version: {uo.UpdateVersion} | Beschreibung: {uo.Description}";
+                               $"| Neue Version: {currentUpdate.UpdateVersion} | Beschreibung: {currentUpdate.Description}";
                 btnDownload.Enabled = true;
                 btnSetup.Enabled = true;
 
-                if (!string.IsNullOrEmpty(uo.NewsUrl))
+                if (!string.IsNullOrEmpty(currentUpdate.NewsUrl))
                 {
                     Size = new System.Drawing.Size(880, 580);
                     newsBrowser.Visible = true;
-                    newsBrowser.Navigate(uo.NewsUrl);
+                    newsBrowser.Navigate(currentUpdate.NewsUrl);
                 }
                 else
                 {
@@ -82,7 +82,7 @@ namespace Ixvivel.RdpManager.Forms
             }
 
             // No new version available
-            else if (uo != null && !uo.Active)
+            else if (currentUpdate != null && !currentUpdate.Active)
                 lblSize.Text = MainLng.strNoUpdateFound;
 
             // Server connection or other error

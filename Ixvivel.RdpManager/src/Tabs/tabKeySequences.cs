@@ -37,19 +37,19 @@ namespace Ixvivel.RdpManager.Tabs
 
         private void InitData()
         {
-            var lstUcItems = GuiManager.MainInstance.GetAllConfigs();
+            var allConfigs = GuiManager.MainInstance.GetAllConfigs();
 
-            var mgrUcItems = new UcItems();
-            foreach (var item in lstUcItems)
+            var typesWithSettings = new UcItems();
+            foreach (var item in allConfigs)
             {
                 // Only configs with a Setting are offered as connection types.
                 if (item.Setting != null)
                 {
-                    mgrUcItems.Add(item);
+                    typesWithSettings.Add(item);
                 }
             }
 
-            cmbConTypes.DataSource = mgrUcItems;
+            cmbConTypes.DataSource = typesWithSettings;
             cmbConTypes.DisplayMember = "DescriptionName";
             cmbConTypes.ValueMember = "ConnectionType";
 
