@@ -180,7 +180,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
                 }
 
                 FileInfo CurrentDb = new FileInfo(_csb.DataSource);
-                string sqliteEexePath = Path.Combine(Environment.CurrentDirectory, "sqlite3.exe");
+                string sqliteExePath = Path.Combine(Environment.CurrentDirectory, "sqlite3.exe");
 
                 LogDbError(DbMessageType.Info, "Datenbankreparatur gestartet -> " + _csb.DataSource);
 
@@ -191,7 +191,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
                 // that builds tempDB.db3 in the same folder. Both paths depend on WorkingDirectory
                 // being the database folder, because only the file name of the current database is
                 // passed.
-                MyProcessStartInfo.Arguments = "/C \"\"" + sqliteEexePath + "\" " + CurrentDb.Name + " \".dump\" | \"" + sqliteEexePath + "\" tempDB.db3\"";
+                MyProcessStartInfo.Arguments = "/C \"\"" + sqliteExePath + "\" " + CurrentDb.Name + " \".dump\" | \"" + sqliteExePath + "\" tempDB.db3\"";
 
                 Process MyProcess = new Process();
                 MyProcess.StartInfo = MyProcessStartInfo;
@@ -676,7 +676,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
 		/// Maps DbType to the column type text. Types not listed fall back to the enum name, for
 		/// example DbType.Int64 becomes "Int64", which SQLite accepts as a type name.
 		/// </summary>
-		private static string DbTypeToString(DbType type, int lengt, bool autoincrement)
+		private static string DbTypeToString(DbType type, int length, bool autoincrement)
 		{
 			switch (type)
 			{
@@ -697,7 +697,7 @@ namespace Ixvivel.RdpManager.Db.SqLite
 				case DbType.StringFixedLength:
 					// Example: StringFixedLength with length 50 gives "VARCHAR(50)". SQLite does
 					// not enforce the length.
-					return "VARCHAR(" + lengt + ")";
+					return "VARCHAR(" + length + ")";
 				case DbType.Binary:
 					return "BLOB";
 				default:

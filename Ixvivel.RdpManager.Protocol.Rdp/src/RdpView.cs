@@ -739,19 +739,19 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                     {
                         // Spans all monitors using the widest total and the smallest height. For
                         // example, 1920x1080 plus 1280x1024 gives 3200x1024.
-                        var iHeigth = 0;
+                        var iHeight = 0;
                         var iWidth = 0;
 
                         foreach (var screen in Screen.AllScreens)
                         {
-                            if (iHeigth==0||screen.Bounds.Height < iHeigth)
+                            if (iHeight==0||screen.Bounds.Height < iHeight)
                             {
-                                iHeigth = screen.Bounds.Height;
+                                iHeight = screen.Bounds.Height;
                             }
                             iWidth += screen.Bounds.Width;
                         }
                         IsHidden = true;
-                        _rdpClientV10.DesktopHeight = iHeigth;
+                        _rdpClientV10.DesktopHeight = iHeight;
                         _rdpClientV10.DesktopWidth = iWidth;
                         GotoFullscreen(FullscreenModes.MultiDisplay);
                     }
@@ -950,19 +950,19 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                     else if (
                         _settings.WindowType.Equals(RdpWindowStartType.MultiFullscreen))
                     {
-                        var iHeigth = 0;
+                        var iHeight = 0;
                         var iWidth = 0;
 
                         foreach (var screen in Screen.AllScreens)
                         {
-                            if (iHeigth==0||screen.Bounds.Height < iHeigth)
+                            if (iHeight==0||screen.Bounds.Height < iHeight)
                             {
-                                iHeigth = screen.Bounds.Height;
+                                iHeight = screen.Bounds.Height;
                             }
                             iWidth += screen.Bounds.Width;
                         }
                         IsHidden = true;
-                        _rdpClientV8.DesktopHeight = iHeigth;
+                        _rdpClientV8.DesktopHeight = iHeight;
                         _rdpClientV8.DesktopWidth = iWidth;
                         GotoFullscreen(FullscreenModes.MultiDisplay);
                     }
@@ -1154,19 +1154,19 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                     else if (
                         _settings.WindowType.Equals(RdpWindowStartType.MultiFullscreen))
                     {
-                        var iHeigth = 0;
+                        var iHeight = 0;
                         var iWidth = 0;
 
                         foreach (var screen in Screen.AllScreens)
                         {
-                            if (iHeigth == 0 || screen.Bounds.Height < iHeigth)
+                            if (iHeight == 0 || screen.Bounds.Height < iHeight)
                             {
-                                iHeigth = screen.Bounds.Height;
+                                iHeight = screen.Bounds.Height;
                             }
                             iWidth += screen.Bounds.Width;
                         }
                         IsHidden = true;
-                        _rdpClientV7.DesktopHeight = iHeigth;
+                        _rdpClientV7.DesktopHeight = iHeight;
                         _rdpClientV7.DesktopWidth = iWidth;
                         GotoFullscreen(FullscreenModes.MultiDisplay);
                     }
@@ -1361,19 +1361,19 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                     else if (
                         _settings.WindowType.Equals(RdpWindowStartType.MultiFullscreen))
                     {
-                        var iHeigth = 0;
+                        var iHeight = 0;
                         var iWidth = 0;
 
                         foreach (var screen in Screen.AllScreens)
                         {
-                            if (iHeigth == 0 || screen.Bounds.Height < iHeigth)
+                            if (iHeight == 0 || screen.Bounds.Height < iHeight)
                             {
-                                iHeigth = screen.Bounds.Height;
+                                iHeight = screen.Bounds.Height;
                             }
                             iWidth += screen.Bounds.Width;
                         }
                         IsHidden = true;
-                        _rdpClientV6.DesktopHeight = iHeigth;
+                        _rdpClientV6.DesktopHeight = iHeight;
                         _rdpClientV6.DesktopWidth = iWidth;
                         GotoFullscreen(FullscreenModes.MultiDisplay);
                     }

@@ -49,12 +49,12 @@ namespace Ixvivel.RdpManager.Protocol.Web
         /// per second. Example: 10,000,000 bytes left at 1,000,000 B/s gives 10 s, shown as
         /// "00:00:10".
         /// </summary>
-        private string GetTime(long bytesTotal, long bytesRecived, long speed)
+        private string GetTime(long bytesTotal, long bytesReceived, long speed)
         {
             // A speed of zero would divide by zero, so the time is left blank.
             if (speed == 0)
                 return string.Empty;
-            var bytesRest = bytesTotal - bytesRecived;
+            var bytesRest = bytesTotal - bytesReceived;
             var iSec = (int)(bytesRest / speed);
             var span = new TimeSpan(0, 0, 0, iSec);
             return span.ToString();

@@ -539,13 +539,13 @@ namespace Ixvivel.Common.Interactive
                 else
                 {
                     // create tmp path
-                    string systempPath = Path.Combine(Environment.GetEnvironmentVariable("TEMP"), "Ixvivel");
-                    systempPath = Path.Combine(systempPath, Guid.NewGuid().ToString());
+                    string tempPath = Path.Combine(Environment.GetEnvironmentVariable("TEMP"), "Ixvivel");
+                    tempPath = Path.Combine(tempPath, Guid.NewGuid().ToString());
 
-                    if (!Directory.Exists(systempPath))
-                        Directory.CreateDirectory(systempPath);
+                    if (!Directory.Exists(tempPath))
+                        Directory.CreateDirectory(tempPath);
 
-                    string zipFile = Path.Combine(systempPath, "Report.zip");
+                    string zipFile = Path.Combine(tempPath, "Report.zip");
 
                     // save temp file
                     SaveReport(zipFile);

@@ -62,7 +62,7 @@ namespace Ixvivel.RdpManager.Controller
         private static ApplicationController _appCtrl;
         private BaseDb DbManager { get; set; }
         private readonly FeedbackSystem _feedbackSys;
-        private bool _encryptionInitalizied;
+        private bool _encryptionInitialized;
         private Timer _idleLockTimer;
         private Boolean bApplicationLocked;
 
@@ -1473,10 +1473,10 @@ namespace Ixvivel.RdpManager.Controller
             // Anwendungskennwort prüfen
             if (AppPassword.Equals(SecurityHash.GetMd5(appPw)))
             {
-                if (!_encryptionInitalizied)
+                if (!_encryptionInitialized)
                 {
                     DbManager.EncryptionPassword += appPw + GetShowPwDisabled();
-                    _encryptionInitalizied = true;
+                    _encryptionInitialized = true;
                     if (CheckShowPwDisabled())
                         PasswordBox.MasterPassword = string.Empty;
                 }
@@ -1525,7 +1525,7 @@ namespace Ixvivel.RdpManager.Controller
                 DbManager.EncryptionPassword = Consts.EncryptionPassword;
             }
             // The encryption password holds the new app password now; unlocking must not append it again
-            _encryptionInitalizied = true;
+            _encryptionInitialized = true;
 
             // reread all Credentials with Savepassword, it set the new Password automaticly
             foreach (var credentialBase in allCredentials)

@@ -862,7 +862,7 @@ namespace Ixvivel.RdpManager.Controller
                 if (oTabSwapTimer.Enabled)
                 {
                     oTabSwapTimer.Stop();
-                    oTabSwapTimer.Tick -= TapSwap;
+                    oTabSwapTimer.Tick -= TabSwap;
                     oTabSwapTimer.Dispose();
                     oTabSwapTimer = null;
                     return;
@@ -870,11 +870,11 @@ namespace Ixvivel.RdpManager.Controller
             }
             oTabSwapTimer = new Timer();
             oTabSwapTimer.Interval = _appCtrl.TabSwapTime*1000;
-            oTabSwapTimer.Tick += TapSwap;
+            oTabSwapTimer.Tick += TabSwap;
             oTabSwapTimer.Start();
         }
 
-        private void TapSwap(object sender, EventArgs e)
+        private void TabSwap(object sender, EventArgs e)
         {
             // Rotation needs at least two open tabs and a known active tab.
             if (CurrentConnections.Count < 2 || CurrentActiveConnection == null)

@@ -626,7 +626,7 @@ namespace Ixvivel.RdpManager.Controller
                 // under.
                 UndeleteParent(item.Parent);
                 // Only the direct child connections of the folder are restored, not subfolders.
-                UndeleteChilds(item.Id);
+                UndeleteChildren(item.Id);
                 item.Deleted = false;
                 DbManager.SaveOrUpdateFolder(item);
                 FireTreeNodeEvent(item.ToTreeNode(), TreeNodeEventType.Edit);
@@ -730,7 +730,7 @@ namespace Ixvivel.RdpManager.Controller
             }
         }
 
-        private void UndeleteChilds(Guid folderId)
+        private void UndeleteChildren(Guid folderId)
         {
             foreach (ConnectionBase connInfo in DbManager.GetConnectionByParent(folderId, DbEntryState.Deleted))
             {

@@ -41,7 +41,7 @@ namespace Ixvivel.RdpManager.Controller
         /// Makes the stored records match the Active flags: active add-ons are saved or updated by
         /// file name, inactive ones are removed.
         /// </summary>
-        internal static void UpdateDbEntrys()
+        internal static void UpdateDbEntries()
         {
             foreach (var plugin in AvaiablePlugins)
                 if (plugin.Active)

@@ -231,7 +231,7 @@ namespace Ixvivel.RdpManager.Forms
             listIcons.Items.Add(objListItem);
         }
 
-        private void CloseDialoge()
+        private void CloseDialog()
         {
             SaveIconChanges();
 
@@ -272,7 +272,7 @@ namespace Ixvivel.RdpManager.Forms
 
         private void BtnOkClick(object sender, EventArgs e)
         {
-            CloseDialoge();
+            CloseDialog();
         }
 
         private void TxtDescriptionTextChanged(object sender, EventArgs e)
@@ -284,7 +284,7 @@ namespace Ixvivel.RdpManager.Forms
         {
             // Refresh SelectedIcon from the clicked item before closing, the same as with OK.
             ChangeSelectedIcon();
-            CloseDialoge();
+            CloseDialog();
         }
 
         private void InitializeComponent()

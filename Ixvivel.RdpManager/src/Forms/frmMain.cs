@@ -399,7 +399,7 @@ namespace Ixvivel.RdpManager.Forms
         {
             var entry = (ToolStripMenuItem)sender;
             ((PluginContainer)entry.Tag).Active = entry.Checked;
-            PluginManager.UpdateDbEntrys();
+            PluginManager.UpdateDbEntries();
             _gui.ShowInfoBalloon(MainLng.strOptionsReboot);
         }
 

@@ -96,8 +96,8 @@ namespace Ixvivel.RdpManager.Forms
 
             // Subscribed only after LoadFullTree and the first Expand, so expanding nodes while
             // loading does not write folder state back.
-            this.conTreeView.AfterCollapse += FolderExpandCollaps;
-            this.conTreeView.AfterExpand += FolderExpandCollaps;
+            this.conTreeView.AfterCollapse += FolderExpandCollapse;
+            this.conTreeView.AfterExpand += FolderExpandCollapse;
 
             this.tvSearch.NodeMouseDoubleClick += NodeMouseDblClick;
             this.tvSearch.NodeMouseClick += NodeMouseClick;
@@ -161,7 +161,7 @@ namespace Ixvivel.RdpManager.Forms
         /// <summary>
         /// Expandet becomes true only for TreeViewAction.Expand. A collapse stores false.
         /// </summary>
-        private void FolderExpandCollaps(object sender, TreeViewEventArgs e)
+        private void FolderExpandCollapse(object sender, TreeViewEventArgs e)
         {
             var folder = e.Node.Tag as Folder;
             if (folder != null)
