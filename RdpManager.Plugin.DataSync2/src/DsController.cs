@@ -349,7 +349,7 @@ namespace RdpManager.Plugin.DataSync2
                 var arr = ms.ToArray();
 
                 var fileStream = new FileStream(file, FileMode.Create, FileAccess.Write);
-                fileStream.Write(arr.ToArray(), 0, arr.Length);
+                fileStream.Write(arr, 0, arr.Length);
 
                 fileStream.Close();
                 ms.Close();

@@ -965,7 +965,7 @@ namespace Ixvivel.Common.Interactive
             // are ignored.
             foreach (ManagementBaseObject info in search.Get())
             {
-                return ((ManagementObject)info)["Name"].ToString();
+                return info["Name"].ToString();
             }
             return "not found!";
         }
@@ -980,7 +980,7 @@ namespace Ixvivel.Common.Interactive
             {
                 // TotalPhysicalMemory is in bytes; for example, 8,589,934,592 / 1,048,576 = 8192
                 // MB.
-                return (Convert.ToDouble(((ManagementObject)info)["TotalPhysicalMemory"]) / (1024 * 1024));
+                return (Convert.ToDouble(info["TotalPhysicalMemory"]) / (1024 * 1024));
             }
             return 0;
         }
@@ -994,7 +994,7 @@ namespace Ixvivel.Common.Interactive
             ComputerInfo info = new ComputerInfo();
             // The integer division runs before the value is widened to double, so the free memory
             // is always whole megabytes.
-            return ulong.Parse(info.AvailablePhysicalMemory.ToString()) / 1024 / 1024;
+            return info.AvailablePhysicalMemory / 1024 / 1024;
         }
 
         /// <summary>

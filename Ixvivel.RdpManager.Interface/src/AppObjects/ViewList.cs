@@ -15,9 +15,7 @@ namespace Ixvivel.RdpManager.Interface.AppObjects
             {
                 if (item.ViewType.Equals(typeId))
                 {
-                    var instance = (ViewBase) Activator.CreateInstance(item.GetType());
-
-                    return instance;
+                    return (ViewBase) Activator.CreateInstance(item.GetType());
                 }
             }
 

@@ -38,9 +38,7 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
 
         public static List<SequenceObject> ParseSequence(string keySequence)
         {
-            var sequenceList = new List<SequenceObject>();
-
-            return sequenceList;
+            return new List<SequenceObject>();
         }
 
         /// <summary>

@@ -432,7 +432,6 @@ namespace Ixvivel.RdpManager.Protocol.Rdp.HyperV
                 inParams["Force"] = forceShutdown;
                 inParams["Reason"] = reason;
                 var resultShutdown = shutdownComponent.InvokeMethod("InitiateShutdown", inParams, null);
-                uint returnValue = (uint) resultShutdown["ReturnValue"];
                 ushort jobStatus = 0;
 
                 // Change Status: Wurde der Befehl abgearbeitet?

@@ -58,9 +58,8 @@ namespace Ixvivel.RdpManager.Components
             ConnectionBase connInfo = e.Node.Tag as ConnectionBase;
             if (connInfo != null && connInfo.TreeStateConnected)
             {
-                Image orgImage = Images.server_lightning_overlay_16;
                 // The overlay is drawn 15 px left of the text, over the node icon.
-                e.Graphics.DrawImage(orgImage, e.Node.Bounds.X - 15, e.Node.Bounds.Y, 16, 16);
+                e.Graphics.DrawImage(Images.server_lightning_overlay_16, e.Node.Bounds.X - 15, e.Node.Bounds.Y, 16, 16);
             }
             // The text is still drawn by the system; only the overlay is custom.
             e.DrawDefault = true;

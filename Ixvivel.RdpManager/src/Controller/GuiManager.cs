@@ -2403,8 +2403,7 @@ namespace Ixvivel.RdpManager.Controller
         /// <returns>1 if created, 2 if updated or -1 if an error occured</returns>
         public int SaveOrUpdateConfiguration(ConfigurationBase configInfo)
         {
-            int result = DbManager.SaveOrUpdateConfiguration(configInfo);
-            return result;
+            return DbManager.SaveOrUpdateConfiguration(configInfo);
         }
 
         /// <summary>
