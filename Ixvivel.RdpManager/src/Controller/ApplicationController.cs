@@ -1372,7 +1372,7 @@ namespace Ixvivel.RdpManager.Controller
         public void CheckFileAssociation()
         {
             // unter xp wollen wir nicht fragen
-            if (!RemindFileAssociation || IsAssociated() || (int) OperatingSystemEx.OsVersion < 9) return;
+            if (!RemindFileAssociation || IsAssociated() || OperatingSystemEx.OsVersion < OperatingSystemEx.osVersionEnum.Windows_7) return;
 
             var msgBoxResult = MessageBoxEx.Show(MainLng.msgBoxFileAssociationNotFoundBody, MainLng.strFileAssociation,
                 MainLng.msgBoxFileAssociationNotFoundMsg, MessageBoxButtons.YesNoCancel,
@@ -1655,7 +1655,7 @@ namespace Ixvivel.RdpManager.Controller
 
         public void CreateJumpList()
         {
-            if ((int) OperatingSystemEx.OsVersion < 9)
+            if (OperatingSystemEx.OsVersion < OperatingSystemEx.osVersionEnum.Windows_7)
                 return;
 
             try

@@ -10,7 +10,7 @@ namespace Ixvivel.RdpManager.Forms
     public partial class AlertCustom : DevComponents.DotNetBar.Balloon
     {
         public AlertCustom()
-            : this(0)
+            : this(AlertEnum.Error)
         {
         }
 
@@ -33,13 +33,13 @@ namespace Ixvivel.RdpManager.Forms
             // icon; other modes override both.
             InitializeComponent();
 
-            if (iMode == 1)
+            if (iMode == (int)AlertEnum.Warning)
             {
                 lblAppLog.Visible = false;
                 this._reflImage.Image = SystemIcons.Warning.ToBitmap();
                 _lblHead.Text = "Achtung (RDP-Manager)";
             }
-            else if (iMode == 2)
+            else if (iMode == (int)AlertEnum.Info)
             {
                 lblAppLog.Visible = false;
                 this._reflImage.Image = SystemIcons.Information.ToBitmap();
