@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Ixvivel.RdpManager.Controller;
 using Ixvivel.RdpManager.Interface.DbObjects;
@@ -24,7 +25,7 @@ namespace RdpManager.Tests
         /// The start on a config the first run wrote (MainProgramFixture: fileConfig.xml and a
         /// database made by the database tool in the user's config folder, then the controller's
         /// initialisation and the tree the main window docks): it finds that folder, and the tree
-        /// has its root.
+        /// has its root. Reopening the last session passes over a connection deleted since.
         /// </summary>
         [Fact]
         public void StartOnANewConfigLoadsTheTreeWithItsRoot()
@@ -33,6 +34,12 @@ namespace RdpManager.Tests
             Assert.Equal(configPath, ApplicationController.AppCtrl.ConfigPath);
             var root = _program.Tree.GetTreeNodes().Cast<TreeNode>().Select(n => n.Tag).OfType<Folder>().Single();
             Assert.Equal(new Guid(Consts.IdTreeRoot), root.Id);
+
+            _program.AppCtrl.GetType().GetProperty("StartOpenConnections").SetValue(_program.AppCtrl, UserQuestion.Yes);
+            _program.AppCtrl.GetType().GetProperty("ReconnectInfosList").SetValue(_program.AppCtrl, new ReconnectInfos { new ReconnectInfo { ConnectionId = Guid.NewGuid() } });
+            // Made again as on the program's first use of it: the data sync tests replace it.
+            typeof(ConnectionManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ConnectionManager.Instance.CheckConnectionRestart();
         }
 
         /// <summary>

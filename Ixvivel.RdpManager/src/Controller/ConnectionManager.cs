@@ -644,7 +644,7 @@ namespace Ixvivel.RdpManager.Controller
                 if (!info.IsQuickConnect)
                 {
                     // Database entries are looked up again. Entries whose connection no longer
-                    // exists keep a null ConnInfo.
+                    // exists keep a null ConnInfo and are not started.
                     ConnectionBase conn = Gui.GetConnectionFromDbById(info.ConnectionId);
                     if (conn != null)
                         info.ConnInfo = conn;
@@ -691,7 +691,7 @@ namespace Ixvivel.RdpManager.Controller
                         reconnInfosList[index].SettingId,
                         reconnInfosList[index].CredentialId);
                 }
-                else
+                else if (reconnInfosList[index].ConnInfo != null)
                 {
                     // An empty Guid means nothing was saved, so the connection's own settings and
                     // credentials stay as they are.
