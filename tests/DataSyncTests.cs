@@ -78,6 +78,11 @@ namespace RdpManager.Tests
             ctrl.Settings.ClientId = clientC;
             ctrl.CheckFiles();
             Assert.Empty(Directory.GetFiles(Path.Combine(ctrl.Settings.SharedPath, "Changes")));
+
+            // A package on the share holding a type that is not the program's own is not read.
+            var foreign = Path.Combine(ctrl.Settings.SharedPath, "Changes", "foreign.bin");
+            ctrl.ObjectToFile(new DsPackage { TargetObj = new System.Collections.ArrayList() }, foreign);
+            Assert.Null(DsController.DeSerialize(foreign));
         }
     }
 }

@@ -113,6 +113,9 @@ namespace RdpManager.Tests
             Assert.Equal(1, db.SaveOrUpdateFolder(folder));
             Assert.Equal("servers", db.GetFolderById(folder.Id).Name);
             Assert.Equal(Color.Red.ToArgb(), db.GetAllFolders().Single().TextColor.ToArgb());
+            // A binary column holding a type that is not the program's own reads as empty.
+            folder.SetDefaultAdditional(Helper.GetByteArray(new System.Collections.ArrayList()));
+            Assert.Empty(folder.DefaultAdditional);
 
             var icon = new IconBase { Id = Guid.NewGuid(), Name = "blank", Value = new Bitmap(16, 16) };
             Assert.Equal(1, db.SaveOrUpdateIcon(icon));

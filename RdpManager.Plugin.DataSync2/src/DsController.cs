@@ -369,7 +369,7 @@ namespace RdpManager.Plugin.DataSync2
             try
             {
                 var myFileStream = File.Open(filename, FileMode.Open);
-                var myBinaryFormatter = new BinaryFormatter();
+                var myBinaryFormatter = new BinaryFormatter { Binder = new StoredTypesBinder() };
 
                 var obj = (DsPackage)myBinaryFormatter.Deserialize(myFileStream);
                 myFileStream.Close();
@@ -422,7 +422,7 @@ namespace RdpManager.Plugin.DataSync2
                 try
                 {
                     Stream myFileStream = File.Open(file, FileMode.Open);
-                    var myBinaryFormatter = new BinaryFormatter();
+                    var myBinaryFormatter = new BinaryFormatter { Binder = new StoredTypesBinder() };
 
                     GlobalSettings = (DsGlobalSettings)myBinaryFormatter.Deserialize(myFileStream);
                     myFileStream.Close();

@@ -38,7 +38,7 @@ namespace Ixvivel.RdpManager.Interface.DbObjects
 
 		public static object GetClassFromByteArray(byte[] buffer)
 		{
-			var bf = new BinaryFormatter();
+			var bf = new BinaryFormatter { Binder = new StoredTypesBinder() };
 			var ms = new MemoryStream(buffer);
 
 			try
