@@ -114,7 +114,8 @@ namespace RdpManager.Tests
 
             using (var host = new Host())
             {
-                var view = host.Open(port);
+                // Settings saved without a drive list.
+                var view = host.Open(port, settings: new RdpSettings { LocalDrives = null });
                 host.WaitFor(() => host.States.Contains(ConnectionState.Disconnected));
                 Assert.Contains("refused", host.Error);
                 Assert.True(view.IsDisposed);

@@ -622,7 +622,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                     // Both property spellings are set from the same value.
                     _rdpClientV10.AdvancedSettings9.BitmapPeristence = _settings.BitmapCaching.BoolToInt();
 
-                    _rdpClientV10.AdvancedSettings6.RedirectDrives = _settings.LocalDrives.AllDrives;
+                    _rdpClientV10.AdvancedSettings6.RedirectDrives = _settings.LocalDrives != null && _settings.LocalDrives.AllDrives;
                     if (_settings.LocalDrives != null)
                     {
                         if (_settings.LocalDrives.AllDrives)
@@ -858,7 +858,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                     _rdpClientV8.AdvancedSettings9.BandwidthDetection = _settings.AutoQuality;
                     _rdpClientV8.AdvancedSettings9.BitmapPersistence = _settings.BitmapCaching.BoolToInt();
                     _rdpClientV8.AdvancedSettings9.BitmapPeristence = _settings.BitmapCaching.BoolToInt();
-                    _rdpClientV8.AdvancedSettings6.RedirectDrives = _settings.LocalDrives.AllDrives;
+                    _rdpClientV8.AdvancedSettings6.RedirectDrives = _settings.LocalDrives != null && _settings.LocalDrives.AllDrives;
                     if (_settings.LocalDrives != null)
                     {
                         if (_settings.LocalDrives.AllDrives)
@@ -1063,7 +1063,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                     _rdpClientV7.AdvancedSettings8.BitmapPeristence = _settings.BitmapCaching.BoolToInt();
 
 
-                    _rdpClientV7.AdvancedSettings6.RedirectDrives = _settings.LocalDrives.AllDrives;
+                    _rdpClientV7.AdvancedSettings6.RedirectDrives = _settings.LocalDrives != null && _settings.LocalDrives.AllDrives;
                     if (_settings.LocalDrives != null)
                     {
                         if (_settings.LocalDrives.AllDrives)
@@ -1268,7 +1268,7 @@ namespace Ixvivel.RdpManager.Protocol.Rdp
                     _rdpClientV6.AdvancedSettings7.BitmapPeristence = _settings.BitmapCaching.BoolToInt();
 
 
-                    _rdpClientV6.AdvancedSettings6.RedirectDrives = _settings.LocalDrives.AllDrives;
+                    _rdpClientV6.AdvancedSettings6.RedirectDrives = _settings.LocalDrives != null && _settings.LocalDrives.AllDrives;
                     if (_settings.LocalDrives != null)
                     {
                         if (_settings.LocalDrives.AllDrives)
