@@ -66,6 +66,15 @@ namespace RdpManager.Tests
             Assert.Equal(new[] { "tabUltra", "tabCommon" }, tabs);
             var saved = (VncSettings)panel.GetSettingObj().BinarySettings;
             Assert.Equal(VncSettingsBase.CursorTypes.Arrow, saved.CursorType);
+
+            // Settings read back without their binary part are saved with the defaults.
+            var empty = new VncSettingsBase();
+            empty.SetBinSettings(new byte[0]);
+            panel = (UcSettingBase)Activator.CreateInstance(type);
+            panel.SetSettingObj(empty);
+            panel.CreateControl();
+            panel.InitOnce();
+            Assert.Equal(5900, ((VncSettings)panel.GetSettingObj().BinarySettings).Port);
         }
     }
 }

@@ -154,10 +154,10 @@ namespace Ixvivel.RdpManager.Protocol.Vnc
             }
 
             _settings = (VncSettings)_currentSetting.BinarySettings;
-            // With no binary settings, every control keeps its designer default.
+            // With no binary settings, a new payload is made, and the controls load its defaults.
             if (_settings == null)
             {
-                return;
+                _currentSetting.BinarySettings = _settings = new VncSettings();
             }
 
             // Binding the list raises SelectedIndexChanged, which runs CheckTabPages. The
