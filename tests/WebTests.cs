@@ -49,6 +49,10 @@ namespace RdpManager.Tests
                 Browser(view).Load("http://intranet.test/next");
                 Toolbar(view).Items[0].PerformClick();
                 Assert.Equal("http://intranet.test/", Browser(view).Address);
+
+                // A chosen credential whose stored part could not be read leaves the connection's own.
+                view.ConnInfo._connectWithCredentials = new WebCredentialBase { Username = "b", BinaryCredentials = null };
+                Assert.True(view.DoAction(view.ActionList.ConnectWithCredentials));
             }
         }
 

@@ -517,7 +517,7 @@ namespace Ixvivel.RdpManager.Protocol.Web
 
         private bool ValidateServerCertificate(object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
-            return _settings.IgnoreSslError;
+            return sslPolicyErrors == SslPolicyErrors.None || _settings.IgnoreSslError;
         }
 
         public override Guid ViewType
@@ -570,14 +570,14 @@ namespace Ixvivel.RdpManager.Protocol.Web
 
             if (action.Equals(ActionList.ConnectWithCredentials))
             {
-                // The credential chosen for this connection replaces CredInfo, and can be null
-                // when _connectWithCredentials is null.
-                CredInfo = ConnInfo._connectWithCredentials;
+                // The credential chosen for this connection replaces CredInfo; without one the
+                // connection's own stays.
+                CredInfo = ConnInfo._connectWithCredentials ?? CredInfo;
 
                 if (ConnInfo._connectWithCredentials != null)
                 {
-                    // If BinaryCredentials is not a WebCredential, _credential becomes null here.
-                    _credential = ConnInfo._connectWithCredentials.BinaryCredentials as WebCredential;
+                    // If BinaryCredentials is not a WebCredential, the connection's own stays.
+                    _credential = ConnInfo._connectWithCredentials.BinaryCredentials as WebCredential ?? _credential;
                 }
 
                 return Connect();

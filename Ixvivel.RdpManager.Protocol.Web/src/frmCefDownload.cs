@@ -120,8 +120,8 @@ namespace Ixvivel.RdpManager.Protocol.Web
                 }
                 else
                 {
-                    // Any item that is no longer in progress and not cancelled is shown as done.
-                    if (downloadItem.IsCancelled)
+                    // Only a complete item is shown as done; a cancelled or failed one as cancelled.
+                    if (downloadItem.IsCancelled || !downloadItem.IsComplete)
                     {
                         download.DownloadCanceled();
                     }

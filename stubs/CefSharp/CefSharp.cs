@@ -73,6 +73,7 @@ namespace CefSharp
         public long CurrentSpeed { get; set; }
         public bool IsInProgress { get; set; }
         public bool IsCancelled { get; set; }
+        public bool IsComplete { get; set; }
     }
 
     public interface ISslInfo
