@@ -226,11 +226,7 @@ namespace Ixvivel.RdpManager.Protocol.Putty
         [LocalizedDescription("PuttyFunctionKeysXTermR6", typeof(PuttyLocalization))]
         XtermR6 = 2,
 
-        /// <summary>
-        /// This member and VT100p share one description key, so both show the same text in the
-        /// list.
-        /// </summary>
-        [LocalizedDescription("PuttyFunctionKeysVT100Plus", typeof(PuttyLocalization))]
+        [LocalizedDescription("PuttyFunctionKeysVT400", typeof(PuttyLocalization))]
         VT400 = 4,
 
         [LocalizedDescription("PuttyFunctionKeysVT100Plus", typeof(PuttyLocalization))]
