@@ -300,9 +300,7 @@ namespace Ixvivel.RdpManager.Components
 
             if (currNode != null)
             {
-                // A node whose tag is a connection ends up with a null tag, because folderInfo is
-                // null for it.
-                currNode.Tag = folderInfo;
+                currNode.Tag = node.Tag;
                 currNode.Remove();
                 // index refers to positions after the node has been removed.
                 parent.Nodes.Insert(index, currNode);
