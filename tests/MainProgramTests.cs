@@ -316,6 +316,25 @@ namespace RdpManager.Tests
         /// <summary>
         /// Runs the action, answering each message box it shows with Yes (which closes an OK box, too).
         /// </summary>
+        /// <summary>
+        /// Log off (the tree's and the tab's) looks up the session of the connection's user on its
+        /// server through the session helper; where that user has none, nothing is logged off and
+        /// the call reports it. (No helper stands beside the test host, so the list is empty here.)
+        /// </summary>
+        [Fact]
+        public void LogoffOfAUserWithNoSessionOnTheServerReportsFailure()
+        {
+            var credentials = new WebCredentialBase { Name = "NoSession", Username = "no-such-user" };
+            _gui.SaveOrUpdateCredential(credentials, true);
+            var conn = _program.NewWebConnection("sessions", Guid.Empty);
+            conn.Target = "localhost";
+            conn.CredentialsId = credentials.Id;
+
+            var loggedOff = true;
+            AnswerYes(() => loggedOff = ConnectionManager.Instance.LogoffSession(conn));
+            Assert.False(loggedOff);
+        }
+
         internal static void AnswerYes(Action action)
         {
             using (var timer = new Timer { Interval = 200 })

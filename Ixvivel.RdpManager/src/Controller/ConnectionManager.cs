@@ -1335,7 +1335,7 @@ namespace Ixvivel.RdpManager.Controller
                 int iSessionId = -1;
                 // The match on user name ignores case. If more than one session matches, it
                 // returns false without logging off, so the wrong session is never closed. If none
-                // matches, the id stays -1.
+                // matches, it returns false as well.
                 foreach (RemoteSession session in GetSessions(connInfo))
                 {
                     if (session.UserName.ToUpper().Equals(tmpCred.Username.ToUpper()))
@@ -1345,6 +1345,8 @@ namespace Ixvivel.RdpManager.Controller
                         iSessionId = session.SessionId;
                     }
                 }
+                if (iSessionId == -1)
+                    return false;
                 LogoffSession(connInfo, iSessionId);
                 return true;
             }
